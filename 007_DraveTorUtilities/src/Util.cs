@@ -486,7 +486,7 @@ namespace DraveTor.Utilities
         /// <summary>
         /// Encodes an input string to XML
         /// </summary>    
-        public static string XmlEncode(string Input)
+        public static string XmlEncode(this string Input)
         {
 
             if (Input == null)

@@ -16,7 +16,7 @@ namespace DraveTor.Utilities.Extensions.FileExtensions
         /// <summary>
         /// Reads in a section from a Json file
         /// </summary>
-        public static T JsonFromFile<T>(string Filename, string SectionName)
+        public static T JsonFromFile<T>(this string Filename, string SectionName)
         {
             // A section that is absent makes the indexer return null, and the ToString call then
             // throws. A missing file throws from ReadAllText.

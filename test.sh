@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Builds everything in the build (DraveTor.slnx) and runs the tests under Mono and Xvfb.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build DraveTor.slnx -nologo -v q -clp:ErrorsOnly
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+export MONO_IOMAP=all
+set +e
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" build/DraveTor.Tests/Debug/DraveTor.Tests.dll -parallel none -noshadow 2>&1 | tee build/test-output.txt
+rc=${PIPESTATUS[0]}
+set -e
+summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' build/test-output.txt | tail -1)
+if [ -n "$summary" ]; then
+  read -r total errors failed skipped <<<"$(echo "$summary" | tr -cd '0-9 ' | tr -s ' ')"
+  echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+fi
+exit "$rc"
