@@ -8,6 +8,10 @@ namespace DraveTor.Geometrics
         Unknown,
         Kilometers,
         Miles,
-        Nautical_Miles
+        Nautical_Miles,
+        // Other spellings: System asks for the system's default unit; Meters is the metric unit.
+        System = Unknown,
+        Meters = Kilometers,
+        METER = Meters
     }
 }

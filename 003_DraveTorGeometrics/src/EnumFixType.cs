@@ -7,6 +7,25 @@ namespace DraveTor.Geometrics
     {
         Partial,
         Full,
-        Poi
+        Poi,
+        /// <summary>
+        /// A point placed or computed rather than recorded, e.g. the ends of a distance measured on the map.
+        /// </summary>
+        Float,
+        /// <summary>
+        /// A point read from a BLE packet.
+        /// </summary>
+        FacSTest,
+        // Other spellings: a short 8-byte delta record is partial, an 18-byte long record full.
+        ShortFix = Partial,
+        Walking = Partial,
+        LongFix = Full,
+        Driving = Full,
+        GpsFix = Full,
+        GPS = GpsFix,
+        Start = Full,
+        PointOfInterest = Poi,
+        PointOfInterestOld = Poi,
+        Location = Poi
     }
 }

@@ -8,6 +8,12 @@ namespace DraveTor.Geometrics
         Car,
         End,
         Poi,
-        Start
+        Start,
+        // Other spellings; the marker moving along a trip is the vehicle.
+        LiveMapper = Car,
+        TripPoint = Car,
+        TripEnd = End,
+        POI = Poi,
+        TripStart = Start
     }
 }

@@ -1,0 +1,9 @@
+using System;
+
+namespace DraveTor.Geometrics
+{
+    /// <summary>
+    /// Handler signature for Geometry.Initialised.
+    /// </summary>
+    public delegate void InitialisedHandler(EventArgs e);
+}
