@@ -1,0 +1,1 @@
+[{"ID":1,"Location":"DIRECT FROM DRAVETOR"},{"ID":2,"Location":"RESELLER"},{"ID":3,"Location":"IN-STORE"},{"ID":4,"Location":"ONLINE"}]

@@ -1,0 +1,1 @@
+ip:127.0.0.1,country_code:ZA,region_name:Western Cape,city:Cape Town,latitude:-33.9258,longitude:18.4232
