@@ -406,6 +406,8 @@ namespace DraveTor.BusinessObjects
             if (oldDbVersion != dbVersion)
             {
                 SystemSettings.EnsureDefaultSettings();
+                // A new database gets its settings row only here, so its version is saved again.
+                SystemSettings.SetDatabaseMigrationVersion(dbVersion);
             }
 
             // A failure inside this callback is logged and does not stop the data fixes that

@@ -16,6 +16,14 @@ namespace DraveTor.BusinessObjects
   /// </summary>
   public class Expenses : ExpensesAbstract
   {
+    /// <summary>
+    /// Values of TypeId. Vehicle costs use 2.
+    /// </summary>
+    public enum EnumExpenseType
+    {
+      Mileage = 1
+    }
+
     private List<ExpenseAttachment> _attachments;
     private Geometrics.TimeZone _dateTimeIncurredTimeZone;
     private int? _dateTimeIncurredTimeZoneOffset;

@@ -10,7 +10,7 @@ namespace DraveTor.BusinessObjects
         #region Design
 
         /// <summary>
-        ///     Gets the unique identifier of the type of resource (<see cref="EnumResourceType"/>).
+        ///     Gets the unique identifier of the type of resource (<see cref="EnumOnlineResourceType"/>).
         /// </summary>
         [JsonProperty(PropertyName = "resourceType")]
         public int ResourceType { get; set; }

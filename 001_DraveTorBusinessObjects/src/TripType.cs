@@ -12,6 +12,17 @@ namespace DraveTor.BusinessObjects
     [Serializable]
     public class TripType : TripTypeAbstract
     {
+        #region --  Built-in trip type ids  --
+
+        /// <summary>
+        /// A trip not yet marked as any type.
+        /// </summary>
+        public const int IdNew = 0;
+        public const int IdBusiness = (int)TripTypes.Business;
+        public const int IdPersonal = (int)TripTypes.Private;
+        public const TripTypes BusinessTrip = TripTypes.Business;
+
+        #endregion
         #region --  Methods to get a specific trip type  --
 
         /// <summary>

@@ -323,7 +323,7 @@ namespace DraveTor.PreviousObjects
         /// </summary>
         public static void ConnectionCheck(string dbfile = "")
         {
-            if (!File.Exists("fbembed.dll"))
+            if (Environment.OSVersion.Platform != PlatformID.Unix && !File.Exists("fbembed.dll"))
             {
                 File.WriteAllBytes("fbembed.dll", Properties.Resources.fbembed);
                 File.WriteAllBytes("fbtrace.conf", Properties.Resources.fbtrace);
@@ -350,6 +350,9 @@ namespace DraveTor.PreviousObjects
                 // With the default empty dbfile, the connection names no database file.
                 connString.Database = dbfile;
                 connString.ServerType = FbServerType.Embedded;
+                // On Linux the runtime above is not written; the engine is the system one (Debian's
+                // firebird3.0-server-core), reached through libfbclient2.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) connString.ClientLibrary = "libfbclient.so.2";
                 conn = new FbConnection(connString.ToString());
                 conn.Open();
             }

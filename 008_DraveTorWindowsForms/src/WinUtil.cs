@@ -708,14 +708,14 @@ namespace DraveTor.Windows.Forms
             ShowErrorMessage(Owner, message, Title);
         }
 
-        public static void ShowErrorMessage(Form Owner, Exception Exception, string Title)
+        public static void ShowErrorMessage(this Form Owner, Exception Exception, string Title)
         {
             string message = "An error has ocurred" + Environment.NewLine + Environment.NewLine + "The error message is: " + Exception.Message;
 
             ShowErrorMessage(Owner, message, Title);
         }
 
-        public static void ShowErrorMessage(Form Owner, string Message, string Title)
+        public static void ShowErrorMessage(this Form Owner, string Message, string Title)
         {
             // The box is shown through InvokeIfNecessary so that it can be called from a non-UI
             // thread.
@@ -729,13 +729,13 @@ namespace DraveTor.Windows.Forms
             MessageBox.Show(Owner, Message, Title, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1));
         }
 
-        public static void ShowInformationMessage(Form Owner, string Message, string Title)
+        public static void ShowInformationMessage(this Form Owner, string Message, string Title)
         {
             Util.InvokeIfNecessary(Owner, () => 
             MessageBox.Show(Owner, Message, Title, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1));
         }
 
-        public static DialogResult ShowQuestionMessage(Form Owner, string Message, string Title)
+        public static DialogResult ShowQuestionMessage(this Form Owner, string Message, string Title)
         {
 
             DialogResult dialogResult = DialogResult.None;
