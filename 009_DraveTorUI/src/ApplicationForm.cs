@@ -21,7 +21,7 @@ namespace DraveTor.UI
     {
         #region fields
 
-        private static readonly Logger _logger = LogManager.GetCurrentClassLogger();
+        protected static readonly Logger _logger = LogManager.GetCurrentClassLogger();
 
         private ManagementEventWatcher _usbDeviceInsertedWatcher;
         private ManagementEventWatcher _usbDeviceRemovedWatcher;

@@ -19,5 +19,6 @@ namespace DraveTor.UI
         /// </summary>
         public const string LITTLE_LOGBOOK_MAIN_APP_GUID = "7740D2F8-18B0-4F90-A0E3-BCB47609F572";
         public const string LITTLE_LOGBOOK_CLOUD_BACKUP_APP_GUID = "1E700AB4-3167-4A7E-A511-3BBF35CB1F31";
+        public static System.DateTime MIN_DATE => Geometrics.Constants.MIN_DATE;
     }
 }

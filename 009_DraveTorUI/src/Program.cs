@@ -124,7 +124,7 @@ namespace DraveTor.UI {
 		/// </summary>
 		public static string CompanyDataFolder {
 			get {
-				string drive = IOPath.GetPathRoot(Environment.SystemDirectory);
+				string drive = IOPath.GetPathRoot(Environment.SystemDirectory + IOPath.DirectorySeparatorChar).TrimEnd('/'); // Mono on Linux: SystemDirectory is empty, the root "/" becomes "\"
 				if(!drive.EndsWith(@"\")) {
 					drive += "\\";
 				}
@@ -551,7 +551,7 @@ namespace DraveTor.UI {
 										MutexRights.FullControl, AccessControlType.Allow);
 				var securitySettings = new MutexSecurity();
 				securitySettings.AddAccessRule(allowEveryoneRule);
-				mutex.SetAccessControl(securitySettings);
+				try { mutex.SetAccessControl(securitySettings); } catch(PlatformNotSupportedException) { } // Mono has no mutex ACLs
 
 				try {
 					// Waits up to 5 seconds for the mutex so that a restarting instance has time
@@ -577,10 +577,10 @@ namespace DraveTor.UI {
                 // SharpZipLib reads and writes entry names with this code page for every zip
                 // opened later in the process, including the restore archive and the bundled
                 // boundaries zip.
-                ZipConstants.DefaultCodePage = Encoding.GetEncoding("Big5").CodePage;
+                ZipStrings.CodePage = Encoding.GetEncoding("Big5").CodePage;
 				// Newer Windows versions get TLS 1.0 through 1.2. Up to Vista only plain TLS is
 				// set, because the newer protocol flags are not offered by the OS there.
-				if(WinUtil.CurrentWindowsVersion > WinUtil.WindowsVersion.VISTA) {
+				if(WinUtil.CurrentWindowsVersion > EnumWindowsVersion.Windows_Vista) {
 					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 				} else {
 					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
@@ -1161,7 +1161,7 @@ namespace DraveTor.UI {
 				var allowEveryoneRule = new MutexAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), MutexRights.FullControl, AccessControlType.Allow);
 				var securitySettings = new MutexSecurity();
 				securitySettings.AddAccessRule(allowEveryoneRule);
-				mutex.SetAccessControl(securitySettings);
+				try { mutex.SetAccessControl(securitySettings); } catch(PlatformNotSupportedException) { } // Mono has no mutex ACLs
 
                 try {
                     // If the mutex cannot be taken within 500 ms, another holder is taken to be

@@ -43,12 +43,14 @@ namespace DraveTor.UI
     public enum EnumReminderAction
     {
         Dismiss,
-        Postpone
+        Postpone,
+        Completed
     }
 
     public enum EnumReportExportTypes
     {
         Unknown,
+        None = Unknown,
         Pdf,
         Csv,
         Xls,

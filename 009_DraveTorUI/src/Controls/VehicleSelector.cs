@@ -9,6 +9,7 @@ using DraveTor.UI.Properties;
 
 namespace DraveTor.UI.Controls
 {
+    using Device = DraveTor.BusinessObjects.Device;
     public partial class VehicleSelector : DevExpress.XtraEditors.XtraUserControl
     {
         #region constructors
@@ -112,7 +113,7 @@ namespace DraveTor.UI.Controls
             {
                 Device device = e.DataSourceObject as Device;
                 if( device != null )
-                    e.DisplayResult = device.Closed ? Resources.car_grey1 : Resources.LLB_car2;
+                    e.DisplayResult = device.Closed ? Properties.Resources.car_grey1 : Properties.Resources.LLB_car2;
             }
             else if( e.SmartColumn.IsColumn( "MAKE" ) )
             {

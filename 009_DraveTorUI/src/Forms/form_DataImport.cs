@@ -11,7 +11,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Device = DraveTor.BusinessObjects.Device;
 using DraveTor.PreviousObjects;
 using GeoName = DraveTor.BusinessObjects.GeoName;
 using User = DraveTor.BusinessObjects.User;
@@ -23,6 +22,7 @@ using Util = DraveTor.Utilities.Util;
 
 namespace DraveTor.UI.Forms
 {
+    using Device = DraveTor.BusinessObjects.Device;
     /// <summary>
     /// Dialog that copies the selected version-1 vehicles into the current store on a background
     /// worker. The top bar counts vehicles done and the bottom bar counts records within the

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Message = System.Windows.Forms.Message;
 using DraveTor.BusinessObjects;
 using DraveTor.UI.Controls;
 using DraveTor.Windows.Forms;

@@ -4,7 +4,7 @@ using System.IO.Compression;
 using System.Net;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DraveTor.BusinessObjects.DataHandler;
+using static DraveTor.BusinessObjects.DataHandler;
 using DraveTor.Windows.Forms;
 
 namespace DraveTor.UI.Forms

@@ -405,6 +405,8 @@ namespace DraveTor.UI.Forms
             return resultingObject ?? new SystemMessages();
         }
 
+        private static readonly object _getHttpFileContentLockObject = new object();
+
         private static string GetHttpFileContent(string FileName)
         {
             // Serialises downloads across threads. With the 5 second timeout, a queued caller can
@@ -494,7 +496,7 @@ namespace DraveTor.UI.Forms
 
                 if (Program.Device == null)
                 {
-                    LoadVehicles(clearScreen: true);
+                    LoadVehicles(AutoSelectIfOnlyOneVehicle: true);
 
                     Proximity.Refresh();
 
@@ -502,7 +504,7 @@ namespace DraveTor.UI.Forms
                 }
                 else
                 {
-                    LoadVehicles(clearScreen: false);
+                    LoadVehicles(AutoSelectIfOnlyOneVehicle: false);
                 }
             }
             catch (Exception ex)

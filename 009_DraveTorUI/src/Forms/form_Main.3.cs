@@ -11,6 +11,7 @@ using System.ComponentModel;
 using DraveTor.BusinessObjects;
 using DraveTor.Device;
 using DraveTor.Utilities;
+using DraveTor.Utilities.Extensions.StringExtensions;
 using NLog;
 using DraveTor.Windows.Forms;
 using DraveTor.BusinessObjects.Base;
@@ -196,7 +197,7 @@ namespace DraveTor.UI.Forms
 
                         // A factory reset needs the device's serial and registration date, so the
                         // reset can keep warranty information. Without them no reset is attempted.
-                        if (Program.Stick != null && Program.Stick.IsPresent && userData != null && !userData.DeviceSerial.IsEmpty() && !userData.RegistrationDate.IsEmpty())
+                        if (Program.Stick != null && Program.Stick.IsPresent && userData != null && !userData.DeviceSerial.None() && !userData.RegistrationDate.None())
                         {
                             _logger.Debug("Stick is present and userData is not null.  Calling Stick.FactoryReset()");
 

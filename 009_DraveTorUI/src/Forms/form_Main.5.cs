@@ -25,6 +25,7 @@ using NLog;
 using DraveTor.UI.Properties;
 using DevExpress.XtraEditors;
 using DraveTor.PreviousObjects;
+using DataHandler = DraveTor.BusinessObjects.DataHandler;
 using LINQtoCSV;
 
 #endregion
@@ -562,6 +563,11 @@ namespace DraveTor.UI.Forms
         private void btnBackstageExit_ItemClick(object sender, BackstageViewItemEventArgs e)
         {
             Program.Shutdown();
+        }
+
+        private void btnBackstageHelp_ItemClick(object sender, BackstageViewItemEventArgs e)
+        {
+            btnRibbonHelpManual_ItemClick(sender, null);
         }
 
         private void btnBackstageWebsite_ItemClick(object sender, BackstageViewItemEventArgs e)

@@ -349,7 +349,7 @@ namespace DraveTor.UI.Forms
                     // Due dates are compared against local midnight converted to UTC.
                     DateTime today = DateTime.Now.Date.ToUniversalTime();
                     double currentOdometer = device.OdometerReading;
-                    Reminders[] dueReminders = Reminders.GetDueReminders(device.DeviceId, currentOdometer, today);
+                    Reminders[] dueReminders = Reminders.GetDueReminders(device.DeviceId, currentOdometer, today).ToArray();
 
                     foreach (Reminders reminder in dueReminders)
                     {

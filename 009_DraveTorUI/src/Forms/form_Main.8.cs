@@ -40,6 +40,7 @@ using System.Xml.Serialization;
 
 namespace DraveTor.UI.Forms
 {
+    using Device = DraveTor.BusinessObjects.Device;
     /// <summary>
     /// The main window of Little LogBook
     /// </summary>

@@ -385,7 +385,7 @@ namespace DraveTor.UI.Forms
                             _selectedItems.ForEach(item1 => 
                             {
                                 item1.TripReason = businessTripReasonScreen.SelectedBusinessTripReason.Trim();
-                                item1.TripTypeId = (int)TripTypes.Business;
+                                item1.TripTypeId = (int)BusinessObjects.TripTypes.Business;
                                 item1.StartTagState = (int)TagStates.Permanent;
                                 item1.EndTagState = (int)TagStates.Permanent;
                                 item1.IsAutoMarked = false;
@@ -417,7 +417,7 @@ namespace DraveTor.UI.Forms
 
                     foreach (Trip item in _selectedTrips)
                     {
-                        item.TripTypeId = (int)TripTypes.Private;
+                        item.TripTypeId = (int)BusinessObjects.TripTypes.Private;
                         item.StartTagState = (int)TagStates.Permanent;
                         item.EndTagState = (int)TagStates.Permanent;
                         item.IsAutoMarked = false;

@@ -10,6 +10,7 @@ using DraveTor.Windows.Forms;
 
 namespace DraveTor.UI.Forms
 {
+    using Device = DraveTor.BusinessObjects.Device;
     public class form_PersonalLocationNameAdministrator : DevExpress.XtraEditors.XtraForm
     {
         private Device _selectedDevice = null;

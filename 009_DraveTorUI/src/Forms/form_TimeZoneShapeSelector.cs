@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Message = System.Windows.Forms.Message;
 using DraveTor.BusinessObjects;
 using GMap.NET.WindowsForms;
 using GMap.NET;
@@ -448,7 +449,7 @@ namespace DraveTor.UI.Forms
 
             ribbon.Minimized = _isFullScreen;
 
-            var resources = new System.ComponentModel.ComponentResourceManager(typeof(form_PersonalLocationNameEditor));
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(form_TimeZoneShapeSelector));
             if (_isFullScreen)
             {
                 this.btnTitleRestoreScreen.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;

@@ -13,6 +13,7 @@ using DraveTor.Windows.Forms;
 
 namespace DraveTor.UI.Forms
 {
+    using Device = DraveTor.BusinessObjects.Device;
     /// <summary>
     /// This form provides administration functions that pertain to trips - for internal use only.
     /// </summary>

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
+using Message = System.Windows.Forms.Message;
 
 
 using DevExpress.XtraBars;

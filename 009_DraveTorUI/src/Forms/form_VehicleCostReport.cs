@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Message = System.Windows.Forms.Message;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
@@ -17,6 +18,7 @@ using System.IO;
 
 namespace DraveTor.UI.Forms
 {
+    using Device = DraveTor.BusinessObjects.Device;
     public partial class form_VehicleCostReport : XtraForm
     {
         UserSettings _userSettings;

@@ -7,6 +7,7 @@ using DraveTor.Geometrics;
 
 namespace DraveTor.UI.Forms
 {
+    using Device = DraveTor.BusinessObjects.Device;
     public partial class form_VehicleImport : DevExpress.XtraEditors.XtraForm
     {
         private ExportFormat _importFormat = null;
