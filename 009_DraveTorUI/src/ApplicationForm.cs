@@ -184,9 +184,10 @@ namespace DraveTor.UI
 	
                     }
                 }
-                catch (ManagementException mex)
+                catch (Exception mex) when (mex is ManagementException || mex is NotImplementedException) // Mono's System.Management has no WMI
                 {
                     ApplicationForm._logger.Error(mex, "WMI failed while starting device watchers");
+                    if (mex is NotImplementedException) GC.SuppressFinalize(_usbDeviceInsertedWatcher); // Mono: the unstarted watcher's finalizer throws too
                 }
                 finally
                 {

@@ -180,7 +180,7 @@ namespace DraveTor.UI.Forms
                         // The chosen backup overwrites the live database file, and the application
                         // then shuts down with true passed to Program.Shutdown, so the in-memory
                         // trip data from the old file is not kept in use.
-                        File.Copy(form.SelectedItem.Filename ?? "", DataHandler.DataFolder + "torlevex.s3db", true);
+                        File.Copy(form.SelectedItem.Filename ?? "", DataHandler.DataFolder + "llb.s3db", true);
                         WinUtil.ShowInformationMessage(this, "The database was successfully restored", "Database Restore Successful...");
                         Program.Shutdown(true);
                     }
