@@ -307,7 +307,10 @@ namespace DraveTor.Tests
         {
             Device device = OpenVehicle("");
             device.TimeZoneId = "Africa/Johannesburg";
-            var settings = (UserSettings)Program("UserSettings").GetValue(null);
+            // The settings as registration saves them in this test's database (UserSettings caches the last ones).
+            var settings = new UserSettings(device.UserId) { CurrencySymbol = "R", CurrencyIsoSymbol = "ZAR", TimeZoneId = device.TimeZoneId };
+            settings.Save();
+            Program("UserSettings").SetValue(null, settings);
 
             var admin = new form_UserSettingsAdmin(device, settings);
             Assert.Equal(DialogResult.OK, ShowDialog(admin, () =>
