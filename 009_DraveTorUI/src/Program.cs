@@ -651,6 +651,7 @@ namespace DraveTor.UI {
 
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext()); // Mono posts every form's async completions to the thread of the first control made: this one, not the splash's pool thread
 				DevExpress.Skins.SkinManager.EnableFormSkins();
 				DevExpress.Skins.SkinManager.EnableMdiFormSkins();
 				DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle("Office 2010 Black");

@@ -195,6 +195,7 @@ namespace DraveTor.UI.Forms
             this.btnRibbonAgps.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnRibbonAgps_ItemClick);
             this.prgDeviceUsage.Caption = "Device Usage: ";
             this.prgDeviceUsage.Edit = this.repositoryItemProgressBar3;
+            this.prgDeviceUsage.EditValue = 0;
             this.prgDeviceUsage.Id = 53;
             this.prgDeviceUsage.Name = "prgDeviceUsage";
             this.prgDeviceUsage.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;

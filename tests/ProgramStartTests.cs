@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Xunit;
+
+namespace DraveTor.Tests
+{
+    /// <summary>
+    /// The program's start (J01) as start.sh runs it: DraveTor.UI.exe from build/DraveTor.UI/Debug in its own Mono
+    /// process, on a new install (its fixed data folder is moved aside meanwhile), with the stick stand-in plugged
+    /// in. The test closes each window the program puts up as a user closes a window (WM_DELETE_WINDOW through
+    /// Xlib), and last the main window.
+    /// </summary>
+    public class ProgramStartTests
+    {
+        private const string DataFolder = "/Little LogBook Global/";
+
+        private delegate int XErrorHandler(IntPtr Display, IntPtr ErrorEvent);
+
+        // A window closed between listing and reading it gives BadWindow, on which Xlib's own handler ends the process.
+        private static readonly XErrorHandler IgnoreErrors = (Display, ErrorEvent) => 0;
+
+        [Fact]
+        public void NewInstallStartsToTheMainWindowWithTheStickFound()
+        {
+            string aside = DataFolder.TrimEnd('/') + " " + Guid.NewGuid();
+            bool existed = Directory.Exists(DataFolder);
+            if (existed)
+            {
+                Directory.Move(DataFolder, aside);
+            }
+            string track = Path.GetTempFileName();
+            File.WriteAllLines(track, new[] { "2024-03-01T08:00:00Z, -33.9, 18.4, 50", "2024-03-01T08:01:00Z, -33.91, 18.41, 50" });
+            Process stick = null;
+            Process program = null;
+            try
+            {
+                stick = Mono(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe \"" + track + "\"", true);
+                Assert.Contains(" on /dev/ttyUSB", stick.StandardOutput.ReadLine());
+                program = Mono(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "DraveTor.UI", "Debug"), "DraveTor.UI.exe", false);
+
+                List<string> closed = CloseWindowsToTheMainWindow(program, TimeSpan.FromSeconds(120));
+                Assert.True(program.WaitForExit(30000), "still running after closing: " + string.Join(", ", closed));
+                Assert.Equal(0, program.ExitCode);
+                Assert.Contains("Register New Device", closed);
+                Assert.StartsWith("Little LogBook Global - v", closed.Last());
+                Assert.True(new FileInfo(DataFolder + "llb.s3db").Length > 0);
+                Assert.True(File.Exists(DataFolder + "DraveTor.Updater.exe"));
+            }
+            finally
+            {
+                if (program != null && !program.HasExited)
+                {
+                    program.Kill();
+                }
+                if (stick != null)
+                {
+                    stick.StandardInput.Close();
+                    if (!stick.WaitForExit(10000))
+                    {
+                        stick.Kill();
+                    }
+                }
+                File.Delete(track);
+                if (Directory.Exists(DataFolder))
+                {
+                    Directory.Delete(DataFolder, true);
+                }
+                if (existed)
+                {
+                    Directory.Move(aside, DataFolder);
+                }
+            }
+        }
+
+        /// <summary>Runs a program of Folder under Mono as start.sh does; Redirect keeps its standard input open.</summary>
+        private static Process Mono(string Folder, string Arguments, bool Redirect)
+        {
+            var start = new ProcessStartInfo("mono", Arguments)
+            {
+                WorkingDirectory = Folder,
+                UseShellExecute = false,
+                RedirectStandardInput = Redirect,
+                RedirectStandardOutput = Redirect
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(start);
+        }
+
+        /// <summary>
+        /// Once the splash ("Little LogBook") is gone, closes every window shown but the main window, once each, until
+        /// the main window is shown alone, and then the main window. Returns the titles closed, in order.
+        /// </summary>
+        private static List<string> CloseWindowsToTheMainWindow(Process Program, TimeSpan Timeout)
+        {
+            XSetErrorHandler(IgnoreErrors);
+            var closed = new HashSet<IntPtr>();
+            var titles = new List<string>();
+            IntPtr display = XOpenDisplay(null);
+            try
+            {
+                for (DateTime end = DateTime.UtcNow + Timeout; !Program.HasExited && DateTime.UtcNow < end; Thread.Sleep(500))
+                {
+                    Dictionary<IntPtr, string> shown = ShownWindows(display);
+                    if (shown.ContainsValue("Little LogBook"))
+                    {
+                        continue; // the splash runs on a thread of its own: Mono's drawing is not safe to race with it
+                    }
+                    List<IntPtr> dialogs = shown.Keys.Where(window => !shown[window].StartsWith("Little LogBook")).ToList();
+                    IntPtr main = shown.Keys.FirstOrDefault(window => shown[window].StartsWith("Little LogBook Global - v"));
+                    if (dialogs.Count == 0 && main != IntPtr.Zero)
+                    {
+                        titles.Add(shown[main]);
+                        Close(display, main);
+                        break;
+                    }
+                    foreach (IntPtr window in dialogs.Except(closed).ToList())
+                    {
+                        closed.Add(window);
+                        titles.Add(shown[window]);
+                        Close(display, window);
+                    }
+                }
+            }
+            finally
+            {
+                XCloseDisplay(display);
+            }
+            return titles;
+        }
+
+        private static Dictionary<IntPtr, string> ShownWindows(IntPtr Display)
+        {
+            var shown = new Dictionary<IntPtr, string>();
+            XQueryTree(Display, XDefaultRootWindow(Display), out _, out _, out IntPtr children, out int count);
+            var windows = new IntPtr[count];
+            if (count > 0)
+            {
+                Marshal.Copy(children, windows, 0, count);
+                XFree(children);
+            }
+            foreach (IntPtr window in windows)
+            {
+                if (XGetWindowAttributes(Display, window, out XWindowAttributes attributes) != 0 && attributes.MapState == 2 && XFetchName(Display, window, out IntPtr name) != 0)
+                {
+                    shown[window] = Marshal.PtrToStringAnsi(name);
+                    XFree(name);
+                }
+            }
+            return shown;
+        }
+
+        private static void Close(IntPtr Display, IntPtr Window)
+        {
+            var message = new XClientMessageEvent
+            {
+                Type = 33, // ClientMessage
+                Window = Window,
+                MessageType = XInternAtom(Display, "WM_PROTOCOLS", false),
+                Format = 32,
+                Data0 = XInternAtom(Display, "WM_DELETE_WINDOW", false)
+            };
+            XSendEvent(Display, Window, false, IntPtr.Zero, ref message);
+            XFlush(Display);
+        }
+
+        /// <summary>Xlib's XWindowAttributes (x86-64), of which map_state (2: viewable) is read.</summary>
+        [StructLayout(LayoutKind.Explicit, Size = 136)]
+        private struct XWindowAttributes
+        {
+            [FieldOffset(92)]
+            public int MapState;
+        }
+
+        /// <summary>Xlib's XClientMessageEvent, as large as an XEvent.</summary>
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct XClientMessageEvent
+        {
+            public int Type;
+            public IntPtr Serial;
+            public int SendEvent;
+            public IntPtr Display;
+            public IntPtr Window;
+            public IntPtr MessageType;
+            public int Format;
+            public IntPtr Data0;
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XSetErrorHandler(XErrorHandler Handler);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(string Name);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr Display);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XDefaultRootWindow(IntPtr Display);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XQueryTree(IntPtr Display, IntPtr Window, out IntPtr Root, out IntPtr Parent, out IntPtr Children, out int Count);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XGetWindowAttributes(IntPtr Display, IntPtr Window, out XWindowAttributes Attributes);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFetchName(IntPtr Display, IntPtr Window, out IntPtr Name);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XInternAtom(IntPtr Display, string Name, bool OnlyIfExists);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XSendEvent(IntPtr Display, IntPtr Window, bool Propagate, IntPtr EventMask, ref XClientMessageEvent Event);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFlush(IntPtr Display);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFree(IntPtr Data);
+    }
+}
