@@ -23,4 +23,4 @@ done
 cat "$plugged"
 
 cd "$root/build/DraveTor.UI/Debug"
-MONO_IOMAP=all mono DraveTor.UI.exe "${@:2}"
+MONO_IOMAP=all MONO_THREADS_SUSPEND=coop mono DraveTor.UI.exe "${@:2}"

@@ -5,6 +5,9 @@ cd "$(dirname "$0")"
 dotnet build DraveTor.slnx -nologo -v q -clp:ErrorsOnly
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
+# Cooperative thread suspension: with the default, the embedded Firebird engine can spin forever on
+# detach (errno left at EINTR by the GC signals).
+export MONO_THREADS_SUSPEND=coop
 set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" build/DraveTor.Tests/Debug/DraveTor.Tests.dll -parallel none -noshadow 2>&1 | tee build/test-output.txt
 rc=${PIPESTATUS[0]}
