@@ -60,7 +60,7 @@ namespace DraveTor.UI.Reports
             this._rows = Rows.ToArray();
             this._columns = Columns.ToArray();
             this.lblTitle.Text = Title;
-            this.lblSubtitle.Text = string.Join(Environment.NewLine, Subtitles.Where(item => item != null));
+            this.lblSubtitle.Text = Lines(Subtitles.ToArray());
             this.Detail.BeforePrint += Detail_BeforePrint;
             this.PageHeader.BeforePrint += PageHeader_BeforePrint;
         }
@@ -83,6 +83,14 @@ namespace DraveTor.UI.Reports
         /// </summary>
         protected virtual void AddRowDetails(XRControlCollection Controls, T Row, float Top)
         {
+        }
+
+        /// <summary>
+        /// The vehicle and period lines every report starts with.
+        /// </summary>
+        protected static string[] VehicleAndPeriod(BusinessObjects.Device Device, DateTime StartDate, DateTime EndDate)
+        {
+            return new[] { "Vehicle: " + Device.RegistrationNumber + " (" + Device.Make + ")", "Period: " + StartDate.ToString("dd MMM yyyy") + " to " + EndDate.ToString("dd MMM yyyy") };
         }
 
         protected static string FormatNumber(double Value)

@@ -27,10 +27,8 @@ namespace DraveTor.UI.Reports
         /// </summary>
         internal static IEnumerable<string> Subtitles(BusinessObjects.Device Device, DateTime StartDate, DateTime EndDate, double Business, double Private)
         {
-            yield return "Vehicle: " + Device.RegistrationNumber + " (" + Device.Make + ")";
-            yield return "Period: " + StartDate.ToString("dd MMM yyyy") + " to " + EndDate.ToString("dd MMM yyyy");
             double total = Business + Private;
-            yield return string.Format("Business: {0} {3}   Private: {1} {3}   Business use: {2}%", FormatNumber(Business), FormatNumber(Private), FormatNumber(total == 0 ? 0 : Business * 100 / total), Geometry.DistanceSymbol);
+            return VehicleAndPeriod(Device, StartDate, EndDate).Concat(new[] { string.Format("Business: {0} {3}   Private: {1} {3}   Business use: {2}%", FormatNumber(Business), FormatNumber(Private), FormatNumber(total == 0 ? 0 : Business * 100 / total), Geometry.DistanceSymbol) });
         }
 
         private static IEnumerable<string> Subtitles(List<Detail> Details, BusinessObjects.Device Device, DateTime StartDate, DateTime EndDate)

@@ -26,9 +26,7 @@ namespace DraveTor.UI.Reports
 
         private static IEnumerable<string> Subtitles(List<Expenses> Expenses, BusinessObjects.Device Device, DateTime StartDate, DateTime EndDate)
         {
-            yield return "Vehicle: " + Device.RegistrationNumber + " (" + Device.Make + ")";
-            yield return "Period: " + StartDate.ToString("dd MMM yyyy") + " to " + EndDate.ToString("dd MMM yyyy");
-            yield return string.Format("Total: {0} {1}   Fuel: {2} {3}", Geometry.CurrencySymbol, FormatNumber(Expenses.Sum(item => item.Value)), FormatNumber(Expenses.Sum(item => item.Volume)), VolumeSymbol);
+            return VehicleAndPeriod(Device, StartDate, EndDate).Concat(new[] { string.Format("Total: {0} {1}   Fuel: {2} {3}", Geometry.CurrencySymbol, FormatNumber(Expenses.Sum(item => item.Value)), FormatNumber(Expenses.Sum(item => item.Volume)), VolumeSymbol) });
         }
 
         private static IEnumerable<Column> Columns()
