@@ -41,9 +41,10 @@ namespace DraveTor.Tests
             {
                 stick = Mono(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe \"" + track + "\"", true);
                 Assert.Contains(" on /dev/ttyUSB", stick.StandardOutput.ReadLine());
+                HashSet<IntPtr> others = TestWindows();
                 program = Mono(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "DraveTor.UI", "Debug"), "DraveTor.UI.exe", false);
 
-                List<string> closed = CloseWindowsToTheMainWindow(program, TimeSpan.FromSeconds(120));
+                List<string> closed = CloseWindowsToTheMainWindow(program, others, TimeSpan.FromSeconds(120));
                 Assert.True(program.WaitForExit(30000), "still running after closing: " + string.Join(", ", closed));
                 Assert.Equal(0, program.ExitCode);
                 Assert.Contains("Register New Device", closed);
@@ -91,13 +92,28 @@ namespace DraveTor.Tests
             return Process.Start(start);
         }
 
-        /// <summary>
-        /// Once the splash ("Little LogBook") is gone, closes every window shown but the main window, once each, until
-        /// the main window is shown alone, and then the main window. Returns the titles closed, in order.
-        /// </summary>
-        private static List<string> CloseWindowsToTheMainWindow(Process Program, TimeSpan Timeout)
+        /// <summary>The windows on the display before the program starts: those of the tests run before this one.</summary>
+        private static HashSet<IntPtr> TestWindows()
         {
             XSetErrorHandler(IgnoreErrors);
+            IntPtr display = XOpenDisplay(null);
+            try
+            {
+                return new HashSet<IntPtr>(ShownWindows(display).Keys);
+            }
+            finally
+            {
+                XCloseDisplay(display);
+            }
+        }
+
+        /// <summary>
+        /// Once the splash ("Little LogBook") is gone, closes every window shown but the main window, once each, until
+        /// the main window is shown alone, and then the main window. Windows of Others are not the program's. Returns the
+        /// titles closed, in order.
+        /// </summary>
+        private static List<string> CloseWindowsToTheMainWindow(Process Program, HashSet<IntPtr> Others, TimeSpan Timeout)
+        {
             var closed = new HashSet<IntPtr>();
             var titles = new List<string>();
             IntPtr display = XOpenDisplay(null);
@@ -106,6 +122,10 @@ namespace DraveTor.Tests
                 for (DateTime end = DateTime.UtcNow + Timeout; !Program.HasExited && DateTime.UtcNow < end; Thread.Sleep(500))
                 {
                     Dictionary<IntPtr, string> shown = ShownWindows(display);
+                    foreach (IntPtr window in Others)
+                    {
+                        shown.Remove(window);
+                    }
                     if (shown.ContainsValue("Little LogBook"))
                     {
                         continue; // the splash runs on a thread of its own: Mono's drawing is not safe to race with it

@@ -351,8 +351,15 @@ namespace DraveTor.PreviousObjects
                 connString.Database = dbfile;
                 connString.ServerType = FbServerType.Embedded;
                 // On Linux the runtime above is not written; the engine is the system one (Debian's
-                // firebird3.0-server-core), reached through libfbclient2.
-                if (Environment.OSVersion.Platform == PlatformID.Unix) connString.ClientLibrary = "libfbclient.so.2";
+                // firebird3.0-server-core), reached through libfbclient2. Naming the application keeps
+                // the client from probing System.Web's hosting environment once System.Web is loaded (as
+                // the support desk's web service client loads it): under Mono that probe replaces the
+                // program's configuration, and the web service's endpoint is no longer found.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    connString.ClientLibrary = "libfbclient.so.2";
+                    connString.ApplicationName = "DraveTor";
+                }
                 conn = new FbConnection(connString.ToString());
                 conn.Open();
             }

@@ -379,8 +379,9 @@ namespace DraveTor.UI.Forms
                     ///
                     else
                     {
-                        form_UpdaterDownloadDetails frm = new form_UpdaterDownloadDetails(updates);
-                        if (frm.ShowDialog() == DialogResult.Yes)
+                        DialogResult download = DialogResult.None;
+                        Util.InvokeIfNecessary(this, delegate { using (var frm = new form_UpdaterDownloadDetails(updates)) download = frm.ShowDialog(); });
+                        if (download == DialogResult.Yes)
                         {
                             WebClient webClient = new WebClient();
                             webClient.CachePolicy = new RequestCachePolicy(
