@@ -107,9 +107,11 @@ namespace DraveTor.Updater
                 Log.WriteLine("Update complete.");
                 if(File.Exists(_applicationPath + "DraveTor.UI.exe"))
                 {
-                    Process.Start(new ProcessStartInfo(_applicationPath + "DraveTor.UI.exe")
+                    // Process.Start does not take backslashes as separators under Mono.
+                    string applicationPath = _applicationPath.Replace('\\', Path.DirectorySeparatorChar);
+                    Process.Start(new ProcessStartInfo(applicationPath + "DraveTor.UI.exe")
                     {
-                        WorkingDirectory = _applicationPath,
+                        WorkingDirectory = applicationPath,
                         Arguments = Program.Arguments,
                         UseShellExecute = false
                     });

@@ -184,17 +184,20 @@ namespace DraveTor.UI.Forms
                                     File.Delete(DataHandler.DataFolder +
                                         "UpdateCache\\DraveTor.Updater.exe");
                                 }
+                                // Process.Start does not take backslashes as separators under Mono.
+                                string dataFolder = DataHandler.DataFolder.Replace('\\', Path.DirectorySeparatorChar);
                                 ProcessStartInfo info = new ProcessStartInfo(
-                                    DataHandler.DataFolder +
+                                    dataFolder +
                                     "DraveTor.Updater.exe");
                                 string appStartupPath = Application.StartupPath;
                                 string arguments = (Program.Arguments ?? "").Trim();
                                 if (arguments.Length > 0) arguments += " ";
-                                if (!appStartupPath.EndsWith(@"\")) appStartupPath += @"\";
+                                // Under Mono an unbalanced quote (a closing \" taken as a literal) stops the updater from starting.
+                                if (!appStartupPath.EndsWith(Path.DirectorySeparatorChar.ToString())) appStartupPath += Path.DirectorySeparatorChar;
                                 arguments += "/ApplicationPath:\"" + appStartupPath + "\"";
                                 info.Arguments = arguments;
                                 info.UseShellExecute = false;
-                                info.WorkingDirectory = DataHandler.DataFolder;
+                                info.WorkingDirectory = dataFolder;
                                 System.Diagnostics.Process.Start(info);
                                 DialogResult = DialogResult.OK;
                             }
