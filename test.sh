@@ -9,12 +9,22 @@ export MONO_IOMAP=all
 # detach (errno left at EINTR by the GC signals).
 export MONO_THREADS_SUSPEND=coop
 set +e
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" build/DraveTor.Tests/Debug/DraveTor.Tests.dll -parallel none -noshadow 2>&1 | tee build/test-output.txt
-rc=${PIPESTATUS[0]}
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" build/DraveTor.Tests/Debug/DraveTor.Tests.dll -parallel none -noshadow > build/test-output.txt 2>&1 &
+run=$!
+tail -n +1 -f --pid=$run build/test-output.txt &
+# The embedded Firebird engine (the version 1 import) can also spin forever when Mono detaches its pooled
+# connections as the process exits: once the summary is written, the runner is given a minute to end.
+while kill -0 $run 2>/dev/null && ! grep -q 'Total: [0-9]*, Errors' build/test-output.txt; do sleep 1; done
+for _ in $(seq 60); do kill -0 $run 2>/dev/null || break; sleep 1; done
+pkill -9 -P $run -f xunit.console
+wait $run
+rc=$?
+sleep 1
 set -e
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' build/test-output.txt | tail -1)
 if [ -n "$summary" ]; then
   read -r total errors failed skipped <<<"$(echo "$summary" | tr -cd '0-9 ' | tr -s ' ')"
   echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+  [ $((failed + errors)) -eq 0 ] && rc=0 || rc=1
 fi
 exit "$rc"
