@@ -1,6 +1,7 @@
 // Stand-in for the GeoTimeZone package (TimeZoneLookup.GetTimeZone and TimeZoneResult.Result only).
-// It picks the zone of the nearest principal city in NodaTime's zone.tab locations; farther than
-// 1,000 km from any of them (open sea) it answers the nautical zone Etc/GMT±N of the longitude.
+// It picks the zone whose principal city (NodaTime's zone1970.tab locations, one a zone: Johannesburg for South
+// Africa, Lesotho and Eswatini) lies nearest; no land lies 2,000 km from all of them, so farther out (open sea)
+// it answers the nautical zone Etc/GMT±N of the longitude.
 using System;
 using System.Linq;
 using NodaTime.TimeZones;
@@ -18,11 +19,11 @@ namespace GeoTimeZone
     public static class TimeZoneLookup
     {
         private const double EARTH_RADIUS_KM = 6371.0;
-        private const double MAX_CITY_DISTANCE_KM = 1000.0;
+        private const double MAX_CITY_DISTANCE_KM = 2000.0;
 
         public static TimeZoneResult GetTimeZone(double latitude, double longitude)
         {
-            var nearest = TzdbDateTimeZoneSource.Default.ZoneLocations
+            var nearest = TzdbDateTimeZoneSource.Default.Zone1970Locations
                 .Select(item => new { item.ZoneId, Distance = DistanceKm(latitude, longitude, item.Latitude, item.Longitude) })
                 .OrderBy(item => item.Distance)
                 .First();
