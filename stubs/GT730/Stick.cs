@@ -212,7 +212,8 @@ namespace GT730
                     ReceiveAgps();
                     break;
                 case GTMessages.LOGIN:
-                    _loggedIn = Texts(p)[0] == _password;
+                    // A stick without a password takes any log-in.
+                    _loggedIn = _password.Length == 0 || Texts(p)[0] == _password;
                     Reply(id, _loggedIn);
                     break;
                 case GTMessages.LOGOUT:
@@ -220,11 +221,9 @@ namespace GT730
                     Reply(id);
                     break;
                 case GTMessages.CLEAR_PASSWORD:
-                    if (_loggedIn)
-                    {
-                        _password = "";
-                    }
-                    Reply(id, _loggedIn);
+                    // The way back for a stick whose password is forgotten, so it needs no log-in.
+                    _password = "";
+                    Reply(id);
                     break;
                 case GTMessages.CHANGE_PASSWORD:
                     string[] passwords = Texts(p);
