@@ -5,7 +5,8 @@
 // is answered from the data folder, by path:
 //   a file at the path (Updates.xml, FileUpdates.xml, SystemMessages.xml, help, test and lookup pages, ...);
 //   X.zip: the folder X, zipped; GeoData/<block>.gz: the places of GeoData/places.csv in that block;
-//   whatsMyIp.aspx: the caller's address; a SOAP 1.2 post: the support desk (SupportDesk.cs).
+//   whatsMyIp.aspx: the caller's address; Eph.dat: AGPS data from the current time; a SOAP 1.2 post: the
+//   support desk (SupportDesk.cs).
 // Every request is logged to STATE/requests.log (so usage reports and registrations are kept there).
 //
 //   mono WebServices.exe DATA STATE CERT.pfx PORT
@@ -118,6 +119,10 @@ namespace WebServices
             {
                 return GeoDataBlock(Path.GetFileName(path));
             }
+            if (path == "Eph.dat")
+            {
+                return new Response(200, "application/octet-stream", Ephemeris(DateTime.UtcNow));
+            }
             return new Response(404, "text/plain", Encoding.UTF8.GetBytes("Not found: " + uri));
         }
 
@@ -148,6 +153,42 @@ namespace WebServices
                 gzip.Write(data, 0, data.Length);
             }
             return new Response(200, "application/octet-stream", buffer.ToArray());
+        }
+
+        /// <summary>
+        /// AGPS data for the stick (form_AgpsDownload fetches it): an ephemeris set of the 32 GPS satellites every
+        /// two hours for three days from the last full hour. A record is the PRN, the GPS week and the time of
+        /// ephemeris (seconds into the week), then subframes 1 to 3 as ten 24-bit words each: the TLM word (preamble
+        /// 0x8B), the HOW word (TOW count of the subframe and its id), and eight words of orbit parameters made
+        /// from the PRN and the time (no orbits are computed here).
+        /// </summary>
+        private static byte[] Ephemeris(DateTime now)
+        {
+            var gpsEpoch = new DateTime(1980, 1, 6, 0, 0, 0, DateTimeKind.Utc);
+            var first = new DateTime(now.Year, now.Month, now.Day, now.Hour, 0, 0, DateTimeKind.Utc);
+            var data = new List<byte>();
+            for (int set = 0; set < 36; set++)
+            {
+                // GPS time runs 18 leap seconds ahead of UTC.
+                long seconds = (long)(first.AddHours(2 * set) - gpsEpoch).TotalSeconds + 18;
+                int week = (int)(seconds / 604800);
+                int toe = (int)(seconds % 604800);
+                for (int prn = 1; prn <= 32; prn++)
+                {
+                    data.Add((byte)prn);
+                    data.AddRange(new[] { (byte)(week >> 8), (byte)week, (byte)(toe >> 24), (byte)(toe >> 16), (byte)(toe >> 8), (byte)toe });
+                    var random = new Random(prn * 1000003 ^ toe ^ week << 20);
+                    for (int subframe = 1; subframe <= 3; subframe++)
+                    {
+                        int how = (toe / 6 + subframe) << 7 | subframe << 2;
+                        data.AddRange(new byte[] { 0x8B, 0, 0, (byte)(how >> 16), (byte)(how >> 8), (byte)how });
+                        var words = new byte[24];
+                        random.NextBytes(words);
+                        data.AddRange(words);
+                    }
+                }
+            }
+            return data.ToArray();
         }
 
         private static string BlockName(double latitude, double longitude)
