@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DraveTor.BusinessObjects;
+using DraveTor.Device;
+using DraveTor.UI.Forms;
+using Xunit;
+
+namespace DraveTor.Tests
+{
+    using Device = DraveTor.BusinessObjects.Device;
+
+    /// <summary>
+    /// Jobs that rest on the stand-ins of the stick, the web services and the time zone lookup (issue 22), on a
+    /// new database in a temp folder and the stick stand-in (stubs/GT730) registered to the open vehicle.
+    /// </summary>
+    public abstract class StandInJobs : IDisposable
+    {
+        private static readonly UserData Registration = new UserData { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 123-456", SpareField = "" };
+
+        protected readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
+        private readonly List<string> _messages = new List<string>();
+        private Process _standIn;
+
+        protected static PropertyInfo Program(string Name)
+        {
+            return typeof(form_Main).Assembly.GetType("DraveTor.UI.Program").GetProperty(Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+        }
+
+        protected static GT730New Stick
+        {
+            get { return (GT730New)Program("Stick").GetValue(null); }
+            set { Program("Stick").SetValue(null, value); }
+        }
+
+        protected StandInJobs()
+        {
+            Directory.CreateDirectory(_folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
+            DataHandler.Initialise(_folder);
+            DbStructure.CheckFields(null, null, null, () => { });
+        }
+
+        public virtual void Dispose()
+        {
+            Program("Device").SetValue(null, null);
+            Stick?.Dispose();
+            Stick = null;
+            if (_standIn != null)
+            {
+                _standIn.StandardInput.Close();
+                _standIn.WaitForExit(10000);
+            }
+            DataHandler.Disconnect();
+            Directory.Delete(_folder, true);
+        }
+
+        /// <summary>
+        /// Plugs the stand-in in (with Options), registered with Password, and opens its vehicle with the same
+        /// password as Program.Device.
+        /// </summary>
+        protected Device PlugRegisteredStick(string Options, string Password)
+        {
+            string track = _folder + "track.txt";
+            File.WriteAllLines(track, Enumerable.Range(0, 60).Select(i => string.Format(CultureInfo.InvariantCulture, "{0:s}Z, {1}, {2}, 50",
+                new DateTime(2024, 3, 1, 8, 0, i, DateTimeKind.Utc), -33.9 + i * 1e-4, 18.4 + i * 1e-4)));
+            _standIn = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe"), Options, track))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            Stick = new GT730New();
+            Stick.DetectDevice(_standIn.StandardOutput.ReadLine().Split(' ').Last());
+            Assert.True(Stick.IsPresent && Stick.NMEADisable());
+            Assert.True(Stick.Login("") && Stick.UserDataSet(Registration) && Stick.PasswordSet(Password));
+            var device = new Device(1) { DeviceSerial = Registration.DeviceSerial, RegistrationDate = Registration.RegistrationDate, RegistrationNumber = Registration.RegistrationNumber, Password = Password };
+            Assert.True(device.Insert());
+            Program("Device").SetValue(null, device);
+            return device;
+        }
+
+        /// <summary>
+        /// Shows the dialog modally, runs Act once it is up, and answers (and records the title of) every dialog
+        /// it raises: as Answers says by its title, otherwise with Cancel.
+        /// </summary>
+        protected DialogResult ShowDialog(Form Dialog, Action Act, Dictionary<string, DialogResult> Answers = null)
+        {
+            var answered = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList().Where(form => form != Dialog && form.Modal && answered.Add(form)))
+                    {
+                        _messages.Add(box.Text);
+                        box.DialogResult = Answers != null && Answers.TryGetValue(box.Text, out DialogResult answer) ? answer : DialogResult.Cancel;
+                    }
+                };
+                Dialog.Shown += (sender, e) =>
+                {
+                    timer.Start();
+                    Act();
+                };
+                return Dialog.ShowDialog();
+            }
+        }
+
+        protected List<string> Messages => _messages;
+    }
+
+    public class StandInJobsTests : StandInJobs
+    {
+        [Fact]
+        public void FactoryResetOfAStickWithAForgottenPasswordLeavesItUsable()
+        {
+            Device device = PlugRegisteredStick("", "7391");
+            Assert.True(Stick.Logout());
+
+            // as btnRibbonDeviceReset opens it
+            var reset = new form_DeviceReset(Stick);
+            ShowDialog(reset, () =>
+            {
+                reset.Controls.Find("btnFactoryReset", true).OfType<SimpleButton>().Single().PerformClick();
+                reset.Close();
+            }, new Dictionary<string, DialogResult> { { "Confirm Device Reset...", DialogResult.Yes } });
+            Assert.Equal(new[] { "Confirm Device Reset...", "Device Successfully Factory Reset..." }, Messages);
+            Assert.Equal("", Stick.UserDataGet().RegistrationNumber);
+
+            // the vehicle is opened again with its password
+            using (var login = new form_DeviceLogin(device, true))
+            {
+                login.Show();
+                login.Controls.Find("txtPassword", true).Single().Text = "7391";
+                login.Controls.Find("btnOK", true).OfType<SimpleButton>().Single().PerformClick();
+                Assert.Equal(DialogResult.OK, login.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void TripsAroundCapeTownTakeSouthAfricanTimeAndOnlyTheOpenSeaANauticalZone()
+        {
+            Assert.Equal("Africa/Johannesburg", DraveTor.Geometrics.TimeZone.FindTimeZone(-33.9, 18.4).IanaTimeZone);
+            Assert.Equal("Etc/GMT-5", DraveTor.Geometrics.TimeZone.FindTimeZone(-40, 80).IanaTimeZone);
+        }
+    }
+
+    /// <summary>
+    /// AGPS for an old-generation stick from the web services stand-in (WebServicesStandIn), reached through the
+    /// program's proxy setting.
+    /// </summary>
+    public class StandInAgpsTests : StandInJobs, IClassFixture<WebServicesStandIn>
+    {
+        private readonly IWebProxy _proxy = WebRequest.DefaultWebProxy;
+        private readonly string _ephemeris = Path.Combine((string)Program("ApplicationDataFolder").GetValue(null), "Eph.dat");
+        private readonly bool _ephemerisWasThere;
+
+        public StandInAgpsTests(WebServicesStandIn StandIn)
+        {
+            _ephemerisWasThere = File.Exists(_ephemeris);
+            // the update server's address is of the region's domain
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_regionalData.json"), _folder + "regionalData.json");
+            RegionalData.ResetRegionalData();
+            typeof(form_Main).Assembly.GetType("DraveTor.UI.Program").GetMethod("ResetRegionalData", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, null);
+            using (var proxy = new form_ProxySettings())
+            {
+                proxy.Controls.Find("chkUseProxy", true).OfType<CheckEdit>().Single().Checked = true;
+                proxy.Controls.Find("txtServer", true).Single().Text = "127.0.0.1";
+                proxy.Controls.Find("spnPort", true).OfType<SpinEdit>().Single().Value = StandIn.Port;
+                proxy.Show();
+                proxy.Controls.Find("btnOK", true).OfType<SimpleButton>().Single().PerformClick();
+            }
+        }
+
+        public override void Dispose()
+        {
+            ((DraveTor.BusinessObjects.SystemSettings)Program("ApplicationSettings").GetValue(null)).Proxy_Use = false;
+            WebRequest.DefaultWebProxy = _proxy;
+            if (!_ephemerisWasThere)
+            {
+                File.Delete(_ephemeris);
+            }
+            base.Dispose();
+        }
+
+        [Fact]
+        public void AgpsUpdateLoadsTheServersEphemerisOntoAnOldStick()
+        {
+            PlugRegisteredStick("--old", "");
+
+            // as btnRibbonAgps opens it for an old-generation stick; the status bar then shows AGPSStatus
+            var agps = new form_AgpsDownload();
+            Assert.Equal(DialogResult.OK, ShowDialog(agps, () => agps.Controls.Find("btnUpdate", true).OfType<SimpleButton>().Single().PerformClick()));
+            Assert.Empty(Messages);
+            Assert.Equal(71, Stick.AGPSStatus());
+        }
+    }
+}
