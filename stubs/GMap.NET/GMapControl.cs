@@ -255,10 +255,21 @@ namespace GMap.NET.WindowsForms
             base.OnMouseUp(e);
         }
 
+        /// <summary>Clears the marker under the mouse, unless the pointer has left for a context menu opened on it.</summary>
         protected override void OnMouseLeave(EventArgs e)
         {
-            Hover(null);
+            if (!ContextMenuOpen())
+                Hover(null);
             base.OnMouseLeave(e);
+        }
+
+        /// <summary>Whether the context menu of the map or of a control holding it is open.</summary>
+        private bool ContextMenuOpen()
+        {
+            for (Control control = this; control != null; control = control.Parent)
+                if (control.ContextMenuStrip != null && control.ContextMenuStrip.Visible)
+                    return true;
+            return false;
         }
 
         /// <summary>Zooms one level per wheel step, centring the map on the point under the mouse.</summary>
