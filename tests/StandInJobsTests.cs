@@ -11,6 +11,8 @@ using DevExpress.XtraEditors;
 using DraveTor.BusinessObjects;
 using DraveTor.Device;
 using DraveTor.UI.Forms;
+using GMap.NET;
+using GMap.NET.WindowsForms;
 using Xunit;
 
 namespace DraveTor.Tests
@@ -51,6 +53,7 @@ namespace DraveTor.Tests
         public virtual void Dispose()
         {
             Program("Device").SetValue(null, null);
+            Program("UserSettings").SetValue(null, null);
             Stick?.Dispose();
             Stick = null;
             if (_standIn != null)
@@ -88,7 +91,7 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Shows the dialog modally, runs Act once it is up, and answers (and records the title of) every dialog
+        /// Shows the dialog modally, runs Act once it is up (after its own Shown work), and answers (and records the title of) every dialog
         /// it raises: as Answers says by its title, otherwise with Cancel.
         /// </summary>
         protected DialogResult ShowDialog(Form Dialog, Action Act, Dictionary<string, DialogResult> Answers = null)
@@ -107,7 +110,7 @@ namespace DraveTor.Tests
                 Dialog.Shown += (sender, e) =>
                 {
                     timer.Start();
-                    Act();
+                    Dialog.BeginInvoke(Act);
                 };
                 return Dialog.ShowDialog();
             }
@@ -142,6 +145,60 @@ namespace DraveTor.Tests
                 login.Controls.Find("btnOK", true).OfType<SimpleButton>().Single().PerformClick();
                 Assert.Equal(DialogResult.OK, login.DialogResult);
             }
+        }
+
+        [Fact]
+        public void PersonalLocationNameIsCreatedFromTheMarkersMenuInTheTripEditor()
+        {
+            Device device = PlugRegisteredStick("", "");
+            var settings = new UserSettings(device.UserId) { CurrencySymbol = "R", CurrencyIsoSymbol = "ZAR", TimeZoneId = "Africa/Johannesburg" };
+            settings.Save();
+            Assert.Equal(DialogResult.OK, ShowDialog(new form_DeviceDownload(EnumBufferType.Log), () => { }));
+            Trip trip = Trip.GetTrips(device.DeviceId, DateTime.MinValue, DateTime.MaxValue).Single();
+
+            // as View Trip opens it (with its hand cursors beside the running program, here the test runner); the
+            // trip is picked in its grid, the pointer rests on the marker of the trip's first point and the marker's
+            // menu opens, so that the pointer leaves the map for the menu
+            string[] cursors = new[] { "openhand_8_8.cur", "closedhand_8_8.cur" }.Select(name => Path.Combine(Application.StartupPath, name)).Where(file => !File.Exists(file)).ToArray();
+            Array.ForEach(cursors, file => File.WriteAllBytes(file, PlainCursor()));
+            var edit = new form_TripEdit(trip, false, true);
+            Array.ForEach(cursors, File.Delete);
+            ShowDialog(edit, () =>
+            {
+                T Field<T>(string Name) => (T)typeof(form_TripEdit).GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+                var map = Field<GMapControl>("Map");
+                Field<DraveTor.Windows.Forms.SmartGrid>("smartGrid1").SelectRow(trip);
+                GMapMarker marker = map.Overlays.SelectMany(overlay => overlay.Markers).Last(item => item.Tag is DraveTor.Geometrics.GeoPoint);
+                GPoint at = map.FromLatLngToLocal(marker.Position);
+                var pointer = new System.Drawing.Point((int)at.X, (int)at.Y - marker.Size.Height / 2);
+                Raise(map, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, pointer.X, pointer.Y, 0));
+                Field<ContextMenuStrip>("contextMenuStrip2").Show(map, pointer);
+                Raise(map, "OnMouseLeave", EventArgs.Empty);
+                Field<ToolStripMenuItem>("createPersonalLocationNameToolStripMenuItem").PerformClick();
+                edit.Close();
+            });
+            Assert.Equal(new[] { "Personal Location Names..." }, Messages);
+        }
+
+        /// <summary>A .cur file of one transparent 32 x 32 image (1 bit a pixel), its hot spot at 8, 8.</summary>
+        private static byte[] PlainCursor()
+        {
+            var data = new MemoryStream();
+            var writer = new BinaryWriter(data);
+            writer.Write(new short[] { 0, 2, 1 }.SelectMany(BitConverter.GetBytes).ToArray());
+            writer.Write(new byte[] { 32, 32, 0, 0, 8, 0, 8, 0 });
+            writer.Write(new[] { 40 + 8 + 128 + 128, 22, 40, 32, 64 }.SelectMany(BitConverter.GetBytes).ToArray());
+            writer.Write(new short[] { 1, 1 }.SelectMany(BitConverter.GetBytes).ToArray());
+            writer.Write(new[] { 0, 0, 0, 0, 2, 0 }.SelectMany(BitConverter.GetBytes).ToArray());
+            writer.Write(new byte[] { 0, 0, 0, 0, 255, 255, 255, 0 });
+            writer.Write(new byte[128]);
+            writer.Write(Enumerable.Repeat((byte)255, 128).ToArray());
+            return data.ToArray();
+        }
+
+        private static void Raise(Control Control, string Name, EventArgs Arguments)
+        {
+            typeof(Control).GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { Arguments.GetType() }, null).Invoke(Control, new object[] { Arguments });
         }
 
         [Fact]
