@@ -160,9 +160,16 @@ namespace DraveTor.Tests
             // trip is picked in its grid, the pointer rests on the marker of the trip's first point and the marker's
             // menu opens, so that the pointer leaves the map for the menu
             string[] cursors = new[] { "openhand_8_8.cur", "closedhand_8_8.cur" }.Select(name => Path.Combine(Application.StartupPath, name)).Where(file => !File.Exists(file)).ToArray();
-            Array.ForEach(cursors, file => File.WriteAllBytes(file, PlainCursor()));
-            var edit = new form_TripEdit(trip, false, true);
-            Array.ForEach(cursors, File.Delete);
+            form_TripEdit edit;
+            try
+            {
+                Array.ForEach(cursors, file => File.WriteAllBytes(file, PlainCursor()));
+                edit = new form_TripEdit(trip, false, true);
+            }
+            finally
+            {
+                Array.ForEach(cursors, File.Delete);
+            }
             ShowDialog(edit, () =>
             {
                 T Field<T>(string Name) => (T)typeof(form_TripEdit).GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
