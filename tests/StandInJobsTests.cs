@@ -212,7 +212,7 @@ namespace DraveTor.Tests
         public void TripsAroundCapeTownTakeSouthAfricanTimeAndOnlyTheOpenSeaANauticalZone()
         {
             Assert.Equal("Africa/Johannesburg", DraveTor.Geometrics.TimeZone.FindTimeZone(-33.9, 18.4).IanaTimeZone);
-            Assert.Equal("Etc/GMT-5", DraveTor.Geometrics.TimeZone.FindTimeZone(-40, 80).IanaTimeZone);
+            Assert.Equal("Etc/GMT+8", DraveTor.Geometrics.TimeZone.FindTimeZone(-48.9, -123.4).IanaTimeZone);
         }
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for the GeoTimeZone package (TimeZoneLookup.GetTimeZone and TimeZoneResult.Result only).
-// It picks the zone whose principal city (NodaTime's zone1970.tab locations, one a zone: Johannesburg for South
-// Africa, Lesotho and Eswatini) lies nearest; no land lies 2,000 km from all of them, so farther out (open sea)
-// it answers the nautical zone Etc/GMT±N of the longitude.
+// It picks the zone of the nearest city in NodaTime's zone.tab locations, as the canonical id the city's id
+// links to (Maseru's is Africa/Johannesburg, so Cape Town, nearer Maseru than Johannesburg, is in South African
+// time); no land lies 2,000 km from all of them, so farther out (open sea) it answers the nautical zone
+// Etc/GMT±N of the longitude.
 using System;
 using System.Linq;
 using NodaTime.TimeZones;
@@ -23,14 +24,14 @@ namespace GeoTimeZone
 
         public static TimeZoneResult GetTimeZone(double latitude, double longitude)
         {
-            var nearest = TzdbDateTimeZoneSource.Default.Zone1970Locations
+            var nearest = TzdbDateTimeZoneSource.Default.ZoneLocations
                 .Select(item => new { item.ZoneId, Distance = DistanceKm(latitude, longitude, item.Latitude, item.Longitude) })
                 .OrderBy(item => item.Distance)
                 .First();
 
             if (nearest.Distance <= MAX_CITY_DISTANCE_KM)
             {
-                return new TimeZoneResult { Result = nearest.ZoneId };
+                return new TimeZoneResult { Result = TzdbDateTimeZoneSource.Default.CanonicalIdMap[nearest.ZoneId] };
             }
 
             // Etc zones carry the inverted sign: 150 degrees east is Etc/GMT-10.
