@@ -1,0 +1,361 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraNavBar;
+using DraveTor.BusinessObjects;
+using DraveTor.Device;
+using DraveTor.Sentient;
+using DraveTor.UI.Forms;
+using DraveTor.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace DraveTor.Tests
+{
+    using Device = DraveTor.BusinessObjects.Device;
+    using Timer = System.Windows.Forms.Timer;
+
+    /// <summary>
+    /// Jobs started where the program starts them: a ribbon button of form_Main clicked, or the main window shown
+    /// (the start-up work), with the dialogs they open answered as a user answers them. The data folder (the
+    /// program's and the database's) is a temp folder holding a copy of blank.s3db and the shipped templates; it is
+    /// offline but where a test points the proxy setting at the web-services stand-in.
+    /// </summary>
+    public class MainFormJobsTests : IClassFixture<WebServicesStandIn>, IDisposable
+    {
+        private const string Zone = "Africa/Johannesburg";
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
+        private readonly IWebProxy _proxy = WebRequest.DefaultWebProxy;
+        private readonly List<string> _messages = new List<string>();
+        private readonly object _dataFolder;
+        private readonly int _port;
+        private readonly form_Main _main;
+        private Process _stick;
+
+        private static Type Program => typeof(form_Main).Assembly.GetType("DraveTor.UI.Program");
+
+        private static PropertyInfo Property(string Name) => Program.GetProperty(Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+
+        private static FieldInfo DataFolder => Program.GetField("_applicationDataFolder", BindingFlags.Static | BindingFlags.NonPublic);
+
+        private static SystemSettings Settings => (SystemSettings)Property("ApplicationSettings").GetValue(null);
+
+        private static GT730New Stick => (GT730New)Property("Stick").GetValue(null);
+
+        public MainFormJobsTests(WebServicesStandIn StandIn)
+        {
+            _port = StandIn.Port;
+            Directory.CreateDirectory(_folder);
+            foreach (string template in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "_*.*").Where(file => file.EndsWith(".json") || file.EndsWith(".txt")))
+            {
+                File.Copy(template, _folder + Path.GetFileName(template).Substring(1));
+            }
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
+            DataHandler.Initialise(_folder);
+            DbStructure.CheckFields(null, null, null, () => { });
+            // The program keeps one data folder and its settings for the run: here they are this test's.
+            _dataFolder = DataFolder.GetValue(null);
+            DataFolder.SetValue(null, _folder);
+            Property("ApplicationSettings").SetValue(null, null);
+            // A dead proxy on loopback makes the internet check fail at once.
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            Property("Stick").SetValue(null, new GT730New());
+            _main = new form_Main();
+        }
+
+        public void Dispose()
+        {
+            _main.Dispose();
+            Stick.Dispose();
+            Property("Stick").SetValue(null, null);
+            if (_stick != null)
+            {
+                _stick.StandardInput.Close();
+                _stick.WaitForExit(10000);
+            }
+            foreach (string name in new[] { "Device", "UserSettings", "MainForm", "ApplicationSettings" })
+            {
+                Property(name).SetValue(null, null);
+            }
+            DataFolder.SetValue(null, _dataFolder);
+            WebRequest.DefaultWebProxy = _proxy;
+            DataHandler.Disconnect();
+            Directory.Delete(_folder, true);
+        }
+
+        private static T Field<T>(object Form, string Name)
+        {
+            return (T)Form.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        private static T Find<T>(Form Form, string Name) where T : Control
+        {
+            return (T)Form.Controls.Find(Name, true).Single();
+        }
+
+        /// <summary>
+        /// Runs the message loop until Done holds, at most a minute.
+        /// </summary>
+        private static void WaitFor(Func<bool> Done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!Done() && watch.Elapsed < TimeSpan.FromMinutes(1))
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Answers each dialog (modal form or message box) once it is up with Answer, keeping its title, for as long
+        /// as the returned timer lives.
+        /// </summary>
+        private Timer Answering(Action<Form> Answer)
+        {
+            var answered = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible && answered.Add(form)).ToList())
+                {
+                    _messages.Add(dialog.Text);
+                    dialog.BeginInvoke(Answer, dialog);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Clicks the ribbon button of form_Main as a user does, answering the dialogs it opens with Answer.
+        /// </summary>
+        private void Click(string Button, Action<Form> Answer)
+        {
+            using (Answering(Answer))
+            {
+                Field<BarItem>(_main, Button).PerformClick();
+            }
+        }
+
+        private static int AddTrip(Device Device, DateTime Start)
+        {
+            var trip = new Trip(Device.UserId, Device.DeviceId, false) { StartDate = Start, EndDate = Start.AddMinutes(30), Duration = 1800, StartDescription = "A", EndDescription = "B", StartTimeZoneId = Zone, EndTimeZoneId = Zone };
+            Assert.True(trip.Insert());
+            return trip.TripId;
+        }
+
+        [Fact]
+        public void UsageReportSendsTheCountsOfTheDatabase()
+        {
+            // Three vehicles: one open, one closed, one open that came from version 1 on an old-generation stick;
+            // two trips and a deleted one.
+            var vehicles = new[] { new Device(1), new Device(1) { Closed = true }, new Device(1) { VehicleUid = 7, HasAgps = 1 } };
+            foreach (Device vehicle in vehicles)
+            {
+                Assert.True(vehicle.Insert());
+            }
+            AddTrip(vehicles[0], new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Utc));
+            AddTrip(vehicles[2], new DateTime(2024, 3, 1, 9, 0, 0, DateTimeKind.Utc));
+            Trip.GetByTripId(AddTrip(vehicles[0], new DateTime(2024, 3, 1, 10, 0, 0, DateTimeKind.Utc))).Delete();
+            Settings.CheckForUpdatesOnStartup = false;
+            using (var proxy = new form_ProxySettings())
+            {
+                Find<CheckEdit>(proxy, "chkUseProxy").Checked = true;
+                Find<Control>(proxy, "txtServer").Text = "127.0.0.1";
+                Find<DevExpress.XtraEditors.SpinEdit>(proxy, "spnPort").Value = _port;
+                proxy.Show();
+                Find<SimpleButton>(proxy, "btnOK").PerformClick();
+            }
+
+            string log = Path.Combine(Repository(), "build", "WebServices", "state", "requests.log");
+            long seen = File.Exists(log) ? new FileInfo(log).Length : 0;
+            string report = null;
+            using (Answering(dialog => dialog.Close()))
+            {
+                _main.Show();
+                WaitFor(() => (report = Requests(log, seen).FirstOrDefault(uri => uri.Contains("/userlog.aspx?"))) != null);
+                long size = new FileInfo(_folder + "llb.s3db").Length;
+                // the start-up work ends by starting the task timer
+                WaitFor(() => Field<object>(_main, "_taskTimer") != null);
+                _main.Close();
+
+                Assert.NotNull(report);
+                Dictionary<string, string> values = new Uri(report).Query.TrimStart('?').Split('&').ToDictionary(pair => pair.Split('=')[0], pair => pair.Split('=')[1]);
+                Assert.Equal(new[] { "3", "2", "1", "1", "2", size.ToString(CultureInfo.InvariantCulture) }, new[] { "e", "f", "g", "h", "i", "j" }.Select(key => values[key]));
+                Assert.Equal(SystemSettings.GetSystemSettings().InstallDate.ToString("ddMMMyyyy_HHmmssffff"), values["a"]);
+            }
+        }
+
+        private static IEnumerable<string> Requests(string Log, long From)
+        {
+            if (!File.Exists(Log))
+            {
+                return new string[0];
+            }
+            using (var stream = new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Seek(From, SeekOrigin.Begin);
+                return new StreamReader(stream).ReadToEnd().Split('\n').Select(line => line.Split('\t')).Where(fields => fields.Length > 3).Select(fields => fields[3]).ToList();
+            }
+        }
+
+        private static string Repository([CallerFilePath] string Source = "")
+        {
+            return Path.GetDirectoryName(Path.GetDirectoryName(Source));
+        }
+
+        [Fact]
+        public void ClearDeviceErasesTheStickLogAndKeepsItsRegistration()
+        {
+            string track = _folder + "track.txt";
+            File.WriteAllLines(track, Enumerable.Range(0, 300).Select(i => string.Format(CultureInfo.InvariantCulture, "{0:s}Z, {1}, {2}, 50", new DateTime(2024, 3, 1, 8, 0, 0).AddSeconds(i), -33.9 + i * 1e-4, 18.4 + i * 1e-4)));
+            _stick = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe"), track)) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            Stick.DetectDevice(_stick.StandardOutput.ReadLine().Split(' ').Last());
+            var registration = new UserData { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 123-456", SpareField = "" };
+            Assert.True(Stick.Login("") && Stick.UserDataSet(registration) && Stick.PasswordSet("7391"));
+            int written = Stick.LogConfigureGet().log_wr_ptr;
+            var device = new Device(1) { DeviceSerial = registration.DeviceSerial, RegistrationDate = registration.RegistrationDate, RegistrationNumber = registration.RegistrationNumber, Password = "7391", LastPointer = written };
+            Assert.True(device.Insert());
+            Property("Device").SetValue(null, device);
+
+            Click("btnRibbonDeviceClear", dialog => dialog.DialogResult = DialogResult.Yes);
+
+            Assert.Equal(new[] { "Clear Device...", "Device Successfully Cleared..." }, _messages);
+            Assert.True(written > 0);
+            Assert.Equal(new[] { 0, 0 }, new[] { Stick.LogConfigureGet().log_wr_ptr, Device.GetById(device.DeviceId).LastPointer });
+            Assert.Equal(registration.RegistrationNumber, Stick.UserDataGet().RegistrationNumber);
+        }
+
+        [Fact]
+        public void CloudBackupPacksACopyOfTheDatabase()
+        {
+            Assert.True(new Device(1) { RegistrationNumber = "CA 1" }.Insert());
+
+            Click("btnRibbonCloudBackup", dialog => dialog.Close());
+
+            Assert.Empty(_messages);
+            Assert.False(File.Exists(_folder + "llbTemp.s3db"));
+            using (var zip = new ZipFile(_folder + "llbarchive_backup.zip"))
+            using (var copy = new MemoryStream())
+            {
+                ZipEntry entry = zip.Cast<ZipEntry>().Single();
+                Assert.Equal("llbTemp.s3db", entry.Name);
+                zip.GetInputStream(entry).CopyTo(copy);
+                Assert.Equal(File.ReadAllBytes(_folder + "llb.s3db"), copy.ToArray());
+            }
+        }
+
+        [Fact]
+        public void MonthNavigatorAndDateRangeShowTheTripsOfThatPeriod()
+        {
+            new UserSettings(1) { TimeZoneId = Zone, ReportsFolder = _folder }.Save();
+            var device = new Device(1) { RegistrationNumber = "CA 1", TimeZoneId = Zone };
+            Assert.True(device.Insert());
+            int[] trips = new[] { 1, 2, 2, 3 }.Select((month, i) => AddTrip(device, new DateTime(2024, month, 5 + i * 5, 10, 0, 0, DateTimeKind.Utc))).ToArray();
+            Property("Device").SetValue(null, device);
+            // The vehicle opened as its log-in opens it, at the newest month.
+            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            Assert.Equal(new[] { trips[3] }, Shown());
+
+            Field<NavBarControl>(_main, "dateSelectorNavBar").Groups.Single().ItemLinks.Single(link => "2024-02".Equals(link.Item.Tag)).PerformClick();
+            Assert.Equal(new[] { trips[1], trips[2] }, Shown());
+
+            Click("btnRibbonTripsSelectDateRange", dialog =>
+            {
+                Find<DateEdit>(dialog, "dteStart").DateTime = new DateTime(2024, 2, 12);
+                Find<DateEdit>(dialog, "dteEnd").DateTime = new DateTime(2024, 3, 20);
+                Find<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+            Assert.Equal(new[] { trips[2], trips[3] }, Shown());
+        }
+
+        private int[] Shown()
+        {
+            return Field<SmartGrid>(_main, "smartGrid1").GetRows().Cast<Trip>().Select(trip => trip.TripId).OrderBy(id => id).ToArray();
+        }
+
+        [Fact]
+        public void RecoveryEmailIsChangedOnlyAfterTheVehiclePasswordIsGivenAgain()
+        {
+            var user = new User { Name = "Ann", Email = "ann@example.com", Username = "ann@example.com" };
+            Assert.True(user.Insert());
+            var device = new Device(user.UserId) { RegistrationNumber = "CA 1", Password = "7391" };
+            Assert.True(device.Insert());
+            Property("Device").SetValue(null, device);
+            bool refused = false;
+
+            Click("btnRibbonRecoveryEmail", dialog =>
+            {
+                if (dialog is form_DeviceLogin)
+                {
+                    Find<Control>(dialog, "txtPassword").Text = "7390";
+                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
+                    refused = dialog.Visible;
+                    Find<Control>(dialog, "txtPassword").Text = "7391";
+                }
+                else
+                {
+                    Find<Control>(dialog, "txtEmail").Text = "ann@example.org";
+                    Find<Control>(dialog, "txtConfirmEmail").Text = "ann@example.org";
+                }
+                Find<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+
+            Assert.True(refused);
+            Assert.Equal(2, _messages.Count);
+            User saved = User.GetById(user.UserId);
+            Assert.Equal(new[] { "ann@example.org", "ann@example.org" }, new[] { saved.Email, saved.Username });
+        }
+
+        [Fact]
+        public void SentientViewerShowsTheScreenSentToIt()
+        {
+            form_SentientViewer viewer = null;
+            Color shown = Color.Empty;
+
+            Click("btnRibbonSentient", dialog =>
+            {
+                viewer = (form_SentientViewer)dialog;
+                Field<BarItem>(viewer, "btnRibbonStartSentientViewer").PerformClick();
+                byte[] frame;
+                using (var screen = new Bitmap(40, 30))
+                {
+                    using (Graphics graphics = Graphics.FromImage(screen))
+                    {
+                        graphics.Clear(Color.Red);
+                    }
+                    frame = ImageUtils.GetBytesFromImage(screen, true);
+                }
+                Control screenView = Find<SentientViewer>(viewer, "sentientViewer1");
+                using (var remote = new TcpClient("127.0.0.1", 8777))
+                using (var drawn = new Bitmap(screenView.Width, screenView.Height))
+                {
+                    remote.GetStream().Write(BitConverter.GetBytes(frame.Length), 0, 4);
+                    remote.GetStream().Write(frame, 0, frame.Length);
+                    WaitFor(() =>
+                    {
+                        screenView.DrawToBitmap(drawn, new Rectangle(Point.Empty, drawn.Size));
+                        return (shown = drawn.GetPixel(drawn.Width / 2, drawn.Height / 2)).ToArgb() == Color.Red.ToArgb();
+                    });
+                }
+                viewer.Close();
+            });
+            viewer.Dispose();
+
+            Assert.Equal(Color.Red.ToArgb(), shown.ToArgb());
+        }
+    }
+}
