@@ -44,6 +44,7 @@ namespace DraveTor.Tests
         private readonly int _port;
         private readonly form_Main _main;
         private Process _stick;
+        private Exception _failure;
 
         private static Type Program => typeof(form_Main).Assembly.GetType("DraveTor.UI.Program");
 
@@ -121,7 +122,7 @@ namespace DraveTor.Tests
 
         /// <summary>
         /// Answers each dialog (modal form or message box) once it is up with Answer, keeping its title, for as long
-        /// as the returned timer lives.
+        /// as the returned timer lives. A dialog whose answer fails is closed and the failure kept in _failure.
         /// </summary>
         private Timer Answering(Action<Form> Answer)
         {
@@ -132,7 +133,18 @@ namespace DraveTor.Tests
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible && answered.Add(form)).ToList())
                 {
                     _messages.Add(dialog.Text);
-                    dialog.BeginInvoke(Answer, dialog);
+                    dialog.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            Answer(dialog);
+                        }
+                        catch (Exception ex)
+                        {
+                            _failure = _failure ?? ex;
+                            dialog.Close();
+                        }
+                    }));
                 }
             };
             timer.Start();
@@ -148,6 +160,7 @@ namespace DraveTor.Tests
             {
                 Field<BarItem>(_main, Button).PerformClick();
             }
+            Assert.Null(_failure);
         }
 
         private static int AddTrip(Device Device, DateTime Start)
@@ -303,7 +316,7 @@ namespace DraveTor.Tests
                 {
                     Find<Control>(dialog, "txtPassword").Text = "7390";
                     Find<SimpleButton>(dialog, "btnOK").PerformClick();
-                    refused = dialog.Visible;
+                    refused = dialog.DialogResult == DialogResult.None;
                     Find<Control>(dialog, "txtPassword").Text = "7391";
                 }
                 else
