@@ -81,7 +81,8 @@ namespace DevExpress.XtraSplashScreen
         private void CloseNow()
         {
             StopTimer();
-            _closing?.Close();
+            // Disposed rather than closed: Mono ignores a close while a message box is up.
+            _closing?.Dispose();
             _closing = null;
         }
 

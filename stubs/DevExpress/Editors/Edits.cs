@@ -37,6 +37,12 @@ namespace DevExpress.XtraEditors
             set => Properties.ReadOnly = value;
         }
 
+        public new bool UseSystemPasswordChar
+        {
+            get => Properties.UseSystemPasswordChar;
+            set => Properties.UseSystemPasswordChar = value;
+        }
+
         public void BeginInit()
         {
         }
@@ -52,7 +58,7 @@ namespace DevExpress.XtraEditors
             base.ReadOnly = Properties.ReadOnly;
             MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
             CharacterCasing = Properties.CharacterCasing;
-            UseSystemPasswordChar = Properties.UseSystemPasswordChar;
+            base.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
         }
 
         protected override void OnTextChanged(EventArgs e)

@@ -238,7 +238,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (IsValid(rowHandle) && !_list.IsReadOnly && !_list.IsFixedSize)
             {
-                _list.RemoveAt(_rows[rowHandle]);
+                // Until the rows are rebuilt, they are read from a copy of the list as it was.
+                IList list = _list;
+                _list = list.Cast<object>().ToArray();
+                list.RemoveAt(_rows[rowHandle]);
                 RefreshData();
             }
         }
