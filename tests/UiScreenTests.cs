@@ -91,10 +91,13 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Shows the form modally and runs Steps once it is up, then closes it.
+        /// Shows the form modally and runs Steps once it is up, then closes it. An exception the form's
+        /// controls throw (a red X on screen) is kept in _messages.
         /// </summary>
-        private static void ShowDialog(Form Form, Action Steps)
+        private void ShowDialog(Form Form, Action Steps)
         {
+            System.Threading.ThreadExceptionEventHandler failed = (sender, e) => _messages.Add(e.Exception.Message);
+            Application.ThreadException += failed;
             Form.Shown += (sender, e) => Form.BeginInvoke((Action)(() =>
             {
                 try
@@ -106,7 +109,14 @@ namespace DraveTor.Tests
                     Form.DialogResult = DialogResult.Cancel;
                 }
             }));
-            Form.ShowDialog();
+            try
+            {
+                Form.ShowDialog();
+            }
+            finally
+            {
+                Application.ThreadException -= failed;
+            }
         }
 
         [Fact]
