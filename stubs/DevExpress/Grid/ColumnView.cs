@@ -166,9 +166,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// focused and selected objects stay focused and selected while they are still shown; when
         /// the focused object is gone the focus stays at the same position.
         /// </summary>
-        public override void RefreshData()
+        public override void RefreshData() => RefreshData(GetRow(_focused));
+
+        private void RefreshData(object focusedRow)
         {
-            object focusedRow = GetRow(_focused);
             int oldFocused = _focused;
             object source = GridControl?.DataSource;
             _list = source as IList ?? (source as IEnumerable)?.Cast<object>().ToList() ?? (IList)new object[0];
@@ -238,8 +239,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (IsValid(rowHandle) && !_list.IsReadOnly && !_list.IsFixedSize)
             {
+                // The focused object is read before the list shrinks under the rows that index it.
+                object focusedRow = GetRow(_focused);
                 _list.RemoveAt(_rows[rowHandle]);
-                RefreshData();
+                RefreshData(focusedRow);
             }
         }
 
