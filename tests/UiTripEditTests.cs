@@ -101,7 +101,7 @@ namespace DraveTor.Tests
 
         /// <summary>
         /// Runs Handler of form_Main (as its ribbon button does) and, once a dialog of type T is up and Ready, Steps
-        /// on it. Message boxes are answered with Answer (OK where they have no such button) and their titles kept in _messages.
+        /// on it. Message boxes are answered with Answer and their titles kept in _messages.
         /// </summary>
         private void Run<T>(form_Main Main, string Handler, Func<T, bool> Ready, Action<T> Steps, DialogResult Answer = DialogResult.No) where T : Form
         {
@@ -116,8 +116,7 @@ namespace DraveTor.Tests
                         {
                             seen.Add(form);
                             _messages.Add(form.Text);
-                            Button[] buttons = form.Controls.OfType<Button>().ToArray();
-                            (buttons.FirstOrDefault(item => item.DialogResult == Answer) ?? buttons.First()).PerformClick();
+                            form.DialogResult = Answer;
                         }
                         else if (Ready(dialog))
                         {
