@@ -6,6 +6,9 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using SpinEdit = DraveTor.Windows.Forms.SpinEdit;
 using DraveTor.BusinessObjects;
 using DraveTor.Device;
 using DraveTor.Geometrics;
@@ -22,7 +25,7 @@ namespace DraveTor.Tests
     /// opened as Program.Device in a temp data folder holding a copy of blank.s3db. Web requests go to a closed
     /// loopback port.
     /// </summary>
-    public class UiTripEditTests : IDisposable
+    public class UiRibbonJobsTests : IDisposable
     {
         private const string Zone = "Africa/Johannesburg";
 
@@ -34,12 +37,15 @@ namespace DraveTor.Tests
 
         private static Type Program => typeof(form_Main).Assembly.GetType("DraveTor.UI.Program");
 
-        public UiTripEditTests()
+        public UiRibbonJobsTests()
         {
             string output = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory(_folder + "Reports");
             File.Copy(Path.Combine(output, "blank.s3db"), _folder + "llb.s3db");
-            File.Copy(Path.Combine(output, "_regionalData.json"), _folder + "regionalData.json");
+            foreach (string name in new[] { "regionalData.json", "remoteConfig.json", "supportDeskConfig.json" })
+            {
+                File.Copy(Path.Combine(output, "_" + name), _folder + name);
+            }
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
             DataHandler.Initialise(_folder);
             DbStructure.CheckFields(null, null, null, () => { });
@@ -49,6 +55,7 @@ namespace DraveTor.Tests
             _device = new BusinessObjects.Device(user.UserId) { RegistrationNumber = "CA 123", Make = "Toyota", Year = "2020", TimeZoneId = Zone };
             Assert.True(_device.Insert());
             Program.GetProperty("Device").SetValue(null, _device);
+            Program.GetField("_applicationSettings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 
             // The trip editor loads its cursors from beside the executable, which here is the test runner's.
             foreach (string name in new[] { "openhand_8_8.cur", "closedhand_8_8.cur" })
@@ -67,6 +74,7 @@ namespace DraveTor.Tests
             _cursors.ForEach(File.Delete);
             Program.GetProperty("Device").SetValue(null, null);
             Program.GetProperty("UserSettings").SetValue(null, null);
+            Program.GetField("_applicationSettings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             WebRequest.DefaultWebProxy = _proxy;
             DataHandler.Disconnect();
             Directory.Delete(_folder, true);
@@ -75,6 +83,11 @@ namespace DraveTor.Tests
         private static object Call(object Target, string Name, params object[] Arguments)
         {
             return Target.GetType().GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Target, Arguments);
+        }
+
+        private static T Find<T>(Control Parent, string Name) where T : Control
+        {
+            return (T)Parent.Controls.Find(Name, true).Single();
         }
 
         private static T Field<T>(object Target, string Name)
@@ -105,6 +118,12 @@ namespace DraveTor.Tests
         /// </summary>
         private void Run<T>(form_Main Main, string Handler, Func<T, bool> Ready, Action<T> Steps, DialogResult Answer = DialogResult.No) where T : Form
         {
+            MethodInfo handler = typeof(form_Main).GetMethod(Handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            Run(() => handler.Invoke(Main, new object[handler.GetParameters().Length]), Ready, Steps, Answer);
+        }
+
+        private void Run<T>(Action Start, Func<T, bool> Ready, Action<T> Steps, DialogResult Answer) where T : Form
+        {
             var seen = new HashSet<Form>();
             using (var timer = new Timer { Interval = 100 })
             {
@@ -126,7 +145,7 @@ namespace DraveTor.Tests
                     }
                 };
                 timer.Start();
-                Call(Main, Handler, null, null);
+                Start();
             }
         }
 
@@ -172,6 +191,81 @@ namespace DraveTor.Tests
             Assert.Equal(trip.Distance, saved[0].Distance + saved[1].Distance, 1);
             string kml = File.ReadAllText(Directory.GetFiles(_folder + "Reports", "CA 123_KML_*.kml", SearchOption.AllDirectories).Single());
             Assert.Contains("<coordinates>", kml);
+        }
+
+        [Fact]
+        public void CompletedServiceReminderMovesOnByTheInterval()
+        {
+            RecordTrip(61);
+            using (var main = new form_Main())
+            {
+                Run<form_ReminderServiceInterval>(main, "btnRibbonReminderServiceInterval_ItemClick", form => true, form =>
+                {
+                    Find<SpinEdit>(form, "txtDueAt").Text = "1";
+                    Find<SpinEdit>(form, "txtRemindAt1").Text = "0";
+                    Find<CheckEdit>(form, "chkRecurMileage").Checked = true;
+                    Find<SpinEdit>(form, "txtRecurIntervalMileage").Value = 1000;
+                    Find<SimpleButton>(form, "btnSave").PerformClick();
+                });
+                double dueAt = Reminders.GetReminders(_device.DeviceId).Single().MileageNextDueAt;
+
+                // The due check the program runs after trips load: the user marks the service done.
+                Run<form_ReminderAction>(main, "CheckReminders", form => true, form => Find<SimpleButton>(form, "btnCompleted").PerformClick());
+
+                Reminders reminder = Reminders.GetReminders(_device.DeviceId).Single();
+                Assert.Equal(dueAt + reminder.RecurIntervalMileage, reminder.MileageNextDueAt);
+                Assert.True(reminder.MileageNextDueAt > _device.OdometerReading);
+            }
+        }
+
+        [Fact]
+        public void NewUserAcceptsTheOfferedFoldersWhichAreMade()
+        {
+            var backup = new form_BackupLocation(_folder + "Backup");
+            Run<form_BackupLocation>(() => backup.ShowDialog(), form => true, form => Find<SimpleButton>(form, "btnOK").PerformClick(), DialogResult.OK);
+            var settings = UserSettings.GetSettings(_device.UserId);
+            settings.ReportsFolder = _folder + "New Reports";
+            var reports = new form_UserReportFolders(_device, settings);
+            Run<form_UserReportFolders>(() => reports.ShowDialog(), form => true, form => Find<SimpleButton>(form, "btnOK").PerformClick(), DialogResult.OK);
+
+            Assert.Equal(new object[] { DialogResult.OK, _folder + "Backup", DialogResult.OK, _folder + "New Reports" },
+                new object[] { backup.DialogResult, backup.BackupLocation, reports.DialogResult, UserSettings.GetSettings(_device.UserId).ReportsFolder.TrimEnd('\\', '/') });
+            Assert.True(Directory.Exists(_folder + "Backup") && Directory.Exists(_folder + "New Reports"));
+            Assert.Empty(_messages);
+        }
+
+        [Fact]
+        public void VersionOneImportIsWithTheVehiclePagesImportItems()
+        {
+            using (var main = new form_Main())
+            {
+                BarItem import = Field<BarItem>(main, "btnRibbonVehicleImport");
+                RibbonPageGroup group = Field<RibbonPage>(main, "ribbonPage7").Groups.Cast<RibbonPageGroup>().Single(item => item.ItemLinks.Cast<BarItemLink>().Any(link => link.Item == import));
+                BarItem importV1 = group.ItemLinks.Cast<BarItemLink>().Select(link => link.Item).Single(item => item.Caption == "Import V1 Data");
+
+                // No backup folder is set: the import asks for one first, and is cancelled.
+                Run<form_DataImport>(() => importV1.PerformClick(), form => true, form => form.Close(), DialogResult.No);
+            }
+            Assert.Equal(new[] { "Invalid Backup Path...", "Backup Cancelled..." }, _messages);
+        }
+
+        [Fact]
+        public void BackupAfterChoosingANewFolderGoesToThatFolder()
+        {
+            Directory.CreateDirectory(_folder + "Backups");
+            SystemSettings settings = (SystemSettings)Program.GetProperty("ApplicationSettings", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            settings.BackupLocation = _folder + "Missing" + Path.DirectorySeparatorChar;
+            using (var main = new form_Main())
+            {
+                Run<form_BackupLocation>(main, "btnRibbonDatabaseBackup_ItemClick", form => true, form =>
+                {
+                    Find<ButtonEdit>(form, "btnBackupLocation").Text = _folder + "Backups";
+                    Find<SimpleButton>(form, "btnOK").PerformClick();
+                }, DialogResult.OK);
+            }
+            Assert.Equal(new[] { "Database Backup...", "Default Database Backup Folder..." }, _messages.Take(2));
+            Assert.Single(Directory.GetFiles(_folder + "Backups"));
+            Assert.False(Directory.Exists(_folder + "Missing"));
         }
     }
 }
