@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using DraveTor.BusinessObjects;
 
 namespace DraveTor.UI.Forms
@@ -14,6 +15,20 @@ namespace DraveTor.UI.Forms
             : base(GetReminder(EnumReminderType.Service_Interval, "Mileage only", "Vehicle service"))
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The mileage interval the form keeps as the recurring interval is also stored as the
+        /// ServiceInterval, by which Reminders moves a completed service reminder on.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (DialogResult == DialogResult.OK && !e.Cancel && Reminder.ServiceInterval != Reminder.RecurIntervalMileage)
+            {
+                Reminder.ServiceInterval = Reminder.RecurIntervalMileage;
+                Reminder.Save();
+            }
         }
 
         /// <summary>
