@@ -8,17 +8,19 @@ using DraveTor.Windows.Forms;
 namespace DraveTor.UI.Forms
 {
     /// <summary>
-    /// Picks the automatic backup folder. OK is accepted only for a folder that exists; the
-    /// caller stores BackupLocation and saves the settings.
+    /// Picks the automatic backup folder. OK is accepted for a folder that exists, or for the
+    /// folder offered, which is made; the caller stores BackupLocation and saves the settings.
     /// </summary>
     public partial class form_BackupLocation : XtraForm
     {
         public string BackupLocation { get; private set; }
 
+        private readonly string _offered;
+
         public form_BackupLocation(string BackupLocation)
         {
             InitializeComponent();
-            btnBackupLocation.Text = BackupLocation;
+            btnBackupLocation.Text = _offered = BackupLocation;
         }
 
         private void btnBackupLocation_ButtonClick(object sender, ButtonPressedEventArgs e)
@@ -35,6 +37,8 @@ namespace DraveTor.UI.Forms
         private void btnOK_Click(object sender, EventArgs e)
         {
             string folder = (btnBackupLocation.Text ?? "").Trim();
+            if (folder.Length > 0 && folder == (_offered ?? "").Trim())
+                try { Directory.CreateDirectory(folder); } catch { }
             if (folder.Length == 0 || !Directory.Exists(folder))
             {
                 WinUtil.ShowErrorMessage(this, "The backup folder '" + folder + "' does not exist. Please select an existing folder.", "Invalid Backup Location...");

@@ -10,19 +10,20 @@ namespace DraveTor.UI.Forms
 {
     /// <summary>
     /// Sets the vehicle's reports folder (required) and alternative reports folder (optional);
-    /// both must exist. Saves the settings and returns OK only then, because the vehicle does not
-    /// open without them.
+    /// both must exist, except the reports folder offered, which is made. Saves the settings and
+    /// returns OK only then, because the vehicle does not open without them.
     /// </summary>
     public partial class form_UserReportFolders : XtraForm
     {
         private readonly UserSettings _userSettings;
+        private readonly string _offered;
 
         public form_UserReportFolders(BusinessObjects.Device Device, UserSettings UserSettings)
         {
             InitializeComponent();
             _userSettings = UserSettings;
             Text = "Report Folders - " + Device.RegistrationNumber;
-            btnReportsFolder.Text = UserSettings.ReportsFolder;
+            btnReportsFolder.Text = _offered = UserSettings.ReportsFolder;
             btnAlternativeReportsFolder.Text = UserSettings.AlternativeReportsFolder;
         }
 
@@ -42,6 +43,8 @@ namespace DraveTor.UI.Forms
         {
             string reportsFolder = (btnReportsFolder.Text ?? "").Trim();
             string alternativeReportsFolder = (btnAlternativeReportsFolder.Text ?? "").Trim();
+            if (reportsFolder.Length > 0 && reportsFolder == (_offered ?? "").Trim())
+                try { Directory.CreateDirectory(reportsFolder); } catch { }
             if (reportsFolder.Length == 0 || !Directory.Exists(reportsFolder))
             {
                 WinUtil.ShowErrorMessage(this, "The reports folder '" + reportsFolder + "' does not exist. Please select an existing folder.", "Invalid Reports Folder...");
