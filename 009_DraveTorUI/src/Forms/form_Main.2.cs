@@ -485,6 +485,7 @@ namespace DraveTor.UI.Forms
                 _logger.Debug("V1 installation folder exists: '{0}'", v1FolderName);
 
                 rpgV1Import.Visible = true;
+                btnRibbonVehicleImportV1.Visibility = BarItemVisibility.Always;
             }
 
             try

@@ -620,9 +620,15 @@ namespace DraveTor.UI.Forms
             this.btnRibbonExit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnRibbonExit_ItemClick);
         }
 
+        // The Vehicle page's version 1 import, with its import items; shown, as the Device page's
+        // "Version 1" group is, only when a version 1 installation is found.
+        private DevExpress.XtraBars.BarButtonItem btnRibbonVehicleImportV1;
+
         private void InitializeComponentPart6()
         {
             // Part 6: Device, Vehicle, Trips and Reports pages.
+            this.btnRibbonVehicleImportV1 = new DevExpress.XtraBars.BarButtonItem { Caption = "Import V1 Data", Name = "btnRibbonVehicleImportV1", Visibility = DevExpress.XtraBars.BarItemVisibility.Never };
+            this.btnRibbonVehicleImportV1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnRibbonVehicleImportV1_ItemClick);
             this.ribbonPage2.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
             this.pgDeviceLog,
             this.rpgV1Import,
@@ -685,6 +691,7 @@ namespace DraveTor.UI.Forms
             this.ribbonPageGroup1.ItemLinks.Add(this.btnRibbonVehicleDetails);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnRibbonRememberMe);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnRibbonVehicleImport);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnRibbonVehicleImportV1);
             this.ribbonPageGroup1.ItemLinks.Add(this.btnRibbonVehicleExport);
             this.ribbonPageGroup1.Name = "ribbonPageGroup1";
             this.ribbonPageGroup1.Text = "Details";
