@@ -248,6 +248,7 @@ namespace DraveTor.UI.Forms
                     WinUtil.ShowErrorMessage(this, ex, "Database Backup Folder Error...");
                 }
                 SetScreen();
+                backupFolder = (Program.ApplicationSettings.BackupLocation??"").Trim();
             }
 
             // Perform database backup
