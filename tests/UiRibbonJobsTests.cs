@@ -218,15 +218,24 @@ namespace DraveTor.Tests
             }
         }
 
+        /// <summary>
+        /// OK on a folder prompt; a prompt that refuses the folder is then closed as the user gives up.
+        /// </summary>
+        private static void Accept(Form Prompt)
+        {
+            Find<SimpleButton>(Prompt, "btnOK").PerformClick();
+            Prompt.Close();
+        }
+
         [Fact]
         public void NewUserAcceptsTheOfferedFoldersWhichAreMade()
         {
             var backup = new form_BackupLocation(_folder + "Backup");
-            Run<form_BackupLocation>(() => backup.ShowDialog(), form => true, form => Find<SimpleButton>(form, "btnOK").PerformClick(), DialogResult.OK);
+            Run<form_BackupLocation>(() => backup.ShowDialog(), form => true, Accept, DialogResult.OK);
             var settings = UserSettings.GetSettings(_device.UserId);
             settings.ReportsFolder = _folder + "New Reports";
             var reports = new form_UserReportFolders(_device, settings);
-            Run<form_UserReportFolders>(() => reports.ShowDialog(), form => true, form => Find<SimpleButton>(form, "btnOK").PerformClick(), DialogResult.OK);
+            Run<form_UserReportFolders>(() => reports.ShowDialog(), form => true, Accept, DialogResult.OK);
 
             Assert.Equal(new object[] { DialogResult.OK, _folder + "Backup", DialogResult.OK, _folder + "New Reports" },
                 new object[] { backup.DialogResult, backup.BackupLocation, reports.DialogResult, UserSettings.GetSettings(_device.UserId).ReportsFolder.TrimEnd('\\', '/') });
