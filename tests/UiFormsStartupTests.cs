@@ -395,10 +395,12 @@ namespace DraveTor.Tests
         [Fact]
         public void BackupLocationAcceptsOnlyAnExistingFolder()
         {
-            var form = new form_BackupLocation(_folder + "Missing");
+            // A missing folder the user types is refused (the folder offered is made: UiRibbonJobsTests).
+            var form = new form_BackupLocation(_folder);
             var messages = new List<string>();
             Assert.Equal(DialogResult.OK, ShowDialog(form, () =>
             {
+                Find<TextBox>(form, "btnBackupLocation").Text = _folder + "Missing";
                 Click(form, "btnOK");
                 Assert.True(form.Visible);
 
