@@ -1,6 +1,8 @@
 #region using
 using System;
 using System.Diagnostics;
+using System.IO.Ports;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Management;
@@ -25,6 +27,7 @@ namespace DraveTor.UI
 
         private ManagementEventWatcher _usbDeviceInsertedWatcher;
         private ManagementEventWatcher _usbDeviceRemovedWatcher;
+        private System.Threading.Timer _serialPortWatcher;
         #endregion
 
         #region Events
@@ -115,10 +118,18 @@ namespace DraveTor.UI
         {
             _usbDeviceInsertedWatcher?.Stop();
             _usbDeviceRemovedWatcher?.Stop();
+            _serialPortWatcher?.Dispose();
         }
 
         private void StartDeviceWatchers()
         {
+            // Mono has no WMI and sends no WM_DEVICECHANGE: the serial ports are watched instead.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                WatchSerialPorts();
+                return;
+            }
+
             // WMI stops working sometimes, after a failure only check again every 14 days
             if (Program.ApplicationSettings.CanUseWindowsManagement.HasValue)
             {
@@ -195,6 +206,22 @@ namespace DraveTor.UI
                     Program.ApplicationSettings.Save();
                 }
             });
+        }
+
+        /// <summary>
+        /// Compares the serial ports once a second, on a pool thread, and takes the path of the WMI
+        /// events for a port that went or came.
+        /// </summary>
+        private void WatchSerialPorts()
+        {
+            string[] ports = SerialPort.GetPortNames();
+            _serialPortWatcher = new System.Threading.Timer(x =>
+            {
+                string[] now = SerialPort.GetPortNames();
+                if (ports.Except(now).Any()) OnUsbDeviceRemoved();
+                if (now.Except(ports).Any()) OnUsbDeviceInserted();
+                ports = now;
+            }, null, 1000, 1000);
         }
 
         /// <summary>
