@@ -561,10 +561,9 @@ namespace DraveTor.UI.Forms
                     dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        // A SaveFileDialog is used as a folder picker. Everything after the last
-                        // backslash of the placeholder file name is dropped, so only the folder is
-                        // kept.
-                        backupFolder = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
+                        // A SaveFileDialog is used as a folder picker. The placeholder file name is
+                        // dropped, so only the folder is kept.
+                        backupFolder = Path.GetDirectoryName(dlg.FileName);
                         if (!backupFolder.EndsWith("\\"))
                         {
                             backupFolder += "\\";
@@ -623,7 +622,7 @@ namespace DraveTor.UI.Forms
                         };
                         if (dlg.ShowDialog() == DialogResult.OK)
                         {
-                            odsFolder = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
+                            odsFolder = Path.GetDirectoryName(dlg.FileName);
                             if (!odsFolder.EndsWith("\\"))
                             {
                                 odsFolder += "\\";
@@ -688,11 +687,7 @@ namespace DraveTor.UI.Forms
                     {
                         this.ShowWaitScreen("Backing Up Data From Version 1");
                         Application.DoEvents();
-                        filename = originalFilename;
-                        if (filename.LastIndexOf("\\") > -1)
-                        {
-                            filename = filename.Substring(filename.LastIndexOf("\\")).Replace("\\", "");
-                        }
+                        filename = Path.GetFileName(originalFilename);
                         // EMPTY.LLB is excluded both from the backup and from the cache.
                         if (!"EMPTY.LLB".Equals(filename, StringComparison.InvariantCultureIgnoreCase))
                         {

@@ -265,9 +265,9 @@ namespace DraveTor.UI.Forms
                 dlg.FileName = "Select default automatic report folder...";
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    // The text after the last backslash is dropped. For example,
+                    // The file name is dropped. For example,
                     // "D:\Reports\ABC123\Select default..." becomes "D:\Reports\ABC123".
-                    var newReportsFolder = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
+                    var newReportsFolder = Path.GetDirectoryName(dlg.FileName);
                     if (newReportsFolder.EndsWith("\\"))
                     {
                         newReportsFolder = newReportsFolder.Substring(0, newReportsFolder.Length - 1).Trim();
@@ -318,7 +318,7 @@ namespace DraveTor.UI.Forms
                 {
                     // The same path trimming as for the default folder is applied: the file part
                     // is dropped, then a trailing registration-number folder.
-                    var newReportsFolder = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
+                    var newReportsFolder = Path.GetDirectoryName(dlg.FileName);
                     if (newReportsFolder.EndsWith("\\"))
                     {
                         newReportsFolder = newReportsFolder.Substring(0, newReportsFolder.Length - 1).Trim();
