@@ -761,7 +761,7 @@ namespace DraveTor.Windows.Forms
         public static void OpenUrl(string Url)
         {
             // Chrome is looked for in both Program Files folders. If it is not found, the URL is
-            // handed to the shell's default handler.
+            // handed to the shell's default handler, under Mono on Linux to the desktop's opener.
             string path = new[]{
                         Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Google\Chrome\Application\chrome.exe"),
                         Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), @"Google\Chrome\Application\chrome.exe") }
@@ -783,6 +783,8 @@ namespace DraveTor.Windows.Forms
 
                 processStartInfo = new ProcessStartInfo(path, String.Join(" ", new[] { $"--app=\"{quotedUrl}\"" }));
             }
+            else if (Environment.OSVersion.Platform == PlatformID.Unix)
+                processStartInfo = new ProcessStartInfo("xdg-open", $"\"{(Url ?? "").Replace("\"", "%22")}\"");
             else
                 processStartInfo = new ProcessStartInfo(Url);
 
