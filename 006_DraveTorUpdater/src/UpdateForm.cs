@@ -50,11 +50,11 @@ namespace DraveTor.Updater
         private void updateWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             _updateWorker.ReportProgress(0, "Waiting for Little LogBook Global to exit...");
-            Process[] globalProcesses = Process.GetProcessesByName("DraveTor.UI");
+            Process[] globalProcesses = RunningPrograms();
             while(globalProcesses.Length > 0)
             {
                 Thread.Sleep(1000);
-                globalProcesses = Process.GetProcessesByName("DraveTor.UI");
+                globalProcesses = RunningPrograms();
             }
             _updateWorker.ReportProgress(0, "Finding update files...");
             string updateFolder = _startUpPath + "UpdateCache\\";
@@ -91,6 +91,20 @@ namespace DraveTor.Updater
             {
                 _updateWorker.ReportProgress(100, "No updates found.");
             }
+        }
+
+        /// <summary>
+        /// Under Mono the program runs in a process named mono-sgen, which maps the DraveTor.UI.exe
+        /// of the application path (Linux).
+        /// </summary>
+        private Process[] RunningPrograms()
+        {
+            string program = " " + Path.GetFullPath(_applicationPath.Replace('\\', Path.DirectorySeparatorChar) + "DraveTor.UI.exe") + "\n";
+            return Process.GetProcessesByName("DraveTor.UI").Concat(Process.GetProcessesByName("mono-sgen").Where(p =>
+            {
+                try { return File.ReadAllText("/proc/" + p.Id + "/maps").Contains(program); }
+                catch { return false; }
+            })).ToArray();
         }
 
         private void updateWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
