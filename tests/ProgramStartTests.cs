@@ -17,7 +17,7 @@ namespace DraveTor.Tests
     /// </summary>
     public class ProgramStartTests
     {
-        private const string DataFolder = "/Little LogBook Global/";
+        internal const string DataFolder = "/Little LogBook Global/";
 
         private delegate int XErrorHandler(IntPtr Display, IntPtr ErrorEvent);
 
@@ -79,7 +79,7 @@ namespace DraveTor.Tests
         }
 
         /// <summary>Runs a program of Folder under Mono as start.sh does; Redirect keeps its standard input open.</summary>
-        private static Process Mono(string Folder, string Arguments, bool Redirect)
+        internal static Process Mono(string Folder, string Arguments, bool Redirect)
         {
             var start = new ProcessStartInfo("mono", Arguments)
             {
@@ -93,7 +93,7 @@ namespace DraveTor.Tests
         }
 
         /// <summary>The windows on the display before the program starts: those of the tests run before this one.</summary>
-        private static HashSet<IntPtr> TestWindows()
+        internal static HashSet<IntPtr> TestWindows()
         {
             XSetErrorHandler(IgnoreErrors);
             IntPtr display = XOpenDisplay(null);
@@ -153,7 +153,7 @@ namespace DraveTor.Tests
             return titles;
         }
 
-        private static Dictionary<IntPtr, string> ShownWindows(IntPtr Display)
+        internal static Dictionary<IntPtr, string> ShownWindows(IntPtr Display)
         {
             var shown = new Dictionary<IntPtr, string>();
             XQueryTree(Display, XDefaultRootWindow(Display), out _, out _, out IntPtr children, out int count);
@@ -174,7 +174,7 @@ namespace DraveTor.Tests
             return shown;
         }
 
-        private static void Close(IntPtr Display, IntPtr Window)
+        internal static void Close(IntPtr Display, IntPtr Window)
         {
             var message = new XClientMessageEvent
             {
@@ -214,10 +214,10 @@ namespace DraveTor.Tests
         private static extern IntPtr XSetErrorHandler(XErrorHandler Handler);
 
         [DllImport("libX11.so.6")]
-        private static extern IntPtr XOpenDisplay(string Name);
+        internal static extern IntPtr XOpenDisplay(string Name);
 
         [DllImport("libX11.so.6")]
-        private static extern int XCloseDisplay(IntPtr Display);
+        internal static extern int XCloseDisplay(IntPtr Display);
 
         [DllImport("libX11.so.6")]
         private static extern IntPtr XDefaultRootWindow(IntPtr Display);
