@@ -15,6 +15,8 @@ using Xunit;
 
 namespace DraveTor.Tests
 {
+    using Device = DraveTor.BusinessObjects.Device;
+
     /// <summary>
     /// Where Mono differs from Windows (issue 21): the stick plugged in and pulled out while the program runs (J11),
     /// paths split at '\' (J21), web links (J35) and the updater's wait for the program (J05).
@@ -48,15 +50,26 @@ namespace DraveTor.Tests
             DbStructure.CheckFields(null, null, null, () => { });
         }
 
-        /// <summary>Runs form_Main's ribbon handler Name, closing (and recording the title of) every dialog it raises.</summary>
-        private void Click(form_Main Main, string Name)
+        /// <summary>
+        /// Runs form_Main's ribbon handler Name, closing (and recording the title of) every dialog it raises; a file
+        /// dialog is given the file name SaveAs.
+        /// </summary>
+        private void Click(form_Main Main, string Name, string SaveAs = null)
         {
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form =>
                 {
                     _messages.Add(form.Text);
-                    form.Close();
+                    if (form.Text == "Save As")
+                    {
+                        form.Controls.OfType<ComboBox>().Single(box => box.Text.StartsWith("Select ")).Text = SaveAs;
+                        form.Controls.OfType<Button>().Single(button => button.Text == "Save").PerformClick();
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
                 });
                 timer.Start();
                 typeof(form_Main).GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { null, null });
@@ -201,6 +214,34 @@ namespace DraveTor.Tests
             Assert.Equal("logbook", File.ReadAllText(Path.Combine(_folder, "v1Databases", "CB 456.LLB")));
             Assert.Equal(new[] { "CB 456.LLB" }, Directory.GetFiles(_folder + "Backup").Select(Path.GetFileName));
             Assert.Contains("Backup Successful...", _messages);
+        }
+
+        [Fact]
+        public void ReportFolderPickedInTheFileDialogIsSaved()
+        {
+            NewDatabase();
+            foreach (string name in new[] { "remoteConfig.json", "supportDeskConfig.json", "regionalData.json" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_" + name), _folder + name);
+            }
+            new UserSettings(3) { TimeZoneId = "Africa/Johannesburg" }.Save();
+            var device = new Device(3) { RegistrationNumber = "CA 123", TimeZoneId = "Africa/Johannesburg" };
+            Assert.True(device.Insert());
+            Program.GetProperty("Device").SetValue(null, device);
+            try
+            {
+                using (var main = new form_Main())
+                {
+                    Click(main, "btnRibbonReportFolderDefaultLocation_ItemClick", _folder + "Reports/CA 123/Select default automatic report folder...");
+                }
+            }
+            finally
+            {
+                Program.GetProperty("Device").SetValue(null, null);
+            }
+
+            Assert.Equal(new[] { "Default Reports Folder...", "Save As", "Default Report Folder..." }, _messages);
+            Assert.Equal(_folder + "Reports/", UserSettings.GetSettings(3).ReportsFolder.TrimEnd('\\'));
         }
 
         [Fact]
