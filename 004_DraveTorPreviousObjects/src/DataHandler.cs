@@ -359,6 +359,8 @@ namespace DraveTor.PreviousObjects
                 {
                     connString.ClientLibrary = "libfbclient.so.2";
                     connString.ApplicationName = "DraveTor";
+                    // The engine does not take the backslashes that MONO_IOMAP maps for Mono's own file calls.
+                    connString.Database = dbfile.Replace('\\', '/');
                 }
                 conn = new FbConnection(connString.ToString());
                 conn.Open();
