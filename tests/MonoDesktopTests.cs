@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DraveTor.BusinessObjects;
 using DraveTor.UI.Forms;
+using FirebirdSql.Data.FirebirdClient;
 using Microsoft.CSharp;
 using Microsoft.Win32;
 using Xunit;
@@ -184,13 +185,17 @@ namespace DraveTor.Tests
         {
             NewDatabase();
             string v1 = Directory.CreateDirectory(_folder + "V1").FullName + Path.DirectorySeparatorChar;
-            File.WriteAllText(v1 + "CB 456.LLB", "logbook");
+            FbConnection.CreateDatabase(new FbConnectionStringBuilder { Database = v1 + "CB 456.LLB", UserID = "SYSDBA", ServerType = FbServerType.Embedded, ClientLibrary = "libfbclient.so.2" }.ToString());
+            PreviousObjects.DataHandler.ConnectionCheck(v1 + "CB 456.LLB");
+            PreviousObjects.DataHandler.CallSqlText("CREATE TABLE VEHICLE (UID INTEGER, MAKE VARCHAR(50), REGISTRATION VARCHAR(20))");
+            PreviousObjects.DataHandler.CallSqlText("INSERT INTO VEHICLE (UID, MAKE, REGISTRATION) VALUES (8, 'Ford', 'CB 456')");
+            PreviousObjects.DataHandler.Close();
             File.WriteAllText(v1 + "EMPTY.LLB", "empty");
             var settings = SystemSettings.EnsureDefaultSettings();
             settings.BackupLocation = Directory.CreateDirectory(_folder + "Backup").FullName;
             Program.GetProperty("ApplicationSettings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, settings);
             FieldInfo dataFolder = Program.GetField("_applicationDataFolder", BindingFlags.NonPublic | BindingFlags.Static);
-            dataFolder.SetValue(null, _folder);
+            dataFolder.SetValue(null, _folder.Replace('/', '\\')); // written with backslashes, as the program writes it
             // where the version 1 installer records its folder
             const string Uninstall = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\658A8911-B238-4902-8CAB-D30AFD5BADAD_is1";
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Uninstall))
@@ -210,10 +215,10 @@ namespace DraveTor.Tests
                 dataFolder.SetValue(null, null);
             }
 
-            Assert.Equal("logbook", File.ReadAllText(Path.Combine(_folder, "Backup", "CB 456.LLB")));
-            Assert.Equal("logbook", File.ReadAllText(Path.Combine(_folder, "v1Databases", "CB 456.LLB")));
             Assert.Equal(new[] { "CB 456.LLB" }, Directory.GetFiles(_folder + "Backup").Select(Path.GetFileName));
-            Assert.Contains("Backup Successful...", _messages);
+            Assert.Equal(new[] { "CB 456.LLB" }, Directory.GetFiles(_folder + "v1Databases").Select(Path.GetFileName));
+            // the import's vehicle list is read from the cached logbook
+            Assert.Equal(new[] { "Backup Successful...", "Data Importing...", "Import Version 1 Vehicles..." }, _messages.Distinct());
         }
 
         [Fact]
