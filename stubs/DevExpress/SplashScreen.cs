@@ -81,7 +81,8 @@ namespace DevExpress.XtraSplashScreen
         private void CloseNow()
         {
             StopTimer();
-            _closing?.Close();
+            // Disposed, not closed: Mono ignores Close on a form that a modal dialog has disabled.
+            _closing?.Dispose();
             _closing = null;
         }
 
