@@ -119,6 +119,8 @@ namespace DraveTor.Tests
                 sticks.Add(ProgramStartTests.Mono(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe \"" + track + "\"", true));
                 Assert.Contains(" on /dev/ttyUSB", sticks[1].StandardOutput.ReadLine());
                 Assert.Contains("Register New Device", CloseDialogs(display, program, others));
+                Dictionary<IntPtr, string> left = ProgramStartTests.ShownWindows(display);
+                Assert.Equal(new[] { true }, left.Keys.Except(others).Select(window => left[window].StartsWith("Little LogBook Global - v")));
             }
             finally
             {
@@ -147,12 +149,14 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Closes every window of the program but the main window as it is shown, until at least one was closed and the
-        /// main window is shown alone (or two minutes have passed). Returns the titles closed.
+        /// Closes every window of the program but the main window and the wait screen once it has been shown for three
+        /// seconds (read by a user), until at least one was closed and the main window is shown alone (or two minutes have
+        /// passed). Returns the titles closed.
         /// </summary>
         private static List<string> CloseDialogs(IntPtr Display, Process Program, HashSet<IntPtr> Others)
         {
             var closed = new HashSet<IntPtr>();
+            var seen = new Dictionary<IntPtr, DateTime>();
             var titles = new List<string>();
             for (DateTime end = DateTime.UtcNow.AddMinutes(2); !Program.HasExited && DateTime.UtcNow < end; Thread.Sleep(500))
             {
@@ -170,7 +174,8 @@ namespace DraveTor.Tests
                 {
                     break;
                 }
-                foreach (IntPtr window in dialogs.Except(closed).ToList())
+                dialogs.ForEach(window => seen[window] = seen.ContainsKey(window) ? seen[window] : DateTime.UtcNow);
+                foreach (IntPtr window in dialogs.Except(closed).Where(window => shown[window] != "Please Wait" && DateTime.UtcNow - seen[window] > TimeSpan.FromSeconds(3)).ToList())
                 {
                     closed.Add(window);
                     titles.Add(shown[window]);
