@@ -218,6 +218,8 @@ namespace DraveTor.Tests
             {
                 Registry.LocalMachine.DeleteSubKeyTree(Uninstall);
                 dataFolder.SetValue(null, null);
+                PreviousObjects.DataHandler.Close();
+                FbConnection.ClearAllPools(); // detached now rather than as the runner exits
             }
 
             Assert.Equal(new[] { "CB 456.LLB" }, Directory.GetFiles(_folder + "Backup").Select(Path.GetFileName));
