@@ -231,9 +231,7 @@ namespace DraveTor.UI.Forms
                                         _previousDeviceDumpFilename = form.FileName;
                                         File.WriteAllBytes(_previousDeviceDumpFilename, formDump.DeviceData);
                                         // Explorer is opened on the folder that holds the dump.
-                                        // The path is cut at the last backslash, so it must
-                                        // contain one.
-                                        Process.Start(_previousDeviceDumpFilename.Substring(0, _previousDeviceDumpFilename.LastIndexOf("\\")));
+                                        Process.Start(Path.GetDirectoryName(_previousDeviceDumpFilename));
                                     }
                                 }
                                 else
