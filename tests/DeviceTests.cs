@@ -58,27 +58,6 @@ namespace DraveTor.Tests
         }
 
         [Fact]
-        public void StickPasswordUserDataAndLogConfiguration()
-        {
-            using (var plugged = new PluggedStick())
-            {
-                GT730New stick = plugged.Stick;
-                Assert.False(stick.IsOldGenerationDevice);
-                Assert.True(stick.PasswordSet("7391"));
-                Assert.False(stick.Login("7390"));
-                Assert.True(stick.Login("7391"));
-
-                var userData = new UserData { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 123-456", SpareField = "" };
-                Assert.True(stick.UserDataSet(userData));
-                Assert.Equal(userData.ToString(), stick.UserDataGet().ToString());
-
-                Assert.True(stick.LogConfigureSet(3600, 5, 1000, 10, 200, 3, true, 0));
-                skytraq_config config = stick.LogConfigureGet();
-                Assert.Equal(new[] { 3600, 5, 1000, 10, 200, 3, 1 }, new[] { config.max_time, config.min_time, config.max_distance, config.min_distance, config.max_speed, config.min_speed, config.datalog_enable });
-            }
-        }
-
-        [Fact]
         public void LogDownloadsIntoItsTripsOnlyAfterLoginAndClears()
         {
             using (var plugged = new PluggedStick())

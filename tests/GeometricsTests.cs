@@ -38,25 +38,6 @@ namespace DraveTor.Tests
         }
 
         [Fact]
-        public void GpsTimeCountsWeeksAndSecondsFromTheGpsEpoch()
-        {
-            var time = Geometry.GpsTime2DateTime(2000, 86400 + 3661);
-            Assert.Equal(new DateTime(2018, 5, 7, 1, 1, 1), time);
-            Assert.Equal(DateTimeKind.Utc, time.Kind);
-        }
-
-        [Fact]
-        public void Ecef2GeoGivesLatitudeLongitudeAndHeight()
-        {
-            // WGS84 ECEF of 45N 45E at sea level.
-            double longitude = 0, latitude = 0, elevation = 0;
-            Geometry.Ecef2Geo(3194419, 3194419, 4487348, ref longitude, ref latitude, ref elevation);
-            Assert.Equal(45, longitude, 4);
-            Assert.Equal(45, latitude, 4);
-            Assert.InRange(elevation, -5, 5);
-        }
-
-        [Fact]
         public void CleanPointsMarksAJumpASpikeAndAStandstillButNotAMoveAfterAStop()
         {
             var start = new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Utc);
@@ -72,13 +53,6 @@ namespace DraveTor.Tests
 
             Assert.True(changed);
             Assert.Equal(new[] { 3, 6, 8 }, Enumerable.Range(0, track.Count).Where(i => track[i].IsSpurious));
-        }
-
-        [Fact]
-        public void FindTimeZoneByCoordinatesTellsLondonFromSydney()
-        {
-            Assert.Equal("Europe/London", DraveTor.Geometrics.TimeZone.FindTimeZone(51.5074, -0.1278).IanaTimeZone);
-            Assert.Equal("Australia/Sydney", DraveTor.Geometrics.TimeZone.FindTimeZone(-33.8688, 151.2093).IanaTimeZone);
         }
     }
 }

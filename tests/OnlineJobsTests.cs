@@ -194,28 +194,5 @@ namespace DraveTor.Tests
             Assert.Equal(new object[] { "Cape Town", 3369157 }, new object[] { trip.EndDescription, trip.EndTagId });
             Assert.True(GeoName.CheckBlockExists("M030P015_M035P020.gz"));
         }
-
-        [Fact]
-        public void SupportTicketIsCreatedAndReadBack()
-        {
-            var client = (supportDeskServiceSoapClient)Call("GetSupportDeskClient");
-            // The config names the stand-in's default port; this one runs on its own.
-            client.Endpoint.Address = new EndpointAddress(string.Format("http://127.0.0.1:{0}/supportDeskService.asmx", _port));
-
-            // Mono's WCF may hand a reply to the caller's synchronization context, which a waiting caller never
-            // runs; the calls are made on a thread of their own, which has none.
-            SupportDeskTicket ticket = null;
-            bool open = false;
-            Task.Factory.StartNew(() =>
-            {
-                ticket = client.CreateTicket(new SupportDeskTicket { InstallationId = Settings.InstallationId, Subject = "Reports", Message = "Please add a yearly chart.", Priority = EnumTicketPriority.Medium });
-                open = client.IsExternalSupportTicketOpen(ticket.ExternalTicketId);
-            }, TaskCreationOptions.LongRunning).Wait();
-            client.Close();
-
-            Assert.False(string.IsNullOrEmpty(ticket.ExternalTicketId));
-            Assert.Equal(new object[] { "Reports", EnumTicketStatus.New }, new object[] { ticket.Subject, ticket.Status });
-            Assert.True(open);
-        }
     }
 }

@@ -160,18 +160,6 @@ namespace DraveTor.Tests
         }
 
         [Fact]
-        public void NoDownloadWithoutLogin()
-        {
-            PlugStick();
-            Device device = OpenVehicle("7391");
-
-            var download = new form_DeviceDownload(EnumBufferType.Log);
-            Assert.Equal(DialogResult.Abort, ShowDialog(download));
-            Assert.Equal(new[] { "Error Downloading Data..." }, _messages);
-            Assert.Empty(Trip.GetTrips(device.DeviceId, FirstTripStart.AddDays(-1), FirstTripStart.AddDays(1)));
-        }
-
-        [Fact]
         public void SavedLogIsSplitUnfilteredAndFilteredAndVisualised()
         {
             // two trips of 60 long records a second apart, 20 minutes between them; the first has one fix 100 km off

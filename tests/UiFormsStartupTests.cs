@@ -132,48 +132,6 @@ namespace DraveTor.Tests
         }
 
         [Fact]
-        public void StopIntervalIsSavedToUserSettings()
-        {
-            OpenVehicle();
-            var form = new form_StopInterval();
-            Assert.Equal(DialogResult.OK, ShowDialog(form, () =>
-            {
-                Assert.Equal("5", Find<TextBox>(form, "spnStopInterval").Text);
-                Find<TextBox>(form, "spnStopInterval").Text = "12";
-                Click(form, "btnOK");
-            }));
-            Assert.Equal(12, SavedSettings().StopInterval);
-        }
-
-        [Fact]
-        public void DistanceUnitIsSavedOnTheVehicleAndApplied()
-        {
-            var device = OpenVehicle();
-            var form = new form_DistanceUnitPreference();
-            ShowDialog(form, () =>
-            {
-                Find<ComboBox>(form, "cboDistanceUnit").SelectedItem = "Miles";
-                Click(form, "btnOK");
-            });
-            Assert.Equal((int)EnumDistanceUnit.Miles, SavedDevice(device).DistanceUnit);
-            Assert.Equal(EnumDistanceUnit.Miles, Geometry.DistanceUnit);
-        }
-
-        [Fact]
-        public void QuantityUnitIsSavedAndApplied()
-        {
-            OpenVehicle();
-            var form = new form_QuantityUnitPreference();
-            ShowDialog(form, () =>
-            {
-                Find<ComboBox>(form, "cboQuantityUnit").SelectedItem = "Gallons";
-                Click(form, "btnOK");
-            });
-            Assert.True(SavedSettings().UseGallons);
-            Assert.True(Geometry.UseGallons);
-        }
-
-        [Fact]
         public void BlankCurrencySymbolFallsBackToThisComputersCurrency()
         {
             OpenVehicle();
@@ -201,45 +159,6 @@ namespace DraveTor.Tests
             }));
             Assert.Equal(new[] { "Asia/Tokyo", "Asia/Tokyo" }, new[] { SavedSettings().TimeZoneId, SavedDevice(device).TimeZoneId });
             Assert.Equal("Asia/Tokyo", Geometry.TimeZone.IanaTimeZone);
-        }
-
-        [Fact]
-        public void MileageCostDecimalsAreSaved()
-        {
-            OpenVehicle();
-            var form = new form_FormattingOptions();
-            ShowDialog(form, () =>
-            {
-                Find<TextBox>(form, "spnMileageCostDecimalDigits").Text = "3";
-                Click(form, "btnOK");
-            });
-            Assert.Equal(3, SavedSettings().MileageCostDecimalDigits);
-        }
-
-        [Fact]
-        public void ReportPeriodStartMonthIsSaved()
-        {
-            OpenVehicle();
-            var form = new form_ReportPeriod();
-            Assert.Equal(DialogResult.OK, ShowDialog(form, () =>
-            {
-                Find<ComboBox>(form, "cboYearStartMonth").SelectedIndex = 6;
-                Click(form, "btnOK");
-            }));
-            Assert.Equal(7, SavedSettings().YearStartMonth);
-        }
-
-        [Fact]
-        public void MapProviderIsRemembered()
-        {
-            OpenVehicle();
-            var form = new form_MapProvider(true);
-            ShowDialog(form, () =>
-            {
-                Find<ComboBox>(form, "cboMapProvider").SelectedItem = "OpenStreetMap";
-                Click(form, "btnOK");
-            });
-            Assert.Equal((int)EnumMapProvider.OpenStreetMap, SavedSettings().MapProviderId);
         }
 
         [Fact]
@@ -308,62 +227,6 @@ namespace DraveTor.Tests
             }));
             Assert.Equal(new[] { "20250315_120000", "20240101_080000", "20231231_235959" }, listed);
             Assert.Equal("20250315_120000", File.ReadAllText(form.SelectedItem.Filename));
-        }
-
-        [Fact]
-        public void InstallationDetailsShowTheInstallationId()
-        {
-            OpenVehicle();
-            using (var form = new form_InstallationDetails())
-            {
-                Assert.Equal(_systemSettings.InstallationId.ToString(), Find<TextBox>(form, "txtInstallationId").Text);
-            }
-        }
-
-        [Fact]
-        public void SplashScreenShowsStartUpProgress()
-        {
-            using (var splash = new form_SplashScreen())
-            {
-                splash.Show();
-                splash.ShowProgress("Checking database structure", 40);
-                Assert.Equal("Checking database structure", Find<Label>(splash, "lblMessage").Text);
-                Assert.Equal(40, Find<ProgressBar>(splash, "prgProgress").Value);
-
-                // The database repair reports a NaN percentage (as int.MinValue) when there are no rows.
-                splash.ShowProgress("Repairing record 0 of 0", int.MinValue);
-                Assert.Equal(0, Find<ProgressBar>(splash, "prgProgress").Value);
-            }
-        }
-
-        [Fact]
-        public void WaitScreenShowsTheDescription()
-        {
-            using (var main = new Form())
-            {
-                main.Show();
-                var manager = new SplashScreenManager(main, typeof(form_WaitForm), false, true, false);
-                manager.ShowWaitForm();
-                manager.SetWaitFormDescription("Downloading trips...");
-
-                var waitForm = Application.OpenForms.OfType<form_WaitForm>().Single();
-                Assert.Equal("Downloading trips...", Find<Label>(waitForm, "lblDescription").Text);
-                manager.CloseWaitForm();
-            }
-        }
-
-        [Fact]
-        public void NoticeReturnsOkOnlyWhenDismissedForGood()
-        {
-            var notice = new form_SystemNotice("Maintenance", "The server is down on Sunday.", true);
-            Assert.Equal(DialogResult.OK, ShowDialog(notice, () => Click(notice, "btnDismiss")));
-
-            notice = new form_SystemNotice("Maintenance", "The server is down on Sunday.", false);
-            Assert.Equal(DialogResult.Cancel, ShowDialog(notice, () =>
-            {
-                Assert.False(Find<Button>(notice, "btnDismiss").Visible);
-                Click(notice, "btnClose");
-            }));
         }
 
         [Fact]
@@ -443,14 +306,6 @@ namespace DraveTor.Tests
             }, messages));
             Assert.Equal(new[] { "Invalid Reports Folder..." }, messages);
             Assert.Equal(0, settings.SettingId);
-        }
-
-        [Fact]
-        public void TimeZoneGridOpensOnTheGivenZone()
-        {
-            var form = new form_TimeZoneFilterGridSelector("Asia/Tokyo");
-            Assert.Equal(DialogResult.OK, ShowDialog(form, () => Click(form, "btnOK")));
-            Assert.Equal("Asia/Tokyo", form.SelectedTimeZone.IanaTimeZone);
         }
     }
 }

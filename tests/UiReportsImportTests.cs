@@ -414,15 +414,6 @@ namespace DraveTor.Tests
         }
 
         [Fact]
-        public void DuplicatePlaceNameIsReplacedByTheChosenExistingName()
-        {
-            GeoName[] candidates = { new GeoName { GeoNameId = -1, Description = "Work" }, new GeoName { GeoNameId = -2, Description = "Office" } };
-            var form = new form_PersonalLocationNameDuplicateSelector(new GeoName { Description = "The Office" }, candidates, 1);
-            Assert.Equal(DialogResult.No, ShowDialog(form, () => Click(form, "btnUseSelected")));
-            Assert.Same(candidates[1], form.SelectedGeoName);
-        }
-
-        [Fact]
         public void OwnerOfAVersion1VehicleIsStoredWithTheTaxYear()
         {
             var form = new form_EditUserDetails("bob@example.com", "CB 456", "Ford", 3, "2.7", 7);

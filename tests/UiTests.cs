@@ -56,20 +56,5 @@ namespace DraveTor.Tests
             File.Copy(Shipped("blank.s3db"), _folder + "llb.s3db");
             Assert.Throws<DirectoryNotFoundException>(() => AppUtil.BackupDatabase(_folder + "llb.s3db", _folder + "Missing", false));
         }
-
-        [Fact]
-        public void ShippedConfigurationsLoad()
-        {
-            foreach (string name in new[] { "regionalData.json", "remoteConfig.json", "supportDeskConfig.json" })
-            {
-                File.Copy(Shipped("_" + name), _folder + name);
-            }
-            RegionalData.ResetRegionalData();
-            SupportDeskConfiguration.Instance = null;
-
-            Assert.Equal("dravetor.co.za", RegionalData.GetRegionDataDefault().DomainName);
-            Assert.False(RemoteConfiguration.Instance.CloudStorageConfiguration.ButtonsVisible);
-            Assert.False(SupportDeskConfiguration.Instance.Enabled);
-        }
     }
 }

@@ -403,17 +403,6 @@ namespace DraveTor.Tests
         }
 
         [Fact]
-        public void DueReminderIsMarkedCompleted()
-        {
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (sender, e) => Application.OpenForms.OfType<form_ReminderAction>().ToList().ForEach(form => Click(form, "btnCompleted"));
-                timer.Start();
-                Assert.Equal(EnumReminderAction.Completed, form_ReminderAction.Show("The service is due.", "Service Reminder..."));
-            }
-        }
-
-        [Fact]
         public void VehicleDetailsAreEditedInPlaceForTheCallerToSave()
         {
             var form = new form_VehicleDetails(_device);

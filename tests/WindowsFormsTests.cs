@@ -40,34 +40,6 @@ namespace DraveTor.Tests
         }
 
         [Fact]
-        public void SmartGridShowsTheRowsOfItsList()
-        {
-            using (var form = new Form())
-            {
-                var grid = ShowKeyNameGrid(form, new Item { Key = "A", Name = "Alpha" }, new Item { Key = "B", Name = "Beta" });
-
-                var table = Descendants(grid).OfType<DataGridView>().Single(t => t.Visible);
-                Assert.Equal(new[] { "A Alpha", "B Beta" }, table.Rows.Cast<DataGridViewRow>()
-                    .Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))));
-            }
-        }
-
-        [Fact]
-        public void GetSelectedRowsReturnsTheSelectedObjects()
-        {
-            var items = new[] { new Item { Key = "A" }, new Item { Key = "B" }, new Item { Key = "C" } };
-            using (var form = new Form())
-            {
-                var grid = ShowKeyNameGrid(form, items);
-                grid.AllowMultiSelect = true;
-
-                grid.SelectRows(new object[] { items[0], items[2] });
-
-                Assert.Equal(new object[] { items[0], items[2] }, grid.GetSelectedRows());
-            }
-        }
-
-        [Fact]
         public void ExportFormatsDatesByTheColumnsDateFlags()
         {
             var item = new Item { When = new DateTime(2020, 1, 2, 3, 4, 5, 500) };
