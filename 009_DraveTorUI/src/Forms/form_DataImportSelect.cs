@@ -64,7 +64,7 @@ namespace DraveTor.UI.Forms
 
         private void btnAddFile_Click(object sender, EventArgs e)
         {
-            using (var dialog = new OpenFileDialog { Filter = "Little LogBook Version 1 Files (*.LLB)|*.LLB", Multiselect = true })
+            using (var dialog = new OpenFileDialog { Filter = "Version 1 Files (*.LLB)|*.LLB", Multiselect = true })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                     AddFiles(dialog.FileNames);
