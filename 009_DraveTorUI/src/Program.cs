@@ -508,7 +508,7 @@ namespace DraveTor.UI {
 
 		public static void SetLogLevelForAllRules(LogLevel LogLevel) {
 			foreach(var item in LogManager.Configuration.LoggingRules) {
-				item.EnableLoggingForLevel(LogLevel);
+				item.SetLoggingLevels(LogLevel, LogLevel.Fatal);
 			}
 			LogManager.ReconfigExistingLoggers();
 
