@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DraveTor.BusinessObjects;
 using DraveTor.UI.Forms;
 using DraveTor.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using NLog;
 using NLog.Config;
 using NLog.Targets;
@@ -32,8 +33,9 @@ namespace DraveTor.Tests
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
         private readonly LoggingConfiguration _logging = LogManager.Configuration;
 
-        /// <summary>The titles of the windows answered, in order.</summary>
+        /// <summary>The titles of the windows answered, in order, and the texts of the message boxes among them.</summary>
         private readonly List<string> _answered = new List<string>();
+        private readonly List<string> _said = new List<string>();
 
         public StartJobsTests()
         {
@@ -51,28 +53,36 @@ namespace DraveTor.Tests
             DataHandler.Initialise(_folder);
             DbStructure.CheckFields(null, null, null, () => { });
             Set("_applicationDataFolder", _folder);
-            foreach (string flag in new[] { "Debug", "Beta", "Testing", "DebugUser", "SoftResetGpsDevice" })
-            {
-                Set(flag, false);
-            }
-            Set("Arguments", null);
+            Flags(false);
             // The program's own folder, which WinUtil takes from the entry assembly: here the test runner's.
             ApplicationPath.SetValue(null, _folder + "Program");
-            // The program's log rules (NLog.config of the program), here with a target that writes nowhere.
+            // The program's log rule and file target (its configuration), here writing into the temp folder.
             var logging = new LoggingConfiguration();
-            logging.AddRule(LogLevel.Info, LogLevel.Fatal, new NullTarget("LogFile"));
+            logging.AddRule(LogLevel.Info, LogLevel.Fatal, new FileTarget("LogFile") { FileName = _folder + "Logs/${shortdate}.log" });
             LogManager.Configuration = logging;
         }
 
         public void Dispose()
         {
+            Flags(false);
             Set("_applicationDataFolder", null);
             ApplicationPath.SetValue(null, null);
             typeof(WinUtil).GetField("_applicationTempPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Set("IsStartup", false);
+            Set("MainForm", null);
+            Set("Stick", null);
             LogManager.Configuration = _logging;
             DataHandler.Disconnect();
             Directory.Delete(_folder, true);
+        }
+
+        private static void Flags(bool Value)
+        {
+            foreach (string flag in new[] { "Debug", "Beta", "Testing", "DebugUser", "SoftResetGpsDevice", "HardResetGpsDevice" })
+            {
+                Set(flag, Value);
+            }
+            Set("Arguments", null);
         }
 
         private static void Set(string Name, object Value)
@@ -105,9 +115,19 @@ namespace DraveTor.Tests
             {
                 timer.Tick += (sender, e) =>
                 {
+                    List<Form> shown = Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList();
+                    if (shown.Count == 1 && shown[0] is form_Main main)
+                    {
+                        main.Close();
+                    }
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible).ToList())
                     {
                         _answered.Add(box.Text);
+                        // Mono's message box keeps its text in this field.
+                        if (box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic) is FieldInfo text)
+                        {
+                            _said.Add((string)text.GetValue(box));
+                        }
                         string button = Answer?.Invoke(box.Text);
                         Button pressed = Descendants(box).OfType<Button>().FirstOrDefault(item => item.Text.Replace("&", "") == button);
                         if (pressed != null)
@@ -166,6 +186,55 @@ namespace DraveTor.Tests
             Assert.False(File.Exists(_folder + "repair_database.flag"));
             Assert.NotEqual(damaged, File.ReadAllBytes(_folder + "llb.s3db"));
             DataHandler.Initialise(_folder);
+            Assert.Equal("CA 123-456", Device.GetById(device.DeviceId).RegistrationNumber);
+        }
+
+        [Fact]
+        public void CommandLineChoosesTheTestingUpdateServerAndSoftResetsTheStick()
+        {
+            string track = _folder + "track.txt";
+            File.WriteAllLines(track, new[] { "2024-03-01T08:00:00Z, -33.9, 18.4, 50", "2024-03-01T08:01:00Z, -33.91, 18.41, 50" });
+            var stick = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe"), track))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+            try
+            {
+                Assert.Contains(" on /dev/", stick.StandardOutput.ReadLine());
+                // The internet check may reach loopback only: a dead proxy there makes it fail at once.
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+
+                Answering(() => Main("-DEBUG", "-TEST", "-SOFTRESETGPSDEVICE"));
+            }
+            finally
+            {
+                System.Net.WebRequest.DefaultWebProxy = proxy;
+                stick.StandardInput.Close();
+                stick.WaitForExit(10000);
+            }
+
+            Assert.StartsWith("https://testingupdate.", Get<string>("UpdateUrl"));
+            Assert.Contains("GPS Reset...", _answered);
+            Assert.Contains("The GPS device was successfully reset", _said);
+        }
+
+        [Fact]
+        public void ScheduledRestoreIsAppliedAtStartOnYes()
+        {
+            var device = new Device(1) { RegistrationNumber = "CA 123-456" };
+            Assert.True(device.Insert());
+            DataHandler.Disconnect();
+            File.Move(_folder + "llb.s3db", _folder + "llbTemp.s3db");
+            new FastZip().CreateZip(_folder + "llbarchive_restore.zip", _folder, false, "llbTemp.s3db");
+            File.Copy(Path.Combine(Shipped, "blank.s3db"), _folder + "llb.s3db");
+
+            Answering(() => Main(), Title => Title == "Database Restore Schedule..." ? "Yes" : null);
+
+            Assert.Equal("Database Restore Schedule...", _answered.First());
+            Assert.False(File.Exists(_folder + "llbarchive_restore.zip"));
             Assert.Equal("CA 123-456", Device.GetById(device.DeviceId).RegistrationNumber);
         }
 
