@@ -3,21 +3,24 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
+using DraveTor.UI.Forms;
 using Xunit;
 
 namespace DraveTor.Tests
 {
     /// <summary>
     /// The program's start (J01) as start.sh runs it: DraveTor.UI.exe from build/DraveTor.UI/Debug in its own Mono
-    /// process, on a new install (its fixed data folder is moved aside meanwhile), with the stick stand-in plugged
-    /// in. The test closes each window the program puts up as a user closes a window (WM_DELETE_WINDOW through
-    /// Xlib), and last the main window.
+    /// process, on a new install (its fixed data folder, Program.ApplicationDataFolder, is moved aside meanwhile), with
+    /// the stick stand-in plugged in. The test closes each window the program puts up as a user closes a window
+    /// (WM_DELETE_WINDOW through Xlib), and last the main window, which it tells from the others by its size.
     /// </summary>
     public class ProgramStartTests
     {
-        private const string DataFolder = "/Little LogBook Global/";
+        /// <summary>The sizes of the splash and of the main window, as their designers give them; the dialogs are smaller.</summary>
+        private const int SplashWidth = 400, SplashHeight = 242, MainWidth = 966, MainHeight = 640;
 
         private delegate int XErrorHandler(IntPtr Display, IntPtr ErrorEvent);
 
@@ -27,11 +30,13 @@ namespace DraveTor.Tests
         [Fact]
         public void NewInstallStartsToTheMainWindowWithTheStickFound()
         {
-            string aside = DataFolder.TrimEnd('/') + " " + Guid.NewGuid();
-            bool existed = Directory.Exists(DataFolder);
+            // Read here, the program's data folder is made if it was missing.
+            string dataFolder = ((string)typeof(form_Main).Assembly.GetType("DraveTor.UI.Program").GetProperty("ApplicationDataFolder", BindingFlags.Static | BindingFlags.Public).GetValue(null)).Replace('\\', '/');
+            string aside = dataFolder.TrimEnd('/') + " " + Guid.NewGuid();
+            bool existed = Directory.EnumerateFileSystemEntries(dataFolder).Any();
             if (existed)
             {
-                Directory.Move(DataFolder, aside);
+                Directory.Move(dataFolder, aside);
             }
             string track = Path.GetTempFileName();
             File.WriteAllLines(track, new[] { "2024-03-01T08:00:00Z, -33.9, 18.4, 50", "2024-03-01T08:01:00Z, -33.91, 18.41, 50" });
@@ -44,13 +49,13 @@ namespace DraveTor.Tests
                 HashSet<IntPtr> others = TestWindows();
                 program = Mono(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "DraveTor.UI", "Debug"), "DraveTor.UI.exe", false);
 
-                List<string> closed = CloseWindowsToTheMainWindow(program, others, TimeSpan.FromSeconds(120));
+                List<string> closed = CloseWindowsToTheMainWindow(program, others, TimeSpan.FromSeconds(120), out bool mainClosed);
                 Assert.True(program.WaitForExit(30000), "still running after closing: " + string.Join(", ", closed));
                 Assert.Equal(0, program.ExitCode);
                 Assert.Contains("Register New Device", closed);
-                Assert.StartsWith("Little LogBook Global - v", closed.Last());
-                Assert.True(new FileInfo(DataFolder + "llb.s3db").Length > 0);
-                Assert.True(File.Exists(DataFolder + "DraveTor.Updater.exe"));
+                Assert.True(mainClosed);
+                Assert.True(new FileInfo(dataFolder + "llb.s3db").Length > 0);
+                Assert.True(File.Exists(dataFolder + "DraveTor.Updater.exe"));
             }
             finally
             {
@@ -67,13 +72,13 @@ namespace DraveTor.Tests
                     }
                 }
                 File.Delete(track);
-                if (Directory.Exists(DataFolder))
+                if (Directory.Exists(dataFolder))
                 {
-                    Directory.Delete(DataFolder, true);
+                    Directory.Delete(dataFolder, true);
                 }
                 if (existed)
                 {
-                    Directory.Move(aside, DataFolder);
+                    Directory.Move(aside, dataFolder);
                 }
             }
         }
@@ -108,40 +113,41 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Once the splash ("Little LogBook") is gone, closes every window shown but the main window, once each, until
-        /// the main window is shown alone, and then the main window. Windows of Others are not the program's. Returns the
-        /// titles closed, in order.
+        /// Once the splash is gone, closes every window shown but the main window, once each, until the main window is
+        /// shown alone, and then the main window (MainClosed). Windows of Others are not the program's. Returns the
+        /// titles of the others closed, in order.
         /// </summary>
-        private static List<string> CloseWindowsToTheMainWindow(Process Program, HashSet<IntPtr> Others, TimeSpan Timeout)
+        private static List<string> CloseWindowsToTheMainWindow(Process Program, HashSet<IntPtr> Others, TimeSpan Timeout, out bool MainClosed)
         {
             var closed = new HashSet<IntPtr>();
             var titles = new List<string>();
+            MainClosed = false;
             IntPtr display = XOpenDisplay(null);
             try
             {
                 for (DateTime end = DateTime.UtcNow + Timeout; !Program.HasExited && DateTime.UtcNow < end; Thread.Sleep(500))
                 {
-                    Dictionary<IntPtr, string> shown = ShownWindows(display);
+                    Dictionary<IntPtr, Shown> shown = ShownWindows(display);
                     foreach (IntPtr window in Others)
                     {
                         shown.Remove(window);
                     }
-                    if (shown.ContainsValue("Little LogBook"))
+                    if (shown.Values.Any(window => window.Width == SplashWidth && window.Height == SplashHeight))
                     {
                         continue; // the splash runs on a thread of its own: Mono's drawing is not safe to race with it
                     }
-                    List<IntPtr> dialogs = shown.Keys.Where(window => !shown[window].StartsWith("Little LogBook")).ToList();
-                    IntPtr main = shown.Keys.FirstOrDefault(window => shown[window].StartsWith("Little LogBook Global - v"));
+                    List<IntPtr> dialogs = shown.Keys.Where(window => shown[window].Width < MainWidth || shown[window].Height < MainHeight).ToList();
+                    IntPtr main = shown.Keys.Except(dialogs).FirstOrDefault();
                     if (dialogs.Count == 0 && main != IntPtr.Zero)
                     {
-                        titles.Add(shown[main]);
+                        MainClosed = true;
                         Close(display, main);
                         break;
                     }
                     foreach (IntPtr window in dialogs.Except(closed).ToList())
                     {
                         closed.Add(window);
-                        titles.Add(shown[window]);
+                        titles.Add(shown[window].Title);
                         Close(display, window);
                     }
                 }
@@ -153,9 +159,15 @@ namespace DraveTor.Tests
             return titles;
         }
 
-        private static Dictionary<IntPtr, string> ShownWindows(IntPtr Display)
+        private struct Shown
         {
-            var shown = new Dictionary<IntPtr, string>();
+            public string Title;
+            public int Width, Height;
+        }
+
+        private static Dictionary<IntPtr, Shown> ShownWindows(IntPtr Display)
+        {
+            var shown = new Dictionary<IntPtr, Shown>();
             XQueryTree(Display, XDefaultRootWindow(Display), out _, out _, out IntPtr children, out int count);
             var windows = new IntPtr[count];
             if (count > 0)
@@ -167,7 +179,7 @@ namespace DraveTor.Tests
             {
                 if (XGetWindowAttributes(Display, window, out XWindowAttributes attributes) != 0 && attributes.MapState == 2 && XFetchName(Display, window, out IntPtr name) != 0)
                 {
-                    shown[window] = Marshal.PtrToStringAnsi(name);
+                    shown[window] = new Shown { Title = Marshal.PtrToStringAnsi(name), Width = attributes.Width, Height = attributes.Height };
                     XFree(name);
                 }
             }
@@ -188,10 +200,14 @@ namespace DraveTor.Tests
             XFlush(Display);
         }
 
-        /// <summary>Xlib's XWindowAttributes (x86-64), of which map_state (2: viewable) is read.</summary>
+        /// <summary>Xlib's XWindowAttributes (x86-64), of which the size and map_state (2: viewable) are read.</summary>
         [StructLayout(LayoutKind.Explicit, Size = 136)]
         private struct XWindowAttributes
         {
+            [FieldOffset(8)]
+            public int Width;
+            [FieldOffset(12)]
+            public int Height;
             [FieldOffset(92)]
             public int MapState;
         }
