@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -53,7 +56,7 @@ namespace DraveTor.Tests
             DataHandler.Initialise(_folder);
             DbStructure.CheckFields(null, null, null, () => { });
             Set("_applicationDataFolder", _folder);
-            Flags(false);
+            ClearFlags();
             // The program's own folder, which WinUtil takes from the entry assembly: here the test runner's.
             ApplicationPath.SetValue(null, _folder + "Program");
             // The program's log rule and file target (its configuration), here writing into the temp folder.
@@ -64,23 +67,26 @@ namespace DraveTor.Tests
 
         public void Dispose()
         {
-            Flags(false);
+            ClearFlags();
             Set("_applicationDataFolder", null);
             ApplicationPath.SetValue(null, null);
             typeof(WinUtil).GetField("_applicationTempPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Set("IsStartup", false);
             Set("MainForm", null);
             Set("Stick", null);
+            Set("Device", null);
+            Set("ApplicationSettings", null);
             LogManager.Configuration = _logging;
             DataHandler.Disconnect();
             Directory.Delete(_folder, true);
         }
 
-        private static void Flags(bool Value)
+        /// <summary>The flags of the command line and of the debug mode, as a first start finds them.</summary>
+        private static void ClearFlags()
         {
             foreach (string flag in new[] { "Debug", "Beta", "Testing", "DebugUser", "SoftResetGpsDevice", "HardResetGpsDevice" })
             {
-                Set(flag, Value);
+                Set(flag, false);
             }
             Set("Arguments", null);
         }
@@ -107,7 +113,7 @@ namespace DraveTor.Tests
 
         /// <summary>
         /// Runs Act while answering every modal window as a user does: Answer picks the button of each (by its
-        /// text), or closes it when Answer gives null.
+        /// text), or closes it when Answer gives null. The main window, once it is shown alone, is closed.
         /// </summary>
         private void Answering(Action Act, Func<string, string> Answer = null)
         {
@@ -167,7 +173,7 @@ namespace DraveTor.Tests
                 SynchronizationContext.SetSynchronizationContext(context);
                 AppDomain.CurrentDomain.FirstChanceException -= (EventHandler<FirstChanceExceptionEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<FirstChanceExceptionEventArgs>), Program.GetMethod("CurrentDomain_FirstChanceException", Static));
                 Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), Program.GetMethod("Application_ThreadException", Static));
-                System.Net.ServicePointManager.ServerCertificateValidationCallback -= (System.Net.Security.RemoteCertificateValidationCallback)Delegate.CreateDelegate(typeof(System.Net.Security.RemoteCertificateValidationCallback), Program.GetMethod("ValidateAuthSslCertificate", Static));
+                ServicePointManager.ServerCertificateValidationCallback -= (RemoteCertificateValidationCallback)Delegate.CreateDelegate(typeof(RemoteCertificateValidationCallback), Program.GetMethod("ValidateAuthSslCertificate", Static));
             }
         }
 
@@ -177,14 +183,14 @@ namespace DraveTor.Tests
             var device = new Device(1) { RegistrationNumber = "CA 123-456" };
             Assert.True(device.Insert());
             DataHandler.Disconnect();
-            byte[] damaged = File.ReadAllBytes(_folder + "llb.s3db");
+            byte[] before = File.ReadAllBytes(_folder + "llb.s3db");
             File.WriteAllText(_folder + "repair_database.flag", "");
 
             Answering(() => Main());
 
             Assert.Equal(new[] { "Database Repair Successful..." }, _answered);
             Assert.False(File.Exists(_folder + "repair_database.flag"));
-            Assert.NotEqual(damaged, File.ReadAllBytes(_folder + "llb.s3db"));
+            Assert.NotEqual(before, File.ReadAllBytes(_folder + "llb.s3db"));
             DataHandler.Initialise(_folder);
             Assert.Equal("CA 123-456", Device.GetById(device.DeviceId).RegistrationNumber);
         }
@@ -194,24 +200,24 @@ namespace DraveTor.Tests
         {
             string track = _folder + "track.txt";
             File.WriteAllLines(track, new[] { "2024-03-01T08:00:00Z, -33.9, 18.4, 50", "2024-03-01T08:01:00Z, -33.91, 18.41, 50" });
-            var stick = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe"), track))
+            var stick = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe"), track))
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true
             });
-            System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
             try
             {
                 Assert.Contains(" on /dev/", stick.StandardOutput.ReadLine());
                 // The internet check may reach loopback only: a dead proxy there makes it fail at once.
-                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
 
                 Answering(() => Main("-DEBUG", "-TEST", "-SOFTRESETGPSDEVICE"));
             }
             finally
             {
-                System.Net.WebRequest.DefaultWebProxy = proxy;
+                WebRequest.DefaultWebProxy = proxy;
                 stick.StandardInput.Close();
                 stick.WaitForExit(10000);
             }
