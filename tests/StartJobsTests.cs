@@ -10,6 +10,7 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using DraveTor.BusinessObjects;
+using DraveTor.Geometrics;
 using DraveTor.UI.Forms;
 using DraveTor.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
@@ -35,6 +36,7 @@ namespace DraveTor.Tests
         private static readonly FieldInfo ApplicationPath = typeof(WinUtil).GetField("_applicationPath", BindingFlags.Static | BindingFlags.NonPublic);
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
         private readonly LoggingConfiguration _logging = LogManager.Configuration;
+        private readonly IWebProxy _proxy = WebRequest.DefaultWebProxy;
 
         /// <summary>The titles of the windows answered, in order, and the texts of the message boxes among them.</summary>
         private readonly List<string> _answered = new List<string>();
@@ -63,6 +65,8 @@ namespace DraveTor.Tests
             var logging = new LoggingConfiguration();
             logging.AddRule(LogLevel.Info, LogLevel.Fatal, new FileTarget("LogFile") { FileName = _folder + "Logs/${shortdate}.log" });
             LogManager.Configuration = logging;
+            // The program's internet check may reach loopback only: a dead proxy there makes it fail at once.
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
         }
 
         public void Dispose()
@@ -77,6 +81,7 @@ namespace DraveTor.Tests
             Set("Device", null);
             Set("ApplicationSettings", null);
             LogManager.Configuration = _logging;
+            WebRequest.DefaultWebProxy = _proxy;
             DataHandler.Disconnect();
             Directory.Delete(_folder, true);
         }
@@ -157,8 +162,8 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Program.Main as the program runs it, on this thread; the handlers Main adds to the process are taken off
-        /// again, and the synchronization context it sets is put back.
+        /// Program.Main as the program runs it, on this thread; the handlers Main and its main window add to the
+        /// process (whose end would drop them) are taken off again, and the synchronization context it sets is put back.
         /// </summary>
         private static void Main(params string[] Arguments)
         {
@@ -174,6 +179,11 @@ namespace DraveTor.Tests
                 AppDomain.CurrentDomain.FirstChanceException -= (EventHandler<FirstChanceExceptionEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<FirstChanceExceptionEventArgs>), Program.GetMethod("CurrentDomain_FirstChanceException", Static));
                 Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), Program.GetMethod("Application_ThreadException", Static));
                 ServicePointManager.ServerCertificateValidationCallback -= (RemoteCertificateValidationCallback)Delegate.CreateDelegate(typeof(RemoteCertificateValidationCallback), Program.GetMethod("ValidateAuthSslCertificate", Static));
+                DataHandler.DatabaseCorrupt -= (DatabaseCorruptHandler)Delegate.CreateDelegate(typeof(DatabaseCorruptHandler), Program.GetMethod("DataHandler_DatabaseCorrupt", Static));
+                if (Get<form_Main>("MainForm") is form_Main main)
+                {
+                    Geometry.Initialised -= (InitialisedHandler)Delegate.CreateDelegate(typeof(InitialisedHandler), main, typeof(form_Main).GetMethod("geometry_Initialised", BindingFlags.Instance | BindingFlags.NonPublic));
+                }
             }
         }
 
@@ -206,18 +216,13 @@ namespace DraveTor.Tests
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true
             });
-            IWebProxy proxy = WebRequest.DefaultWebProxy;
             try
             {
                 Assert.Contains(" on /dev/", stick.StandardOutput.ReadLine());
-                // The internet check may reach loopback only: a dead proxy there makes it fail at once.
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-
                 Answering(() => Main("-DEBUG", "-TEST", "-SOFTRESETGPSDEVICE"));
             }
             finally
             {
-                WebRequest.DefaultWebProxy = proxy;
                 stick.StandardInput.Close();
                 stick.WaitForExit(10000);
             }
