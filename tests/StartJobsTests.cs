@@ -162,8 +162,9 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Program.Main as the program runs it, on this thread; the handlers Main and its main window add to the
-        /// process (whose end would drop them) are taken off again, and the synchronization context it sets is put back.
+        /// Program.Main as the program runs it, on this thread. What the end of the process would drop is dropped: the
+        /// splash (on a thread of its own, which runs until it is hidden) is closed, the handlers Main and its main
+        /// window add are taken off, and the synchronization context Main sets is put back.
         /// </summary>
         private static void Main(params string[] Arguments)
         {
@@ -175,6 +176,11 @@ namespace DraveTor.Tests
             }
             finally
             {
+                Program.GetMethod("HideSplashScreen", BindingFlags.Static | BindingFlags.Public).Invoke(null, null);
+                var splash = (Form)Program.GetField("_splashScreen", Static).GetValue(null);
+                for (DateTime end = DateTime.UtcNow.AddSeconds(10); splash != null && !splash.IsDisposed && DateTime.UtcNow < end; Thread.Sleep(50))
+                {
+                }
                 SynchronizationContext.SetSynchronizationContext(context);
                 AppDomain.CurrentDomain.FirstChanceException -= (EventHandler<FirstChanceExceptionEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<FirstChanceExceptionEventArgs>), Program.GetMethod("CurrentDomain_FirstChanceException", Static));
                 Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), Program.GetMethod("Application_ThreadException", Static));
