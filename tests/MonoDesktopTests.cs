@@ -92,11 +92,12 @@ namespace DraveTor.Tests
         [Fact]
         public void StickPulledOutAndAnotherPluggedInAreNoticedWhileTheProgramRuns()
         {
-            string aside = ProgramStartTests.DataFolder.TrimEnd('/') + " " + Guid.NewGuid();
-            bool existed = Directory.Exists(ProgramStartTests.DataFolder);
+            string dataFolder = ProgramStartTests.DataFolder;
+            string aside = dataFolder.TrimEnd('/') + " " + Guid.NewGuid();
+            bool existed = Directory.EnumerateFileSystemEntries(dataFolder).Any();
             if (existed)
             {
-                Directory.Move(ProgramStartTests.DataFolder, aside);
+                Directory.Move(dataFolder, aside);
             }
             string track = _folder + "track.csv";
             File.WriteAllLines(track, new[] { "2024-03-01T08:00:00Z, -33.9, 18.4, 50", "2024-03-01T08:01:00Z, -33.91, 18.41, 50" });
@@ -119,8 +120,8 @@ namespace DraveTor.Tests
                 sticks.Add(ProgramStartTests.Mono(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe \"" + track + "\"", true));
                 Assert.Contains(" on /dev/ttyUSB", sticks[1].StandardOutput.ReadLine());
                 Assert.Contains("Register New Device", CloseDialogs(display, program, others));
-                Dictionary<IntPtr, string> left = ProgramStartTests.ShownWindows(display);
-                Assert.Equal(new[] { true }, left.Keys.Except(others).Select(window => left[window].StartsWith("Little LogBook Global - v")));
+                Dictionary<IntPtr, ProgramStartTests.Shown> left = ProgramStartTests.ShownWindows(display);
+                Assert.Equal(new[] { true }, left.Keys.Except(others).Select(window => ProgramStartTests.IsMain(left[window])));
             }
             finally
             {
@@ -137,13 +138,13 @@ namespace DraveTor.Tests
                         stick.Kill();
                     }
                 }
-                if (Directory.Exists(ProgramStartTests.DataFolder))
+                if (Directory.Exists(dataFolder))
                 {
-                    Directory.Delete(ProgramStartTests.DataFolder, true);
+                    Directory.Delete(dataFolder, true);
                 }
                 if (existed)
                 {
-                    Directory.Move(aside, ProgramStartTests.DataFolder);
+                    Directory.Move(aside, dataFolder);
                 }
             }
         }
@@ -160,25 +161,25 @@ namespace DraveTor.Tests
             var titles = new List<string>();
             for (DateTime end = DateTime.UtcNow.AddMinutes(2); !Program.HasExited && DateTime.UtcNow < end; Thread.Sleep(500))
             {
-                Dictionary<IntPtr, string> shown = ProgramStartTests.ShownWindows(Display);
+                Dictionary<IntPtr, ProgramStartTests.Shown> shown = ProgramStartTests.ShownWindows(Display);
                 foreach (IntPtr window in Others)
                 {
                     shown.Remove(window);
                 }
-                if (shown.ContainsValue("Little LogBook"))
+                if (shown.Values.Any(ProgramStartTests.IsSplash))
                 {
-                    continue; // the splash
+                    continue;
                 }
-                List<IntPtr> dialogs = shown.Keys.Where(window => !shown[window].StartsWith("Little LogBook")).ToList();
-                if (dialogs.Count == 0 && titles.Count > 0 && shown.Values.Any(title => title.StartsWith("Little LogBook Global - v")))
+                List<IntPtr> dialogs = shown.Keys.Where(window => !ProgramStartTests.IsMain(shown[window])).ToList();
+                if (dialogs.Count == 0 && titles.Count > 0 && shown.Values.Any(ProgramStartTests.IsMain))
                 {
                     break;
                 }
                 dialogs.ForEach(window => seen[window] = seen.ContainsKey(window) ? seen[window] : DateTime.UtcNow);
-                foreach (IntPtr window in dialogs.Except(closed).Where(window => shown[window] != "Please Wait" && DateTime.UtcNow - seen[window] > TimeSpan.FromSeconds(3)).ToList())
+                foreach (IntPtr window in dialogs.Except(closed).Where(window => shown[window].Title != "Please Wait" && DateTime.UtcNow - seen[window] > TimeSpan.FromSeconds(3)).ToList())
                 {
                     closed.Add(window);
-                    titles.Add(shown[window]);
+                    titles.Add(shown[window].Title);
                     ProgramStartTests.Close(Display, window);
                 }
             }
