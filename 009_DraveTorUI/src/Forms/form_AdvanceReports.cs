@@ -158,6 +158,8 @@ namespace DraveTor.UI.Forms
 
 				WinUtil.ShowErrorMessage(this, ex, "Error Rendering Report...");
 			}
+			// Hiding ends ShowDialog on .NET; under Mono the other windows stay disabled until the form is closed.
+			this.Close();
 		}
 
 		/// <summary>

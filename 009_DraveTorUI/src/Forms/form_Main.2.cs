@@ -176,9 +176,6 @@ namespace DraveTor.UI.Forms
 
             this.InitializeComponent();
 
-            this.adminToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.Alt | Keys.Shift | Keys.A;
-            this.supportToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.Alt | Keys.Shift | Keys.S;
-
             Program.MainForm = this;
 
             // The wait screen stays up for 2000 ms after it is asked to close.
@@ -769,6 +766,12 @@ namespace DraveTor.UI.Forms
             }
 
             base.OnFormClosing(e);
+
+            // Mono's Application.Exit (Program.Shutdown, Application.Restart) closes the form without FormClosed.
+            if (!e.Cancel && e.CloseReason == CloseReason.ApplicationExitCall && Type.GetType("Mono.Runtime") != null)
+            {
+                OnFormClosed(new FormClosedEventArgs(e.CloseReason));
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -326,10 +326,9 @@ namespace DraveTor.UI.Forms
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // btnSave also has DialogResult.OK set in the designer. Setting it here and calling
-            // Close sends the close through OnFormClosing, where validation can cancel it.
-            this.DialogResult = DialogResult.OK;
-            this.Close();
+            // btnSave has DialogResult.OK set in the designer, which sends the close through
+            // OnFormClosing, where validation can cancel it. Setting it again here and calling Close
+            // made Mono check twice and then close without saving.
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -77,8 +77,9 @@ namespace DraveTor.UI.Forms
             {
                 this.Cursor = Cursors.Default;
                 WinUtil.ShowErrorMessage(this, ex, "Error Rendering Report...");
-                return;
             }
+            // Hiding ends ShowDialog on .NET; under Mono the other windows stay disabled until the form is closed.
+            this.Close();
         }
 
         private void DisableReportViewerExportOptions()
