@@ -162,13 +162,21 @@ namespace DraveTor.Tests
         [Fact]
         public void AdministratorAndSupportKeysOpenThePasswordPrompt()
         {
-            Run(main =>
+            using (var sentient = new form_SentientViewer())
+            using (var zones = new form_TimeZoneMapSelector())
             {
-                Assert.True(PressKeys(main, Keys.Control | Keys.Alt | Keys.Shift | Keys.A));
-                Assert.True(PressKeys(main, Keys.Control | Keys.Alt | Keys.Shift | Keys.S));
-            });
+                Run(main =>
+                {
+                    foreach (Form form in new Form[] { main, sentient, zones })
+                    {
+                        Assert.True(PressKeys(form, Keys.Control | Keys.Alt | Keys.Shift | Keys.A));
+                        Assert.True(PressKeys(form, Keys.Control | Keys.Alt | Keys.Shift | Keys.S));
+                    }
+                });
+            }
 
-            Assert.Equal(new[] { "Administrator Mode...", "Support Mode..." }, _messages);
+            // The time zone selector's administrator item has no handler.
+            Assert.Equal(new[] { "Administrator Mode...", "Support Mode...", "Administrator Mode...", "Support Mode...", "Support Mode..." }, _messages);
         }
 
         [Fact]

@@ -508,6 +508,9 @@ namespace DraveTor.UI.Forms
             // contextMenuStrip2
             // 
             this.contextMenuStrip2.ImageScalingSize = new System.Drawing.Size(20, 20);
+            // Mono registers a menu shortcut only when it is set before the item is added.
+            this.adminToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.Alt) | System.Windows.Forms.Keys.A)));
+            this.supportToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.Alt) | System.Windows.Forms.Keys.S)));
             this.contextMenuStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.adminToolStripMenuItem,
             this.supportToolStripMenuItem,
@@ -521,7 +524,6 @@ namespace DraveTor.UI.Forms
             // adminToolStripMenuItem
             // 
             this.adminToolStripMenuItem.Name = "adminToolStripMenuItem";
-            this.adminToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.Alt) | System.Windows.Forms.Keys.A)));
             this.adminToolStripMenuItem.Size = new System.Drawing.Size(238, 22);
             this.adminToolStripMenuItem.Text = "Admin";
             this.adminToolStripMenuItem.Visible = false;
@@ -529,7 +531,6 @@ namespace DraveTor.UI.Forms
             // supportToolStripMenuItem
             // 
             this.supportToolStripMenuItem.Name = "supportToolStripMenuItem";
-            this.supportToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.Alt) | System.Windows.Forms.Keys.S)));
             this.supportToolStripMenuItem.Size = new System.Drawing.Size(238, 22);
             this.supportToolStripMenuItem.Text = "Support";
             this.supportToolStripMenuItem.Visible = false;

@@ -1689,6 +1689,13 @@ namespace DraveTor.UI.Forms
             // contextMenuStrip2
             // 
             this.contextMenuStrip2.ImageScalingSize = new System.Drawing.Size(20, 20);
+            // Mono registers a menu shortcut only when it is set before the item is added.
+            this.adminToolStripMenuItem.ShortcutKeys = ((Keys)(((((Keys.Control | Keys.Shift) 
+            | Keys.Alt) 
+            | Keys.A))));
+            this.supportToolStripMenuItem.ShortcutKeys = ((Keys)((((Keys.Control | Keys.Shift) 
+            | Keys.Alt) 
+            | Keys.S)));
             this.contextMenuStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.adminToolStripMenuItem,
             this.supportToolStripMenuItem,
@@ -1705,9 +1712,6 @@ namespace DraveTor.UI.Forms
             // adminToolStripMenuItem
             // 
             this.adminToolStripMenuItem.Name = "adminToolStripMenuItem";
-            this.adminToolStripMenuItem.ShortcutKeys = ((Keys)(((((Keys.Control | Keys.Shift) 
-            | Keys.Alt) 
-            | Keys.A))));
             this.adminToolStripMenuItem.Size = new System.Drawing.Size(249, 22);
             this.adminToolStripMenuItem.Text = "Admin";
             this.adminToolStripMenuItem.Visible = false;
@@ -1716,9 +1720,6 @@ namespace DraveTor.UI.Forms
             // supportToolStripMenuItem
             // 
             this.supportToolStripMenuItem.Name = "supportToolStripMenuItem";
-            this.supportToolStripMenuItem.ShortcutKeys = ((Keys)((((Keys.Control | Keys.Shift) 
-            | Keys.Alt) 
-            | Keys.S)));
             this.supportToolStripMenuItem.Size = new System.Drawing.Size(249, 22);
             this.supportToolStripMenuItem.Text = "Support";
             this.supportToolStripMenuItem.Visible = false;
