@@ -217,6 +217,12 @@ namespace DraveTor.UI
             string[] ports = SerialPort.GetPortNames();
             _serialPortWatcher = new System.Threading.Timer(x =>
             {
+                // A window disposed without closing stops its watcher here.
+                if (IsDisposed)
+                {
+                    _serialPortWatcher.Dispose();
+                    return;
+                }
                 string[] now = SerialPort.GetPortNames();
                 if (ports.Except(now).Any()) OnUsbDeviceRemoved();
                 if (now.Except(ports).Any()) OnUsbDeviceInserted();

@@ -447,6 +447,8 @@ namespace DraveTor.UI {
 			_mustHideSplashScreen = true; //Thread will handle closing the form - we just fire the flag.
 			_splashScreenMessage = null;
 			_splashScreenProgressPercentage = null;
+			// Mono's X11 driver is not safe to use from two threads at once: the next window waits until the splash is gone.
+			while(Type.GetType("Mono.Runtime") != null && _splashScreen != null && !_splashScreen.IsDisposed) { Thread.Sleep(10); }
 		}
 
 		public static void ResetProxy() {
