@@ -138,7 +138,7 @@ namespace DraveTor.BusinessObjects
                 }
 
                 // One GUID is used both as the column default and in the UPDATE, so every existing
-                // row gets the same id. Rows added later also receive this fixed value by default.
+                // row gets the same id. A row inserted later writes its own.
                 if (GetStructure("SystemSetting").Where(c => c.name == "InstallationId").Count() == 0)
                 {
                     var id = Guid.NewGuid().ToString();

@@ -16,14 +16,15 @@ namespace DraveTor.Geometrics
         /// A point read from a BLE packet.
         /// </summary>
         FacSTest,
-        // Other spellings: a short 8-byte delta record is partial, an 18-byte long record full.
-        ShortFix = Partial,
+        // Other spellings: a short 8-byte delta record is partial, an 18-byte long record full;
+        // ShortFix and Start are read by their callers as the point-of-interest mark.
+        ShortFix = Poi,
         Walking = Partial,
         LongFix = Full,
         Driving = Full,
         GpsFix = Full,
         GPS = GpsFix,
-        Start = Full,
+        Start = Poi,
         PointOfInterest = Poi,
         PointOfInterestOld = Poi,
         Location = Poi

@@ -393,14 +393,14 @@ namespace DraveTor.BusinessObjects.Base
 
         #region Insert
         /// <summary>
-        /// Inserts the settings row and sets SettingId from the new rowid; InstallationId is not
-        /// among the columns written.
+        /// Inserts the settings row and sets SettingId from the new rowid; the InstallationId
+        /// written is the one already in use.
         /// </summary>
         public bool Insert()
         {
             object val = DataHandler.CallSqlScalar("INSERT INTO SystemSetting " + 
-                                                    "([LastUsedCloudPassword], [LastUsedCloudEmailAddress], [IsCloudAccountRegistered], [CloudRememberMe], [BackupAuto], [BackupKeep], [BackupLocation], [Proxy_User], [Proxy_Pass], [Proxy_Server], [Proxy_Port], [Proxy_Use], [Proxy_UseDefaultCredentials], [CheckForUpdatesOnStartup], [InstallDate], [IsDeleted], [UseSystemLocale], [LocaleThreeLetterIsoCode], [SubRegionName], [CanUseWindowsManagement], [WindowsManagementLastChecked]) VALUES " + 
-                                                    "(@LastUsedCloudPassword, @LastUsedCloudEmailAddress, @IsCloudAccountRegistered, @CloudRememberMe, @BackupAuto, @BackupKeep, @BackupLocation, @Proxy_User, @Proxy_Pass, @Proxy_Server, @Proxy_Port, @Proxy_Use, @Proxy_UseDefaultCredentials, @CheckForUpdatesOnStartup, @InstallDate, @IsDeleted, @UseSystemLocale, @LocaleThreeLetterIsoCode, @SubRegionName, @CanUseWindowsManagement, @WindowsManagementLastChecked); SELECT last_insert_rowid()",
+                                                    "([LastUsedCloudPassword], [LastUsedCloudEmailAddress], [IsCloudAccountRegistered], [CloudRememberMe], [BackupAuto], [BackupKeep], [BackupLocation], [Proxy_User], [Proxy_Pass], [Proxy_Server], [Proxy_Port], [Proxy_Use], [Proxy_UseDefaultCredentials], [CheckForUpdatesOnStartup], [InstallDate], [IsDeleted], [UseSystemLocale], [LocaleThreeLetterIsoCode], [SubRegionName], [CanUseWindowsManagement], [WindowsManagementLastChecked], [InstallationId]) VALUES " + 
+                                                    "(@LastUsedCloudPassword, @LastUsedCloudEmailAddress, @IsCloudAccountRegistered, @CloudRememberMe, @BackupAuto, @BackupKeep, @BackupLocation, @Proxy_User, @Proxy_Pass, @Proxy_Server, @Proxy_Port, @Proxy_Use, @Proxy_UseDefaultCredentials, @CheckForUpdatesOnStartup, @InstallDate, @IsDeleted, @UseSystemLocale, @LocaleThreeLetterIsoCode, @SubRegionName, @CanUseWindowsManagement, @WindowsManagementLastChecked, @InstallationId); SELECT last_insert_rowid()",
                                                         new Dictionary<string, object>
 							{
 								{ "@LastUsedCloudPassword", this.LastUsedCloudPassword },
@@ -423,7 +423,8 @@ namespace DraveTor.BusinessObjects.Base
 								{ "@LocaleThreeLetterIsoCode", this.LocaleThreeLetterIsoCode },
 								{ "@SubRegionName", this.SubRegionName },
 								{ "@CanUseWindowsManagement", this.CanUseWindowsManagement },
-								{ "@WindowsManagementLastChecked", this.WindowsManagementLastChecked }
+								{ "@WindowsManagementLastChecked", this.WindowsManagementLastChecked },
+								{ "@InstallationId", this.InstallationId.ToString() }
 							});
 
 

@@ -9,7 +9,8 @@ namespace DraveTor.UI.Forms
 {
     /// <summary>
     /// Answers the support desk's request for diagnostics on an open ticket: the user's note and
-    /// a description of this installation are added to that ticket.
+    /// a description of this installation are added to that ticket. With no ticket they are sent
+    /// as a new one.
     /// </summary>
     public partial class form_DiagnosticSupport : form_SupportDesk
     {
@@ -20,17 +21,26 @@ namespace DraveTor.UI.Forms
         {
             InitializeComponent();
             _externalTicketId = ExternalTicketId;
-            txtSubject.Text = "Diagnostics for ticket " + ExternalTicketId;
+            txtSubject.Text = ExternalTicketId == null ? "Diagnostics" : "Diagnostics for ticket " + ExternalTicketId;
         }
 
         /// <summary>
-        /// The ticket keeps its number; the desk refuses a number it does not know.
+        /// The ticket keeps its number, and the subject and message kept of it here; the desk
+        /// refuses a number it does not know.
         /// </summary>
         protected override SupportDeskTicket Send(supportDeskServiceSoapClient Client, SupportDeskTicket Ticket)
         {
+            Ticket.Message += Environment.NewLine + Environment.NewLine + GetDiagnostics();
+            if (_externalTicketId == null)
+                return base.Send(Client, Ticket);
+            SupportTicket kept = SupportTicket.GetSupportTicketByExternalId(_externalTicketId);
+            if (kept != null)
+            {
+                Ticket.Subject = kept.Subject;
+                Ticket.Message = kept.Message + Environment.NewLine + Environment.NewLine + Ticket.Message;
+            }
             Ticket.ExternalTicketId = _externalTicketId;
             Ticket.Status = EnumTicketStatus.Pending;
-            Ticket.Message += Environment.NewLine + Environment.NewLine + GetDiagnostics();
             if (!Client.UpdateTicket(Ticket))
                 throw new Exception("The support desk has no ticket " + _externalTicketId + ".");
             return Ticket;

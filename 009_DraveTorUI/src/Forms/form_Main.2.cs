@@ -343,9 +343,9 @@ namespace DraveTor.UI.Forms
                                 if (message == null)
                                 {
                                     message = new VersionControl(systemMessage.VersionKey, systemMessage.Version, DateTime.Now, systemMessage.Body != null ? systemMessage.Body.Length : 0);
-
-                                    message.Save();
                                 }
+                                message.Version = systemMessage.Version;
+                                message.Save();
 
                                 message.Delete();
                             }

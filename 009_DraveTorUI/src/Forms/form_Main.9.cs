@@ -152,6 +152,13 @@ namespace DraveTor.UI.Forms
             SetScreen();
         }
 
+        void btnRibbonAutoCheckForUpdates_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Program.ApplicationSettings.CheckForUpdatesOnStartup = btnRibbonAutoCheckForUpdates.Down;
+            Program.ApplicationSettings.Save();
+            SetScreen();
+        }
+
         void btnRibbonDatabaseBackup_ItemClick(object sender, ItemClickEventArgs e)
         {
             SharedBackupDatabase(false);

@@ -229,6 +229,7 @@ namespace DraveTor.UI.Forms
             this.btnRibbonAutoCheckForUpdates.Caption = "Check for Updates";
             this.btnRibbonAutoCheckForUpdates.Id = 61;
             this.btnRibbonAutoCheckForUpdates.Name = "btnRibbonAutoCheckForUpdates";
+            this.btnRibbonAutoCheckForUpdates.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnRibbonAutoCheckForUpdates_ItemClick);
             this.btnRibbonReportsCloseVehicle.Caption = "Close Vehicle";
             this.btnRibbonReportsCloseVehicle.Id = 62;
             this.btnRibbonReportsCloseVehicle.Name = "btnRibbonReportsCloseVehicle";

@@ -24,9 +24,11 @@ namespace DraveTor.UI.Reports
 
         private static string VolumeSymbol => Geometry.UseGallons ? "gal." : "L";
 
+        private static float Volume(Expenses Row) => Geometry.UseGallons ? (float)(Row.Volume * 0.264172052) : Row.Volume;
+
         private static IEnumerable<string> Subtitles(List<Expenses> Expenses, BusinessObjects.Device Device, DateTime StartDate, DateTime EndDate)
         {
-            return VehicleAndPeriod(Device, StartDate, EndDate).Concat(new[] { string.Format("Total: {0} {1}   Fuel: {2} {3}", Geometry.CurrencySymbol, FormatNumber(Expenses.Sum(item => item.Value)), FormatNumber(Expenses.Sum(item => item.Volume)), VolumeSymbol) });
+            return VehicleAndPeriod(Device, StartDate, EndDate).Concat(new[] { string.Format("Total: {0} {1}   Fuel: {2} {3}", Geometry.CurrencySymbol, FormatNumber(Expenses.Sum(item => item.Value)), FormatNumber(Expenses.Sum(Volume)), VolumeSymbol) });
         }
 
         private static IEnumerable<Column> Columns()
@@ -34,7 +36,7 @@ namespace DraveTor.UI.Reports
             yield return new Column("Date", 140, row => row.DateTimeIncurredLocalText);
             yield return new Column("Item Type", 80, row => row.ItemTypeText);
             yield return new Column("Description", 230, row => row.TypeText);
-            yield return new Column("Volume (" + VolumeSymbol + ")", 90, row => FormatNonZero(row.Volume), true);
+            yield return new Column("Volume (" + VolumeSymbol + ")", 90, row => FormatNonZero(Volume(row)), true);
             yield return new Column("Amount (" + Geometry.CurrencySymbol + ")", 110, row => FormatNumber(row.Value), true);
         }
     }
