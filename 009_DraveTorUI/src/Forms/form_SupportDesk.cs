@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DraveTor.BusinessObjects;
@@ -102,7 +103,10 @@ namespace DraveTor.UI.Forms
                     Priority = (EnumTicketPriority)cboPriority.SelectedItem
                 };
                 var client = Program.GetSupportDeskClient();
-                ticket = Send(client, ticket);
+                // Mono's WCF may hand the reply to this thread's synchronization context, which is
+                // waiting here; the call is made on a thread of its own, which has none.
+                var sending = ticket;
+                ticket = Task.Factory.StartNew(() => Send(client, sending), TaskCreationOptions.LongRunning).GetAwaiter().GetResult();
                 client.Close();
 
                 SupportTicket local = SupportTicket.GetSupportTicketByExternalId(ticket.ExternalTicketId) ?? new SupportTicket { ExternalReferenceId = ticket.ExternalTicketId };
