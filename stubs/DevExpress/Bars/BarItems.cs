@@ -1,9 +1,11 @@
 // Stand-in for DevExpress.XtraBars (bar items, links, popup menus), written from DraveTor's callers.
 // Items are shown as ToolStrip items; every change to an item or a link list asks the shown bars to rebuild.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -613,12 +615,29 @@ namespace DevExpress.XtraBars
                 _dropDown.Items.Add(_host);
             }
 
+            // Mono lays out a hidden control's children only once it is shown, and a scrolling child shown
+            // before its parent docks it has no size to scroll in: the children wait for their parents.
+            Control[] inner = Descendants(this).ToArray();
+            Array.ForEach(inner, control => control.SuspendLayout());
             Visible = true;
+            Array.ForEach(inner, control => control.ResumeLayout(true));
             _host.Size = Size;
             _dropDown.Show(location);
         }
 
         public void HidePopup() => _dropDown?.Close();
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in Descendants(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
 
         public void BeginInit()
         {

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraNavBar;
+using DraveTor.BusinessObjects;
+using DraveTor.UI.Forms;
+using DraveTor.Windows.Forms;
+using Xunit;
+
+namespace DraveTor.Tests
+{
+    using Device = DraveTor.BusinessObjects.Device;
+
+    /// <summary>
+    /// The trip grid and the trip navigator of the shown main window, with a vehicle's trips loaded as its log-in loads
+    /// them, used as a user uses them: ribbon pages switched, the month drop-down opened again.
+    /// </summary>
+    public class UiTripGridTests : IDisposable
+    {
+        private const string Zone = "Africa/Johannesburg";
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
+        private readonly object _dataFolder;
+        private readonly form_Main _main;
+        private readonly List<Exception> _faults = new List<Exception>();
+
+        private static Type Program => typeof(form_Main).Assembly.GetType("DraveTor.UI.Program");
+
+        private static PropertyInfo Property(string Name) => Program.GetProperty(Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+
+        private static FieldInfo DataFolder => Program.GetField("_applicationDataFolder", BindingFlags.Static | BindingFlags.NonPublic);
+
+        public UiTripGridTests()
+        {
+            Directory.CreateDirectory(_folder);
+            foreach (string template in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "_*.*").Where(file => file.EndsWith(".json") || file.EndsWith(".txt")))
+            {
+                File.Copy(template, _folder + Path.GetFileName(template).Substring(1));
+            }
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
+            DataHandler.Initialise(_folder);
+            DbStructure.CheckFields(null, null, null, () => { });
+            _dataFolder = DataFolder.GetValue(null);
+            DataFolder.SetValue(null, _folder);
+            Property("ApplicationSettings").SetValue(null, null);
+            Application.ThreadException += OnFault;
+            _main = new form_Main();
+        }
+
+        public void Dispose()
+        {
+            Application.ThreadException -= OnFault;
+            _main.Dispose();
+            foreach (string name in new[] { "Device", "UserSettings", "MainForm", "ApplicationSettings" })
+            {
+                Property(name).SetValue(null, null);
+            }
+            DataFolder.SetValue(null, _dataFolder);
+            DataHandler.Disconnect();
+            Directory.Delete(_folder, true);
+        }
+
+        private void OnFault(object sender, ThreadExceptionEventArgs e) => _faults.Add(e.Exception);
+
+        private static T Field<T>(object Form, string Name)
+        {
+            return (T)Form.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        private static void Pump(int Milliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < Milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Clicks the ribbon's view of a bar item as a user clicks it.
+        /// </summary>
+        private void ClickRibbon(string Caption)
+        {
+            ToolStripItem view = _main.Controls.OfType<RibbonControl>().Single().Controls.OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text.StartsWith(Caption));
+            view.PerformClick();
+            Pump(300);
+        }
+
+        [Fact]
+        public void MonthDropDownListsTheMonthsEachTimeItOpens()
+        {
+            new UserSettings(1) { TimeZoneId = Zone, ReportsFolder = _folder }.Save();
+            var device = new Device(1) { RegistrationNumber = "CA 1", TimeZoneId = Zone };
+            Assert.True(device.Insert());
+            foreach (int month in new[] { 1, 2, 3 })
+            {
+                var start = new DateTime(2024, month, 10, 10, 0, 0, DateTimeKind.Utc);
+                Assert.True(new Trip(device.UserId, device.DeviceId, false) { StartDate = start, EndDate = start.AddMinutes(30), Duration = 1800, StartDescription = "A", EndDescription = "B", StartTimeZoneId = Zone, EndTimeZoneId = Zone }.Insert());
+            }
+            // The start-up log-in to the only vehicle is cancelled; the vehicle is then opened as its log-in opens it.
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible).ToList().ForEach(form => form.Close());
+                timer.Start();
+                _main.Show();
+                Pump(1000);
+            }
+            Property("Device").SetValue(null, device);
+            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            ClickRibbon("Trips");
+
+            var months = Field<NavBarControl>(_main, "dateSelectorNavBar");
+            foreach (string month in new[] { "2024-01", "2024-02" })
+            {
+                ClickRibbon("Select Month");
+                Assert.True(months.Visible && months.Height > 0);
+                months.Groups.Single().ItemLinks.Single(link => month.Equals(link.Item.Tag)).PerformClick();
+                Pump(300);
+                Assert.Equal(month, Field<SmartGrid>(_main, "smartGrid1").GetRows().Cast<Trip>().Single().StartDate.ToString("yyyy-MM"));
+            }
+            Assert.Empty(_faults);
+        }
+    }
+}
