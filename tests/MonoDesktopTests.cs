@@ -94,7 +94,7 @@ namespace DraveTor.Tests
         {
             string dataFolder = ProgramStartTests.DataFolder;
             string aside = dataFolder.TrimEnd('/') + " " + Guid.NewGuid();
-            bool existed = Directory.EnumerateFileSystemEntries(dataFolder).Any();
+            bool existed = Directory.Exists(dataFolder) && Directory.EnumerateFileSystemEntries(dataFolder).Any();
             if (existed)
             {
                 Directory.Move(dataFolder, aside);
