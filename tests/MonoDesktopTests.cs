@@ -146,6 +146,10 @@ namespace DraveTor.Tests
                 {
                     Directory.Move(aside, dataFolder);
                 }
+                else
+                {
+                    Directory.CreateDirectory(dataFolder); // as the program's data folder property left it
+                }
             }
         }
 

@@ -86,6 +86,10 @@ namespace DraveTor.Tests
                 {
                     Directory.Move(aside, dataFolder);
                 }
+                else
+                {
+                    Directory.CreateDirectory(dataFolder); // as the program's data folder property left it
+                }
             }
         }
 

@@ -261,7 +261,8 @@ namespace DraveTor.Tests
 
             // as btnRibbonAgps opens it for an old-generation stick; the status bar then shows AGPSStatus
             var agps = new form_AgpsDownload();
-            Assert.Equal(DialogResult.OK, ShowDialog(agps, () => agps.Controls.Find("btnUpdate", true).OfType<SimpleButton>().Single().PerformClick()));
+            DialogResult result = ShowDialog(agps, () => agps.Controls.Find("btnUpdate", true).OfType<SimpleButton>().Single().PerformClick());
+            Assert.True(result == DialogResult.OK, string.Join(" | ", Messages));
             Assert.Empty(Messages);
             Assert.Equal(71, Stick.AGPSStatus());
         }
