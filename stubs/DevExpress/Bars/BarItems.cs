@@ -403,8 +403,10 @@ namespace DevExpress.XtraBars
                 OnClick(link);
             }
 
-            Rectangle bounds = view.Bounds;
-            DropDownControl.ShowPopup(view.Owner.PointToScreen(new Point(bounds.Left, bounds.Bottom)));
+            // An item in its bar's overflow menu is placed in that menu: the drop-down opens under the overflow button.
+            ToolStripItem anchor = view.IsOnOverflow ? view.Owner.OverflowButton : view;
+            Rectangle bounds = anchor.Bounds;
+            DropDownControl.ShowPopup(anchor.Owner.PointToScreen(new Point(bounds.Left, bounds.Bottom)));
         }
 
         private bool HasDropDown => ButtonStyle == BarButtonStyle.DropDown && DropDownControl != null;
