@@ -397,7 +397,7 @@ namespace DraveTor.UI.Forms
                                     {
                                         _logger.Debug("User opted to fix loose end device");
 
-                                        form_DeviceLogin frmDeviceLogin = new form_DeviceLogin(looseEnd, true);
+                                        using form_DeviceLogin frmDeviceLogin = new form_DeviceLogin(looseEnd, true);
 
                                         if (frmDeviceLogin.ShowDialog() == DialogResult.OK)
                                         {
@@ -547,7 +547,7 @@ namespace DraveTor.UI.Forms
 
                         Program.Stick.LogConfigureGet();
 
-                        form_DeviceRegister frmDeviceRegister = new form_DeviceRegister();
+                        using form_DeviceRegister frmDeviceRegister = new form_DeviceRegister();
 
                         HideWaitScreen();
 
@@ -591,7 +591,7 @@ namespace DraveTor.UI.Forms
                     // they were.
                     if (device.DeviceId != _lastDeviceId)
                     {
-                        form_DeviceLogin frmDeviceLogin = new form_DeviceLogin(device, true);
+                        using form_DeviceLogin frmDeviceLogin = new form_DeviceLogin(device, true);
 
                         if (frmDeviceLogin.ShowDialog() != DialogResult.OK)
                         {

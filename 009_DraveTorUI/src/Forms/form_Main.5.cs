@@ -244,7 +244,7 @@ namespace DraveTor.UI.Forms
                             HideWaitScreen();
                             _logger.Debug("Report folder not configured for this vehicle, showing configuraration screen...");
                             WinUtil.ShowInformationMessage(this, "The reporting folders are not configured for this vehicle." + Environment.NewLine + Environment.NewLine + "Please revise these settings before continuing.", "Configure Report Folders...");
-                            var dlg = new form_UserReportFolders(Program.Device, Program.UserSettings);
+                            using var dlg = new form_UserReportFolders(Program.Device, Program.UserSettings);
                             if (dlg.ShowDialog() != DialogResult.OK)
                             {
                                 _logger.Debug("Report folder still not configured for this vehicle...");
@@ -464,7 +464,7 @@ namespace DraveTor.UI.Forms
                 // already open.
                 if (Device != null && SharedCloseVehicle(false, TheDevice.DeviceId))
                 {
-                    var dlg = new form_DeviceLogin(TheDevice, true);
+                    using var dlg = new form_DeviceLogin(TheDevice, true);
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         // _lastDeviceId records the open vehicle, so a later click on the same
@@ -583,7 +583,7 @@ namespace DraveTor.UI.Forms
             ribbon.HideApplicationButtonContentControl();
             if (SharedCloseVehicle(false, e.SelectedDevice.DeviceId))
             {
-                var dlg = new form_DeviceLogin(e.SelectedDevice, true);
+                using var dlg = new form_DeviceLogin(e.SelectedDevice, true);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     Program.Device = e.SelectedDevice;

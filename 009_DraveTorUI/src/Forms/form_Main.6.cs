@@ -158,7 +158,7 @@ namespace DraveTor.UI.Forms
                 }
 
                 _logger.Debug("Device detected: {0}", Program.Device == null ? new string[] { null } : new string[] { Program.Device.ToString() });
-                form_DeviceLogin formLogin = new form_DeviceLogin(true);
+                using form_DeviceLogin formLogin = new form_DeviceLogin(true);
                 DialogResult result = formLogin.ShowDialog(this);
                 if (result == DialogResult.OK && Program.Device.LoggedIn)
                 {
@@ -604,7 +604,7 @@ namespace DraveTor.UI.Forms
                     }
                     else
                     {
-                        form_DeviceLogin loginForm = new form_DeviceLogin(Program.Device, true);
+                        using form_DeviceLogin loginForm = new form_DeviceLogin(Program.Device, true);
                         loginForm.ShowDialog();
                     }
                 }
@@ -642,7 +642,7 @@ namespace DraveTor.UI.Forms
                     // Register
                     if (Program.Stick != null && Program.Stick.IsPresent)
                     {
-                        form_DeviceRegister formRegister = new form_DeviceRegister();
+                        using form_DeviceRegister formRegister = new form_DeviceRegister();
                         HideWaitScreen();
                         DialogResult result = formRegister.ShowDialog(this);
                         if (result == DialogResult.OK)
@@ -848,7 +848,7 @@ namespace DraveTor.UI.Forms
             // Replace
             if (Program.Stick != null && Program.Stick.IsPresent)
             {
-                form_DeviceRegister formRegister = new form_DeviceRegister();
+                using form_DeviceRegister formRegister = new form_DeviceRegister();
                 formRegister.Replacement = true;
                 if (formRegister.ShowDialog(this) == DialogResult.OK)
                 {

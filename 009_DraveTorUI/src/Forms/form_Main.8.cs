@@ -527,7 +527,7 @@ namespace DraveTor.UI.Forms
         {
             try
             {
-                form_ReminderServiceInterval f = new form_ReminderServiceInterval();
+                using form_ReminderServiceInterval f = new form_ReminderServiceInterval();
                 f.ShowDialog();
             }
             catch (Exception ex)
@@ -540,7 +540,7 @@ namespace DraveTor.UI.Forms
         {
             try
             {
-                form_ReminderLicenceRenewal f = new form_ReminderLicenceRenewal();
+                using form_ReminderLicenceRenewal f = new form_ReminderLicenceRenewal();
                 f.ShowDialog();
             }
             catch (Exception ex)
@@ -591,7 +591,7 @@ namespace DraveTor.UI.Forms
             {
                 // The user must log in to the device again before the recovery email can be
                 // changed.
-                form_DeviceLogin f = new form_DeviceLogin(true, Program.Device, false);
+                using form_DeviceLogin f = new form_DeviceLogin(true, Program.Device, false);
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     form_EmailChange f2 = new form_EmailChange(User.GetById(Program.Device.UserId));
@@ -609,7 +609,7 @@ namespace DraveTor.UI.Forms
             try
             {
                 // The user must log in again before the security question can be changed.
-                form_DeviceLogin f = new form_DeviceLogin(true, Program.Device, false);
+                using form_DeviceLogin f = new form_DeviceLogin(true, Program.Device, false);
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     form_SecurityQuestionChange f2 = new form_SecurityQuestionChange(User.GetById(Program.Device.UserId));
