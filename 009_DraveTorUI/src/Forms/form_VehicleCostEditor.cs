@@ -73,7 +73,7 @@ namespace DraveTor.UI.Forms
             cmbItemType.SelectedIndex = Expense.ItemTypeId == FUEL ? 0 : 1;
             txtDescription.Text = Expense.Description;
             spnValue.Value = (decimal)Expense.Value;
-            spnVolume.Value = (decimal)(Geometry.UseGallons ? Expense.Volume * 0.264172052 : Expense.Volume);
+            spnVolume.Value = (decimal)(Geometry.UseGallons ? Expense.Volume / Geometrics.Constants.GALLON_2_LITRES_RATIO : Expense.Volume);
             btnDelete.Enabled = !Expense.IsNew;
             RefreshAttachmentsButton();
         }
@@ -111,7 +111,7 @@ namespace DraveTor.UI.Forms
                 _expense.ItemTypeId = cmbItemType.SelectedIndex == 0 ? FUEL : OTHER;
                 _expense.Description = txtDescription.Text.Trim();
                 _expense.Value = (float)spnValue.Value;
-                _expense.Volume = (float)(Geometry.UseGallons ? (double)spnVolume.Value / 0.264172052 : (double)spnVolume.Value);
+                _expense.Volume = (float)(Geometry.UseGallons ? (double)spnVolume.Value * Geometrics.Constants.GALLON_2_LITRES_RATIO : (double)spnVolume.Value);
 
                 bool isNew = _expense.IsNew;
                 if (_expense.Save())

@@ -24,7 +24,7 @@ namespace DraveTor.UI.Reports
 
         private static string VolumeSymbol => Geometry.UseGallons ? "gal." : "L";
 
-        private static float Volume(Expenses Row) => Geometry.UseGallons ? (float)(Row.Volume * 0.264172052) : Row.Volume;
+        private static float Volume(Expenses Row) => Geometry.UseGallons ? (float)(Row.Volume / Geometrics.Constants.GALLON_2_LITRES_RATIO) : Row.Volume;
 
         private static IEnumerable<string> Subtitles(List<Expenses> Expenses, BusinessObjects.Device Device, DateTime StartDate, DateTime EndDate)
         {
