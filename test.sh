@@ -39,5 +39,8 @@ elif grep -q '^  Finished: ' build/test-output.txt; then
   echo "the runner did not end after its last test; counted from its log:"
   echo "$((total - failed - skipped)) passed, $failed failed, $skipped skipped"
   [ "$failed" -eq 0 ] && [ "$total" -gt 0 ] && rc=0 || rc=1
+else
+  echo "the runner ended before its last test (a test ended the process)"
+  rc=1
 fi
 exit "$rc"

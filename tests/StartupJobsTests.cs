@@ -18,6 +18,7 @@ using DraveTor.Geometrics;
 using DraveTor.UI;
 using DraveTor.UI.Forms;
 using DraveTor.UI.Reports;
+using DraveTor.UI.SupportDeskService;
 using Xunit;
 
 namespace DraveTor.Tests
@@ -200,10 +201,12 @@ namespace DraveTor.Tests
         {
             Settings.CheckForUpdatesOnStartup = false;
             Settings.Save();
-            Run(main => new form_SupportDesk(EnumContactType.TechnicalSupport) { FromEmailAddress = "ann@example.com", FirstName = "Ann Smith" }.ShowDialog(), main => true, new Dictionary<string, Action<Form>>
+            Run(main => new form_SupportDesk(EnumContactType.TechnicalSupport) { FromEmailAddress = "ann@example.com", FirstName = "Ann Smith", ContactNumber = "021 555 0100" }.ShowDialog(), main => true, new Dictionary<string, Action<Form>>
             {
                 { "form_SupportDesk", support =>
                     {
+                        ((ComboBoxEdit)support.Controls.Find("cboType", true).Single()).SelectedItem = "Suggestion";
+                        ((ComboBoxEdit)support.Controls.Find("cboPriority", true).Single()).SelectedItem = EnumTicketPriority.High;
                         support.Controls.Find("txtSubject", true).Single().Text = "Trips missing";
                         support.Controls.Find("memMessage", true).Single().Text = "March has no trips.";
                         Click(support, "btnSend");
@@ -211,6 +214,7 @@ namespace DraveTor.Tests
                 }
             });
             string id = SupportTicket.GetAllOpen().Single().ExternalReferenceId;
+            DateTime created = (DateTime)DeskTicket(id).Element(Tns + "DateCreated");
 
             // Support asks for diagnostics on it; the program starts again.
             XDocument tickets = XDocument.Load(_tickets);
@@ -224,9 +228,13 @@ namespace DraveTor.Tests
             XElement ticket = DeskTicket(id);
             Assert.Null(ticket.Attribute("DiagnosticsRequested"));
             Assert.Equal("Trips missing", (string)ticket.Element(Tns + "Subject"));
+            // The reply keeps the ticket's type, priority, phone and creation date, as the desk and this installation hold them.
+            Assert.Equal(new[] { "Suggestion", "High", "021 555 0100" }, new[] { "Type", "Priority", "Phone" }.Select(name => (string)ticket.Element(Tns + name)));
+            Assert.InRange((DateTime)ticket.Element(Tns + "DateCreated") - created, TimeSpan.FromSeconds(-1), TimeSpan.FromSeconds(1));
             Assert.StartsWith("March has no trips." + Environment.NewLine + Environment.NewLine + "Here are the diagnostics." + Environment.NewLine + Environment.NewLine + "Diagnostics:", (string)ticket.Element(Tns + "Message"));
             var kept = new Dictionary<string, object> { { "@Id", id } };
             Assert.Equal("Trips missing", DataHandler.CallSqlScalar("SELECT Subject FROM SupportTicket WHERE ExternalReferenceId=@Id", kept));
+            Assert.Equal("Suggestion|" + (int)EnumTicketPriority.High + "|021 555 0100", DataHandler.CallSqlScalar("SELECT Type || '|' || Priority || '|' || Phone FROM SupportTicket WHERE ExternalReferenceId=@Id", kept));
             Assert.Equal((string)ticket.Element(Tns + "Message"), DataHandler.CallSqlScalar("SELECT Message FROM SupportTicket WHERE ExternalReferenceId=@Id", kept));
         }
 

@@ -9,6 +9,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DraveTor.BusinessObjects;
 using DraveTor.UI.Forms;
+using DraveTor.Windows.Forms;
 using Xunit;
 
 namespace DraveTor.Tests
@@ -149,8 +150,8 @@ namespace DraveTor.Tests
             {
                 main.BeginInvoke((Action)(() =>
                 {
-                    // Without a message loop Program.Shutdown ends the process.
-                    Assert.True(Application.MessageLoop);
+                    // Mono's Application.MessageLoop reads false once a dialog has closed: without the mend, Program.Shutdown ends the process.
+                    WinUtil.ShowInformationMessage(main, "Saved.", "Saved...");
                     Handle(main, "btnBackstageExit_ItemClick", null, null);
                 }));
                 Application.Run(main);

@@ -125,7 +125,8 @@ namespace DraveTor.Tests
             User user = User.GetUsers().Single();
             Assert.Equal("jane@example.com", user.Username);
             Assert.Equal("Answer 3", user.SecurityAnswer3);
-            Assert.NotNull(UserSettings.GetSettings(user.UserId).TimeZoneId);
+            // Read from the database: GetSettings(UserId) can still hold an earlier test's settings for the same UserId.
+            Assert.NotNull(UserSettings.GetSettings().Single(item => item.UserId == user.UserId).TimeZoneId);
             UserData userData = _stick.UserDataGet();
             Assert.Equal("CA 123-456", userData.RegistrationNumber);
             var device = DraveTor.BusinessObjects.Device.GetDevice(userData.DeviceSerial);

@@ -81,8 +81,8 @@ namespace DraveTor.Updater
                         _exitNow = true;
                         break;
                     }
-                    Log.WriteLine(string.Format("COPY: SRC[{0}] DST[{1}]", f, _startUpPath + file));
-                    File.Copy(f, _startUpPath + file, true);
+                    Log.WriteLine(string.Format("COPY: SRC[{0}] DST[{1}]", f, _applicationPath + file));
+                    File.Copy(f, _applicationPath + file, true);
                     File.Delete(f);
                 }
                 _updateWorker.ReportProgress(100, "Update complete.");

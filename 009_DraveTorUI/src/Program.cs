@@ -1141,8 +1141,9 @@ namespace DraveTor.UI {
 			} else {
 				_logger.Debug("Program shut down");
 				// Without a running message loop, Application.Exit would not end startup code, so
-				// the process is terminated directly.
-				if(Application.MessageLoop) {
+				// the process is terminated directly. Mono's MessageLoop reads false once any modal
+				// dialog has closed, while the main window's loop still runs.
+				if(Application.MessageLoop || (Type.GetType("Mono.Runtime") != null && MainForm != null && MainForm.Visible)) {
 					Application.Exit();
 				} else {
 					Environment.Exit(0);

@@ -25,7 +25,8 @@ namespace DraveTor.UI.Forms
         }
 
         /// <summary>
-        /// The ticket keeps its number, and the subject and message kept of it here; the desk
+        /// The ticket keeps its number, and the subject, message, type, priority, phone and creation
+        /// date kept of it here; the desk
         /// refuses a number it does not know.
         /// </summary>
         protected override SupportDeskTicket Send(supportDeskServiceSoapClient Client, SupportDeskTicket Ticket)
@@ -38,6 +39,10 @@ namespace DraveTor.UI.Forms
             {
                 Ticket.Subject = kept.Subject;
                 Ticket.Message = kept.Message + Environment.NewLine + Environment.NewLine + Ticket.Message;
+                Ticket.Type = kept.Type;
+                Ticket.Priority = (EnumTicketPriority)kept.Priority;
+                Ticket.Phone = kept.Phone;
+                Ticket.DateCreated = kept.DateCreated;
             }
             Ticket.ExternalTicketId = _externalTicketId;
             Ticket.Status = EnumTicketStatus.Pending;
