@@ -95,6 +95,47 @@ namespace DraveTor.Tests
             Pump(300);
         }
 
+        /// <summary>
+        /// As at a first start, trips are loaded again while the grid still draws the trips of the first load: the grid
+        /// takes the new rows and goes on drawing.
+        /// </summary>
+        [Fact]
+        public void TripsLoadedAgainWhileTheGridDrawsKeepTheGridDrawn()
+        {
+            new UserSettings(1) { TimeZoneId = Zone, ReportsFolder = _folder }.Save();
+            var device = new Device(1) { RegistrationNumber = "CA 1", TimeZoneId = Zone };
+            Assert.True(device.Insert());
+            for (int day = 1; day <= 20; day++)
+            {
+                var start = new DateTime(2024, 3, day, 10, 0, 0, DateTimeKind.Utc);
+                Assert.True(new Trip(device.UserId, device.DeviceId, false) { StartDate = start, EndDate = start.AddMinutes(30), Duration = 1800, StartDescription = "A", EndDescription = "B", StartTimeZoneId = Zone, EndTimeZoneId = Zone }.Insert());
+            }
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible).ToList().ForEach(form => form.Close());
+                timer.Start();
+                _main.Show();
+                Pump(1000);
+            }
+            Property("Device").SetValue(null, device);
+            MethodInfo loadTrips = typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic);
+            var grid = Field<SmartGrid>(_main, "smartGrid1");
+            int reloads = 0;
+            grid.RowBinding += (sender, e) =>
+            {
+                if (reloads++ == 0)
+                {
+                    loadTrips.Invoke(_main, null);
+                }
+            };
+            loadTrips.Invoke(_main, null);
+            Pump(500);
+            _main.Width -= 50;
+            Pump(500);
+            Assert.Equal(20, grid.GetRows().Cast<Trip>().Count());
+            Assert.Empty(_faults);
+        }
+
         [Fact]
         public void MonthDropDownListsTheMonthsEachTimeItOpens()
         {

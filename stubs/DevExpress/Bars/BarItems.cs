@@ -629,6 +629,19 @@ namespace DevExpress.XtraBars
 
         public void HidePopup() => _dropDown?.Close();
 
+        /// <summary>
+        /// The drop-down and its host go with the container: Mono can't dispose them on the finalizer thread. Once the
+        /// container is disposed, the host leaves it alone.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing)
+            {
+                _dropDown?.Dispose();
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control parent)
         {
             foreach (Control child in parent.Controls)

@@ -131,6 +131,7 @@ namespace DevExpress.XtraEditors
     {
         private object _value;
         private bool _formatting;
+        private ToolStripDropDown _dropDown;
 
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
 
@@ -186,7 +187,9 @@ namespace DevExpress.XtraEditors
                 calendar.SetDate(date);
             }
 
-            var dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            // The editor disposes its drop-down and the calendar's host: Mono can't dispose them on the finalizer thread.
+            _dropDown?.Dispose();
+            var dropDown = _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             dropDown.Items.Add(new ToolStripControlHost(calendar) { Margin = Padding.Empty, Padding = Padding.Empty });
             calendar.DateSelected += (sender, e) =>
             {
@@ -194,6 +197,16 @@ namespace DevExpress.XtraEditors
                 dropDown.Close();
             };
             dropDown.Show(this, new Point(0, Height));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _dropDown?.Dispose();
+            }
+
+            base.Dispose(disposing);
         }
     }
 

@@ -278,6 +278,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         private readonly GridView _view;
         private bool _syncing;
+        private int _busy;
+        private bool? _deferred;
 
         public GridTable(GridView view)
         {
@@ -296,10 +298,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>
         /// Rebuilds the columns and the row count when the structure changed, then moves the
-        /// current cell to the focused row and repaints.
+        /// current cell to the focused row and repaints. Asked for while the table paints or syncs (by a
+        /// dialog or DoEvents opened there), it waits until the table is done, as the table can't change
+        /// its rows under itself.
         /// </summary>
         public void Sync(bool structure)
         {
+            if (_busy > 0)
+            {
+                _deferred = structure || _deferred == true;
+                return;
+            }
+
+            _busy++;
             _syncing = true;
             try
             {
@@ -336,9 +347,35 @@ namespace DevExpress.XtraGrid.Views.Grid
             finally
             {
                 _syncing = false;
+                _busy--;
             }
 
             Invalidate();
+            SyncDeferred();
+        }
+
+        private void SyncDeferred()
+        {
+            if (_busy == 0 && _deferred is bool structure)
+            {
+                _deferred = null;
+                Sync(structure);
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            _busy++;
+            try
+            {
+                base.OnPaint(e);
+            }
+            finally
+            {
+                _busy--;
+            }
+
+            SyncDeferred();
         }
 
         private static DataGridViewColumn CreateColumn(GridColumn column)
