@@ -17,6 +17,8 @@ using DevExpress.XtraNavBar;
 using DraveTor.BusinessObjects;
 using DraveTor.Device;
 using DraveTor.Sentient;
+using DraveTor.UI;
+using DraveTor.UI.Controls;
 using DraveTor.UI.Forms;
 using DraveTor.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
@@ -87,7 +89,7 @@ namespace DraveTor.Tests
                 _stick.StandardInput.Close();
                 _stick.WaitForExit(10000);
             }
-            foreach (string name in new[] { "Device", "UserSettings", "MainForm", "ApplicationSettings" })
+            foreach (string name in new[] { "Device", "UserData", "UserSettings", "MainForm", "ApplicationSettings" })
             {
                 Property(name).SetValue(null, null);
             }
@@ -230,13 +232,21 @@ namespace DraveTor.Tests
             return Path.GetDirectoryName(Path.GetDirectoryName(Source));
         }
 
-        [Fact]
-        public void ClearDeviceErasesTheStickLogAndKeepsItsRegistration()
+        /// <summary>
+        /// Plugs the stick stand-in in with one trip (five minutes of driving) and detects it as Program.Stick.
+        /// </summary>
+        private void PlugStick()
         {
             string track = _folder + "track.txt";
             File.WriteAllLines(track, Enumerable.Range(0, 300).Select(i => string.Format(CultureInfo.InvariantCulture, "{0:s}Z, {1}, {2}, 50", new DateTime(2024, 3, 1, 8, 0, 0).AddSeconds(i), -33.9 + i * 1e-4, 18.4 + i * 1e-4)));
             _stick = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe"), track)) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             Stick.DetectDevice(_stick.StandardOutput.ReadLine().Split(' ').Last());
+        }
+
+        [Fact]
+        public void ClearDeviceErasesTheStickLogAndKeepsItsRegistration()
+        {
+            PlugStick();
             var registration = new UserData { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 123-456", SpareField = "" };
             Assert.True(Stick.Login("") && Stick.UserDataSet(registration) && Stick.PasswordSet("7391"));
             int written = Stick.LogConfigureGet().log_wr_ptr;
@@ -250,6 +260,41 @@ namespace DraveTor.Tests
             Assert.True(written > 0);
             Assert.Equal(new[] { 0, 0 }, new[] { Stick.LogConfigureGet().log_wr_ptr, Device.GetById(device.DeviceId).LastPointer });
             Assert.Equal(registration.RegistrationNumber, Stick.UserDataGet().RegistrationNumber);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RegisterReplacementGivesTheVehicleTheNewSticksSerialAndDownloadsItsTrips(bool VehicleOpen)
+        {
+            // a deregistered stick: its own serial, no registration number
+            PlugStick();
+            Assert.True(Stick.Login("") && Stick.UserDataSet(new UserData { DeviceSerial = "45400.5", RegistrationDate = "01Apr2024", RegistrationNumber = "", SpareField = "" }));
+            var device = new Device(1) { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 123-456", Password = "7391" };
+            Assert.True(device.Insert());
+            Property("Device").SetValue(null, VehicleOpen ? device : null);
+            Property("UserData").SetValue(null, VehicleOpen ? new UserData { DeviceSerial = device.DeviceSerial, RegistrationNumber = device.RegistrationNumber } : null);
+
+            Click("btnRibbonDeviceRegisterReplacement", dialog =>
+            {
+                if (dialog is form_VehicleSelect)
+                {
+                    typeof(VehicleSelector).GetMethod("OnVehicleSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<VehicleSelector>(dialog, "vehicleSelector1"), new object[] { new VehicleSelectedEventArgs(device) });
+                }
+                else if (dialog is form_DeviceLogin)
+                {
+                    Find<Control>(dialog, "txtPassword").Text = "7391";
+                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
+                }
+                else if (!(dialog is form_DeviceDownload))
+                {
+                    dialog.Close();
+                }
+            });
+
+            Assert.Equal("Device Successfully Replaced...", _messages.Last());
+            Assert.Equal("45400.5", Device.GetById(device.DeviceId).DeviceSerial);
+            Assert.Single(Trip.GetTrips(device.DeviceId));
         }
 
         [Fact]

@@ -770,17 +770,17 @@ namespace DraveTor.UI.Forms
 
                                 deviceSerialUpdated = false;
                                 passwordUpdated = false;
+                                string writtenSerial = userData.DeviceSerial;
                                 userData = Program.Stick.UserDataGet();
 
-                                // Success here needs the serial read back to match the selected
-                                // vehicle and the selected registration to match the current
-                                // device's.
-                                if (userData != null && (userData.DeviceSerial == selectedDevice.DeviceSerial && selectedDevice.RegistrationNumber == Program.Device.RegistrationNumber))
+                                // Success here needs the serial and the registration read back
+                                // to be the ones just written to the stick.
+                                if (userData != null && (userData.DeviceSerial == writtenSerial && selectedDevice.RegistrationNumber == userData.RegistrationNumber))
                                 {
                                     deviceSerialUpdated = true;
                                 }
 
-                                if (Program.Stick.Login(Program.Device.Password))
+                                if (Program.Stick.Login(selectedDevice.Password))
                                 {
                                     passwordUpdated = true;
                                     selectedDevice.LoggedIn = true;
@@ -818,6 +818,7 @@ namespace DraveTor.UI.Forms
                                     selectedDevice.LoggedIn = true;
                                     selectedDevice.Update();
                                     Program.Device = selectedDevice;
+                                    Program.UserData = userData;
 
                                     this.Invoke((MethodInvoker)delegate()
                                     {
