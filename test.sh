@@ -33,9 +33,10 @@ if [ -n "$summary" ]; then
   echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
   [ $((failed + errors)) -eq 0 ] && rc=0 || rc=1
 elif grep -q '^  Finished: ' build/test-output.txt; then
-  total=$(grep -c ' \[FINISHED\] ' build/test-output.txt)
-  failed=$(grep -c ' \[FAIL\]$' build/test-output.txt)
-  skipped=$(grep -c ' \[SKIP\]$' build/test-output.txt)
+  # grep -c exits 1 when it counts none; set -e is on again here.
+  total=$(grep -c ' \[FINISHED\] ' build/test-output.txt || true)
+  failed=$(grep -c ' \[FAIL\]$' build/test-output.txt || true)
+  skipped=$(grep -c ' \[SKIP\]$' build/test-output.txt || true)
   echo "the runner did not end after its last test; counted from its log:"
   echo "$((total - failed - skipped)) passed, $failed failed, $skipped skipped"
   [ "$failed" -eq 0 ] && [ "$total" -gt 0 ] && rc=0 || rc=1
