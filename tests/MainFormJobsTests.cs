@@ -301,6 +301,32 @@ namespace DraveTor.Tests
         }
 
         [Fact]
+        public void RenameStartLocationNamesTheSelectedTripsStart()
+        {
+            new UserSettings(1) { TimeZoneId = Zone, ReportsFolder = _folder }.Save();
+            var device = new Device(1) { RegistrationNumber = "CA 1", TimeZoneId = Zone };
+            Assert.True(device.Insert());
+            var trip = new Trip(1, device.DeviceId, false) { StartDate = new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Utc), EndDate = new DateTime(2024, 3, 1, 8, 30, 0, DateTimeKind.Utc), StartDescription = "Unknown", EndDescription = "Unknown", StartTimeZoneId = Zone, EndTimeZoneId = Zone, StartLatitude = -33.9, StartLongitude = 18.4, EndLatitude = -33.8, EndLongitude = 18.5, GeoData = new byte[] { 1 } };
+            Assert.True(trip.Insert());
+            Property("Device").SetValue(null, device);
+            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            var grid = Field<SmartGrid>(_main, "smartGrid1");
+            grid.SelectRow(grid.GetRows().Cast<Trip>().Single());
+
+            using (Answering(dialog =>
+            {
+                Find<Control>(dialog, "txtDescription").Text = "Home";
+                Find<SimpleButton>(dialog, "btnOK").PerformClick();
+            }))
+            {
+                Field<ToolStripMenuItem>(_main, "newTagToolStripMenuItem").PerformClick();
+            }
+
+            Assert.Null(_failure);
+            Assert.Equal(new[] { "Home", "Home" }, new[] { grid.GetRows().Cast<Trip>().Single().StartDescription, Trip.GetByTripId(trip.TripId).StartDescription });
+        }
+
+        [Fact]
         public void RecoveryEmailIsChangedOnlyAfterTheVehiclePasswordIsGivenAgain()
         {
             var user = new User { Name = "Ann", Email = "ann@example.com", Username = "ann@example.com" };

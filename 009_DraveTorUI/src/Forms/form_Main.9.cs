@@ -591,7 +591,50 @@ namespace DraveTor.UI.Forms
             SharedAddManualTrip(false);
         }
 
-        void newTagToolStripMenuItem_Click(object sender, EventArgs e) {}
+        void newTagToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Trip selectedTrip;
+
+                if ((selectedTrip = (smartGrid1.GetSelectedRows().FirstOrDefault() as Trip)) != null)
+                {
+                    // The Start item names the trip's start point, the End item (newTagToolStripMenuItem1) its end point.
+                    bool isStart = sender == newTagToolStripMenuItem;
+                    using var formPLNE = new form_PersonalLocationNameEditor(new GeoName(Program.Device.UserId, Program.Device.DeviceId)
+                    {
+                        Latitude = (isStart ? selectedTrip.StartLatitude : selectedTrip.EndLatitude).Value,
+                        Longitude = (isStart ? selectedTrip.StartLongitude : selectedTrip.EndLongitude).Value,
+                        Type = "Private",
+                        Description = "My new location"
+                    });
+
+                    if (formPLNE.ShowDialog(this) == DialogResult.OK)
+                    {
+                        // UpdateGeoNames renames only ends whose tag state is TagSet, so the renamed end is set to it.
+                        if (isStart) selectedTrip.StartTagState = TagStates.TagSet; else selectedTrip.EndTagState = TagStates.TagSet;
+
+                        ShowWaitScreen("Updating Trips...");
+                        UI.Classes.TripManager.UpdateGeoNames(Trips.ToArray(), formPLNE.Updates.ToArray(), formPLNE.Inserts.ToArray(), formPLNE.Deletes.ToArray(), Program.IsConnectedToInternet());
+
+                        ShowWaitScreen("Applying Automark™ Rules...");
+                        AutoMark.ApplyAutoMark(Trips, Program.Device.DeviceId);
+
+                        ShowWaitScreen("Saving Trips...");
+                        Trip.BulkUpdate(Trips.Where(item => item.IsDirty).ToList());
+
+                        smartGrid1.RefreshRows(Trips);
+                        RefreshDateSelector();
+                        HideWaitScreen();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                HideWaitScreen();
+                WinUtil.ShowErrorMessage(this, ex, "Error Creating Personal Location Name...");
+            }
+        }
 
         void editPersonalLocationNameToolStripMenuItem_Click(object sender, EventArgs e)
         {
