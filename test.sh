@@ -27,13 +27,13 @@ wait $run
 rc=$?
 sleep 1
 set -e
-summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' build/test-output.txt | tail -1)
+# From here on, grep exits 1 when it finds none: each count is taken with || true.
+summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' build/test-output.txt | tail -1 || true)
 if [ -n "$summary" ]; then
   read -r total errors failed skipped <<<"$(echo "$summary" | tr -cd '0-9 ' | tr -s ' ')"
   echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
   [ $((failed + errors)) -eq 0 ] && rc=0 || rc=1
 elif grep -q '^  Finished: ' build/test-output.txt; then
-  # grep -c exits 1 when it counts none; set -e is on again here.
   total=$(grep -c ' \[FINISHED\] ' build/test-output.txt || true)
   failed=$(grep -c ' \[FAIL\]$' build/test-output.txt || true)
   skipped=$(grep -c ' \[SKIP\]$' build/test-output.txt || true)

@@ -96,18 +96,16 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// As at a first start, trips are loaded again while the grid still draws the trips of the first load: the grid
-        /// takes the new rows and goes on drawing.
+        /// Saves a vehicle with a trip at each start and shows the main window; the start-up log-in to the only vehicle is
+        /// cancelled, and the vehicle is then opened as its log-in opens it.
         /// </summary>
-        [Fact]
-        public void TripsLoadedAgainWhileTheGridDrawsKeepTheGridDrawn()
+        private void ShowVehicleWithTrips(IEnumerable<DateTime> Starts)
         {
             new UserSettings(1) { TimeZoneId = Zone, ReportsFolder = _folder }.Save();
             var device = new Device(1) { RegistrationNumber = "CA 1", TimeZoneId = Zone };
             Assert.True(device.Insert());
-            for (int day = 1; day <= 20; day++)
+            foreach (DateTime start in Starts)
             {
-                var start = new DateTime(2024, 3, day, 10, 0, 0, DateTimeKind.Utc);
                 Assert.True(new Trip(device.UserId, device.DeviceId, false) { StartDate = start, EndDate = start.AddMinutes(30), Duration = 1800, StartDescription = "A", EndDescription = "B", StartTimeZoneId = Zone, EndTimeZoneId = Zone }.Insert());
             }
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -118,6 +116,16 @@ namespace DraveTor.Tests
                 Pump(1000);
             }
             Property("Device").SetValue(null, device);
+        }
+
+        /// <summary>
+        /// As at a first start, trips are loaded again while the grid still draws the trips of the first load: the grid
+        /// takes the new rows and goes on drawing.
+        /// </summary>
+        [Fact]
+        public void TripsLoadedAgainWhileTheGridDrawsKeepTheGridDrawn()
+        {
+            ShowVehicleWithTrips(Enumerable.Range(1, 20).Select(day => new DateTime(2024, 3, day, 10, 0, 0, DateTimeKind.Utc)));
             MethodInfo loadTrips = typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic);
             var grid = Field<SmartGrid>(_main, "smartGrid1");
             int reloads = 0;
@@ -139,23 +147,7 @@ namespace DraveTor.Tests
         [Fact]
         public void MonthDropDownListsTheMonthsEachTimeItOpens()
         {
-            new UserSettings(1) { TimeZoneId = Zone, ReportsFolder = _folder }.Save();
-            var device = new Device(1) { RegistrationNumber = "CA 1", TimeZoneId = Zone };
-            Assert.True(device.Insert());
-            foreach (int month in new[] { 1, 2, 3 })
-            {
-                var start = new DateTime(2024, month, 10, 10, 0, 0, DateTimeKind.Utc);
-                Assert.True(new Trip(device.UserId, device.DeviceId, false) { StartDate = start, EndDate = start.AddMinutes(30), Duration = 1800, StartDescription = "A", EndDescription = "B", StartTimeZoneId = Zone, EndTimeZoneId = Zone }.Insert());
-            }
-            // The start-up log-in to the only vehicle is cancelled; the vehicle is then opened as its log-in opens it.
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible).ToList().ForEach(form => form.Close());
-                timer.Start();
-                _main.Show();
-                Pump(1000);
-            }
-            Property("Device").SetValue(null, device);
+            ShowVehicleWithTrips(new[] { 1, 2, 3 }.Select(month => new DateTime(2024, month, 10, 10, 0, 0, DateTimeKind.Utc)));
             typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
             ClickRibbon("Trips");
 
