@@ -61,14 +61,7 @@ namespace DraveTor.Tests
         public MainFormJobsTests(WebServicesStandIn StandIn)
         {
             _port = StandIn.Port;
-            Directory.CreateDirectory(_folder);
-            foreach (string template in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "_*.*").Where(file => file.EndsWith(".json") || file.EndsWith(".txt")))
-            {
-                File.Copy(template, _folder + Path.GetFileName(template).Substring(1));
-            }
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder, TestSupport.AllTemplates);
             // The program keeps one data folder and its settings for the run: here they are this test's.
             _dataFolder = DataFolder.GetValue(null);
             DataFolder.SetValue(null, _folder);

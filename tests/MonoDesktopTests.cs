@@ -46,9 +46,7 @@ namespace DraveTor.Tests
         /// <summary>A blank database in the temp folder, as the program's start makes it.</summary>
         private void NewDatabase()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder);
         }
 
         /// <summary>

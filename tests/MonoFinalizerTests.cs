@@ -26,13 +26,8 @@ namespace DraveTor.Tests
 
         public MonoFinalizerTests()
         {
-            string output = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(output, "blank.s3db"), _folder + "llb.s3db");
-            File.Copy(Path.Combine(output, "_regionalData.json"), _folder + "regionalData.json");
+            TestSupport.NewDataFolder(_folder, new[] { "regionalData.json" });
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
             var user = new User { Name = "Ann", Surname = "Smith", Email = "ann@example.com" };
             user.Insert();
             var device = new BusinessObjects.Device(user.UserId) { RegistrationNumber = "CA 123", Make = "Toyota", Year = "2020" };

@@ -93,14 +93,7 @@ namespace DraveTor.Tests
         public OnlineJobsTests(WebServicesStandIn StandIn)
         {
             _port = StandIn.Port;
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            foreach (string name in new[] { "regionalData.json", "tips.txt" })
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_" + name), _folder + name);
-            }
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder, new[] { "regionalData.json", "tips.txt" });
             RegionalData.ResetRegionalData();
             Proximity.Refresh();
             Call("ResetRegionalData");

@@ -48,14 +48,8 @@ namespace DraveTor.Tests
         /// </summary>
         public StartupJobsTests(WebServicesStandIn StandIn)
         {
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            foreach (string name in new[] { "regionalData.json", "remoteConfig.json", "supportDeskConfig.json", "tips.txt" })
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_" + name), _folder + name);
-            }
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => Program.GetProperty("ApplicationSettings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null));
+            TestSupport.NewDataFolder(_folder, new[] { "regionalData.json", "remoteConfig.json", "supportDeskConfig.json", "tips.txt" },
+                () => Program.GetProperty("ApplicationSettings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null));
             Program.GetMethod("ResetRegionalData").Invoke(null, null);
 
             using (var proxy = new form_ProxySettings())

@@ -48,10 +48,7 @@ namespace DraveTor.Tests
 
         public UiDownloadTests()
         {
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder);
             // The internet check may reach loopback only: a dead proxy there makes it fail at once.
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
         }

@@ -31,10 +31,7 @@ namespace DraveTor.Tests
 
         public UiFormsStartupTests()
         {
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder);
         }
 
         public void Dispose()

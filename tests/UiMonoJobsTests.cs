@@ -36,12 +36,8 @@ namespace DraveTor.Tests
         {
             Directory.CreateDirectory(_folder + "Reports");
             Directory.CreateDirectory(_folder + "Backup");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            foreach (string name in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "_*.json").Concat(new[] { "_tips.txt" }))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), _folder + Path.GetFileName(name).Substring(1));
+            TestSupport.NewDataFolder(_folder, TestSupport.AllTemplates);
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
             var user = new User { Name = "Ann", Surname = "Smith", Email = "ann@example.com" };
             user.Insert();
             new UserSettings(user.UserId) { TimeZoneId = "Africa/Johannesburg", YearStartMonth = 3, ReportsFolder = _folder + "Reports", CurrencySymbol = "R", CurrencyIsoSymbol = "ZAR" }.Save();

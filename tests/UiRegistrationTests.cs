@@ -28,11 +28,7 @@ namespace DraveTor.Tests
         public UiRegistrationTests()
         {
             string output = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(output, "blank.s3db"), _folder + "llb.s3db");
-            File.Copy(Path.Combine(output, "_regionalData.json"), _folder + "regionalData.json");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder, new[] { "regionalData.json" });
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
 
             _standIn = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(output, "GT730.exe"), _track))

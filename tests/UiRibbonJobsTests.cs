@@ -41,14 +41,8 @@ namespace DraveTor.Tests
         {
             string output = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory(_folder + "Reports");
-            File.Copy(Path.Combine(output, "blank.s3db"), _folder + "llb.s3db");
-            foreach (string name in new[] { "regionalData.json", "remoteConfig.json", "supportDeskConfig.json" })
-            {
-                File.Copy(Path.Combine(output, "_" + name), _folder + name);
-            }
+            TestSupport.NewDataFolder(_folder, new[] { "regionalData.json", "remoteConfig.json", "supportDeskConfig.json" });
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
             var user = new User { Name = "Ann", Surname = "Smith", Email = "ann@example.com" };
             user.Insert();
             new UserSettings(user.UserId) { TimeZoneId = Zone, ReportsFolder = _folder + "Reports", CurrencySymbol = "R", CurrencyIsoSymbol = "ZAR" }.Save();

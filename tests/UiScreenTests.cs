@@ -9,6 +9,7 @@ using DraveTor.BusinessObjects;
 using DraveTor.UI.Forms;
 using DraveTor.Windows.Forms;
 using Xunit;
+using static DraveTor.Tests.TestSupport;
 
 namespace DraveTor.Tests
 {
@@ -26,11 +27,7 @@ namespace DraveTor.Tests
 
         public UiScreenTests()
         {
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_regionalData.json"), _folder + "regionalData.json");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder, new[] { "regionalData.json" });
             _device = new Device(1) { RegistrationNumber = "AB 123", Make = "Make", Year = "2020", TimeZoneId = "Africa/Johannesburg", DistanceUnit = 1, Password = "7391" };
             Assert.True(_device.Insert());
             Program.GetProperty("Device").SetValue(null, _device);
@@ -77,16 +74,6 @@ namespace DraveTor.Tests
                 };
                 timer.Start();
                 Action();
-            }
-        }
-
-        private static void Pump(int Milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(Milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
             }
         }
 

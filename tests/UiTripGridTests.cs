@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -14,6 +13,7 @@ using DraveTor.BusinessObjects;
 using DraveTor.UI.Forms;
 using DraveTor.Windows.Forms;
 using Xunit;
+using static DraveTor.Tests.TestSupport;
 
 namespace DraveTor.Tests
 {
@@ -40,14 +40,7 @@ namespace DraveTor.Tests
 
         public UiTripGridTests()
         {
-            Directory.CreateDirectory(_folder);
-            foreach (string template in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "_*.*").Where(file => file.EndsWith(".json") || file.EndsWith(".txt")))
-            {
-                File.Copy(template, _folder + Path.GetFileName(template).Substring(1));
-            }
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder, TestSupport.AllTemplates);
             _dataFolder = DataFolder.GetValue(null);
             DataFolder.SetValue(null, _folder);
             Property("ApplicationSettings").SetValue(null, null);
@@ -73,16 +66,6 @@ namespace DraveTor.Tests
         private static T Field<T>(object Form, string Name)
         {
             return (T)Form.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
-        }
-
-        private static void Pump(int Milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < Milliseconds)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>

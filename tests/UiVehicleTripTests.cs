@@ -30,10 +30,7 @@ namespace DraveTor.Tests
 
         public UiVehicleTripTests()
         {
-            Directory.CreateDirectory(_folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
+            TestSupport.NewDataFolder(_folder);
             new UserSettings(1) { TimeZoneId = Zone, CurrencySymbol = "R", CurrencyIsoSymbol = "ZAR", UseGallons = true, MileageCostDecimalDigits = 3 }.Save();
             _device = NewDevice("AB 123");
             OpenVehicle(_device);

@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -12,6 +10,7 @@ using DevExpress.XtraNavBar;
 using DraveTor.BusinessObjects;
 using DraveTor.UI.Forms;
 using Xunit;
+using static DraveTor.Tests.TestSupport;
 
 namespace DraveTor.Tests
 {
@@ -33,16 +32,9 @@ namespace DraveTor.Tests
 
         public UiVideosDropDownTests()
         {
-            Directory.CreateDirectory(_folder);
-            foreach (string template in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "_*.*").Where(file => file.EndsWith(".json") || file.EndsWith(".txt")))
-            {
-                File.Copy(template, _folder + Path.GetFileName(template).Substring(1));
-            }
+            TestSupport.NewDataFolder(_folder, TestSupport.AllTemplates);
             File.WriteAllText(_folder + "onlineResources.json", "{\"onlineResources\":{\"fileVersion\":\"1.0\",\"enabled\":true,\"resources\":[" +
                 "{\"resourceType\":1,\"menuCaption\":\"First\"},{\"resourceType\":1,\"menuCaption\":\"Second\"}]}}");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "blank.s3db"), _folder + "llb.s3db");
-            DataHandler.Initialise(_folder);
-            DbStructure.CheckFields(null, null, null, () => { });
             _dataFolder = DataFolder.GetValue(null);
             DataFolder.SetValue(null, _folder);
             Property("ApplicationSettings").SetValue(null, null);
@@ -60,16 +52,6 @@ namespace DraveTor.Tests
             DataFolder.SetValue(null, _dataFolder);
             DataHandler.Disconnect();
             Directory.Delete(_folder, true);
-        }
-
-        private static void Pump(int Milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < Milliseconds)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private ToolStripItem RibbonView(string Caption)
