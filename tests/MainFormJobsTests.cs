@@ -258,11 +258,10 @@ namespace DraveTor.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void RegisterReplacementGivesTheVehicleTheNewSticksSerialAndDownloadsItsTrips(bool VehicleOpen)
+        public void RegisterReplacementGivesTheNewStickTheVehiclesSerialAndDownloadsItsTrips(bool VehicleOpen)
         {
-            // a deregistered stick: its own serial, no registration number
+            // a new stick: no serial, no registration number
             PlugStick();
-            Assert.True(Stick.Login("") && Stick.UserDataSet(new UserData { DeviceSerial = "45400.5", RegistrationDate = "01Apr2024", RegistrationNumber = "", SpareField = "" }));
             var device = new Device(1) { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 123-456", Password = "7391" };
             Assert.True(device.Insert());
             Property("Device").SetValue(null, VehicleOpen ? device : null);
@@ -286,7 +285,9 @@ namespace DraveTor.Tests
             });
 
             Assert.Equal("Device Successfully Replaced...", _messages.Last());
-            Assert.Equal("45400.5", Device.GetById(device.DeviceId).DeviceSerial);
+            Assert.Equal("45352.42", Device.GetById(device.DeviceId).DeviceSerial);
+            UserData written = Stick.UserDataGet();
+            Assert.Equal(new[] { "45352.42", "01Mar2024", "CA 123-456" }, new[] { written.DeviceSerial, written.RegistrationDate, written.RegistrationNumber });
             Assert.Single(Trip.GetTrips(device.DeviceId));
         }
 
@@ -326,11 +327,25 @@ namespace DraveTor.Tests
 
             Click("btnRibbonTripsSelectDateRange", dialog =>
             {
-                Find<DateEdit>(dialog, "dteStart").DateTime = new DateTime(2024, 2, 12);
-                Find<DateEdit>(dialog, "dteEnd").DateTime = new DateTime(2024, 3, 20);
+                PickDate(Find<DateEdit>(dialog, "dteStart"), new DateTime(2024, 2, 12));
+                PickDate(Find<DateEdit>(dialog, "dteEnd"), new DateTime(2024, 3, 20));
                 Find<SimpleButton>(dialog, "btnOK").PerformClick();
             });
             Assert.Equal(new[] { trips[2], trips[3] }, Shown());
+            // Under Mono a drop-down holds the keyboard until it is dismissed: one left holding it once the dialog
+            // is disposed gets the next click or key of the program, and kills it.
+            var capture = (Control)typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+            Assert.False(capture?.IsDisposed ?? false);
+        }
+
+        /// <summary>Picks the day in the editor's calendar drop-down, as a click on it does.</summary>
+        private static void PickDate(DateEdit Edit, DateTime Day)
+        {
+            typeof(ButtonEdit).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Edit, null);
+            var dropDown = (ToolStripDropDown)typeof(DateEdit).GetField("_dropDown", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Edit);
+            var calendar = (MonthCalendar)((ToolStripControlHost)dropDown.Items[0]).Control;
+            calendar.SetDate(Day);
+            typeof(MonthCalendar).GetMethod("OnDateSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(calendar, new object[] { new DateRangeEventArgs(Day, Day) });
         }
 
         private int[] Shown()

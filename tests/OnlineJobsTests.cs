@@ -119,35 +119,46 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Shows the dialog as form_Main does, answering each dialog it raises as Answers says by its title,
-        /// otherwise with Cancel, and recording the titles.
+        /// Runs Show, which shows an updater, answering each dialog the updater raises as Answers says by its
+        /// title, otherwise with Cancel, and recording the titles. Returns the updaters shown.
         /// </summary>
-        private DialogResult ShowDialog(Form Dialog, Dictionary<string, DialogResult> Answers)
+        private List<Form> ShowDialog(Action Show, Dictionary<string, DialogResult> Answers)
         {
             var answered = new HashSet<Form>();
+            var updaters = new List<Form>();
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList().Where(form => form != Dialog && form.Modal && answered.Add(form)))
+                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList().Where(form => form.Modal && answered.Add(form)))
                     {
+                        if (box is form_Updater)
+                        {
+                            updaters.Add(box);
+                            continue;
+                        }
                         _messages.Add(box.Text);
                         box.DialogResult = Answers.TryGetValue(box.Text, out DialogResult answer) ? answer : DialogResult.Cancel;
                     }
                 };
                 timer.Start();
-                return Dialog.ShowDialog();
+                Show();
             }
+            return updaters;
         }
 
         [Fact]
         public void CheckForUpdatesUnpacksTheNewerVersionIntoUpdateCache()
         {
-            using (var updater = new form_Updater(true))
+            List<Form> updaters;
+            using (var main = new form_Main())
             {
-                ShowDialog(updater, new Dictionary<string, DialogResult> { { "Software Update Available...", DialogResult.Yes }, { "Update Installation...", DialogResult.No } });
+                // Help, Check for Updates: under Mono an updater left to the finalizer kills the program there.
+                updaters = ShowDialog(() => typeof(form_Main).GetMethod("btnRibbonHelpCheckForUpdates_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[2]),
+                    new Dictionary<string, DialogResult> { { "Software Update Available...", DialogResult.Yes }, { "Update Installation...", DialogResult.No } });
             }
 
+            Assert.True(updaters.Single().IsDisposed);
             Assert.Equal(new[] { "Software Update Available...", "Update Installation..." }, _messages);
             Assert.True(File.Exists(_folder + "UpdateCache/ReleaseNotes.txt"));
             Assert.False(File.Exists(_folder + "Updates/DraveTor_2.0.0.0.zip"));
@@ -161,7 +172,7 @@ namespace DraveTor.Tests
             {
                 string shipped = main.TipsTemplate;
 
-                ShowDialog(updater, new Dictionary<string, DialogResult> { { "Software Update Available...", DialogResult.No } });
+                ShowDialog(() => updater.ShowDialog(), new Dictionary<string, DialogResult> { { "Software Update Available...", DialogResult.No } });
 
                 Assert.Equal(new[] { "Software Update Available..." }, _messages);
                 Assert.NotEqual(shipped, main.TipsTemplate);

@@ -751,11 +751,17 @@ namespace DraveTor.UI.Forms
                                 // A vehicle without a serial gets a new one from the current UTC
                                 // OLE date, with commas swapped for dots so the value doesn't
                                 // depend on the locale's decimal separator. The registration date
-                                // is set at the same point.
+                                // is set at the same point. A vehicle with a serial keeps it, and
+                                // the stick is given it with the vehicle's registration date.
                                 if (selectedDevice.DeviceSerial.Length == 0)
                                 {
                                     userData.DeviceSerial = DateTime.Now.ToUniversalTime().ToOADate().ToString().Replace(",", ".");
                                     userData.RegistrationDate = DateTime.Now.ToUniversalTime().ToString("ddMMMyyyy");
+                                }
+                                else
+                                {
+                                    userData.DeviceSerial = selectedDevice.DeviceSerial;
+                                    userData.RegistrationDate = selectedDevice.RegistrationDate;
                                 }
 
                                 userData.RegistrationNumber = selectedDevice.RegistrationNumber;

@@ -277,13 +277,16 @@ namespace DraveTor.UI.Forms
 
                     Util.InvokeIfNecessary(this, (MethodInvoker)(() =>
                     {
-                        var form = new form_Updater(NotifyUser);
                         // OK from the updater closes the main window so the update can proceed;
-                        // any other result only refreshes the screen.
-                        if (form.ShowDialog(this) == DialogResult.OK)
-                            this.Close();
-                        else
-                            SetScreen();
+                        // any other result only refreshes the screen. The updater is disposed once
+                        // closed: under Mono, a dialog left to the finalizer can kill the program.
+                        using (var form = new form_Updater(NotifyUser))
+                        {
+                            if (form.ShowDialog(this) == DialogResult.OK)
+                                this.Close();
+                            else
+                                SetScreen();
+                        }
                     }));
                 }
             }

@@ -599,7 +599,7 @@ namespace DevExpress.XtraBars
 
     public class PopupControlContainer : Panel, PopupControl, ISupportInitialize
     {
-        private ToolStripDropDown _dropDown;
+        private PopupDropDown _dropDown;
         private ToolStripControlHost _host;
 
         public PopupControlContainer(IContainer container)
@@ -613,7 +613,7 @@ namespace DevExpress.XtraBars
             if (_dropDown == null)
             {
                 _host = new ToolStripControlHost(this) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
-                _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+                _dropDown = new PopupDropDown { Padding = Padding.Empty };
                 _dropDown.Items.Add(_host);
             }
 
@@ -627,7 +627,7 @@ namespace DevExpress.XtraBars
             _dropDown.Show(location);
         }
 
-        public void HidePopup() => _dropDown?.Close();
+        public void HidePopup() => _dropDown?.Dismiss();
 
         /// <summary>
         /// The drop-down and its host go with the container: Mono can't dispose them on the finalizer thread. Once the

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -131,7 +132,7 @@ namespace DevExpress.XtraEditors
     {
         private object _value;
         private bool _formatting;
-        private ToolStripDropDown _dropDown;
+        private PopupDropDown _dropDown;
 
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
 
@@ -189,12 +190,12 @@ namespace DevExpress.XtraEditors
 
             // The editor disposes its drop-down and the calendar's host: Mono can't dispose them on the finalizer thread.
             _dropDown?.Dispose();
-            var dropDown = _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            var dropDown = _dropDown = new PopupDropDown { Padding = Padding.Empty };
             dropDown.Items.Add(new ToolStripControlHost(calendar) { Margin = Padding.Empty, Padding = Padding.Empty });
             calendar.DateSelected += (sender, e) =>
             {
                 EditValue = e.Start;
-                dropDown.Close();
+                dropDown.Dismiss();
             };
             dropDown.Show(this, new Point(0, Height));
         }

@@ -98,4 +98,20 @@ namespace DevExpress.Utils
             base.Dispose(disposing);
         }
     }
+
+    /// <summary>
+    /// The drop-down of the editors and popup containers. It closes as Escape closes it: under Mono a shown drop-down
+    /// holds the keyboard until it is dismissed (Escape or a click outside it), and Close alone leaves Mono holding
+    /// it, so that once it is disposed the next click or key in the program reaches a disposed window.
+    /// </summary>
+    internal class PopupDropDown : ToolStripDropDown
+    {
+        public void Dismiss()
+        {
+            if (!ProcessDialogKey(Keys.Escape))
+            {
+                Close();
+            }
+        }
+    }
 }
