@@ -116,7 +116,7 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Answers each dialog (modal form or message box) once it is up with Answer, keeping its title, for as long
+        /// Answers each dialog (modal form or message box) once it is up and no other covers it with Answer, keeping its title, for as long
         /// as the returned timer lives. A dialog whose answer fails is closed and the failure kept in _failure.
         /// </summary>
         private Timer Answering(Action<Form> Answer)
@@ -125,11 +125,17 @@ namespace DraveTor.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible && answered.Add(form)).ToList())
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible && form.Enabled && answered.Add(form)).ToList())
                 {
-                    _messages.Add(dialog.Text);
                     dialog.BeginInvoke((Action)(() =>
                     {
+                        // one that another dialog has covered meanwhile is answered once it is uncovered
+                        if (!dialog.Enabled)
+                        {
+                            answered.Remove(dialog);
+                            return;
+                        }
+                        _messages.Add(dialog.Text);
                         try
                         {
                             Answer(dialog);
@@ -226,14 +232,115 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
-        /// Plugs the stick stand-in in with one trip (five minutes of driving) and detects it as Program.Stick.
+        /// Plugs the stick stand-in in with one trip (five minutes of driving) and, unless the program is to find it,
+        /// detects it as Program.Stick.
         /// </summary>
-        private void PlugStick()
+        private void PlugStick(bool Detect = true)
         {
             string track = _folder + "track.txt";
             File.WriteAllLines(track, Enumerable.Range(0, 300).Select(i => string.Format(CultureInfo.InvariantCulture, "{0:s}Z, {1}, {2}, 50", new DateTime(2024, 3, 1, 8, 0, 0).AddSeconds(i), -33.9 + i * 1e-4, 18.4 + i * 1e-4)));
             _stick = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GT730.exe"), track)) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            Stick.DetectDevice(_stick.StandardOutput.ReadLine().Split(' ').Last());
+            string port = _stick.StandardOutput.ReadLine().Split(' ').Last();
+            if (Detect)
+            {
+                Stick.DetectDevice(port);
+            }
+        }
+
+        /// <summary>Clicks the wizard's Next, after checking the step has enabled it.</summary>
+        private static void Next(Form Wizard)
+        {
+            var next = Find<SimpleButton>(Wizard, "btnNext");
+            Assert.True(next.Enabled);
+            next.PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void FirstStartRegistersTheStickAndDownloadsItsTrips()
+        {
+            // a new stick, plugged in before the program starts
+            PlugStick(false);
+            string odometerLabel = null;
+            var threads = new HashSet<Thread>();
+
+            using (Answering(dialog =>
+            {
+                threads.Add(Thread.CurrentThread);
+                if (dialog is form_DeviceRegister)
+                {
+                    Next(dialog);
+                    Assert.False(Find<SimpleButton>(dialog, "btnNext").Enabled);
+                    Find<CheckEdit>(dialog, "chkAccept").Checked = true;
+                    Next(dialog);
+                    Find<Control>(dialog, "txtName").Text = "Jane";
+                    Find<Control>(dialog, "txtSurname").Text = "Doe";
+                    Find<Control>(dialog, "txtEmail").Text = "jane@example.com";
+                    Find<Control>(dialog, "cboCountry").Text = "South Africa";
+                    var purchased = Find<LookUpEdit>(dialog, "lkpPurchased");
+                    purchased.EditValue = ((System.Collections.IList)purchased.Properties.DataSource)[1];
+                    Next(dialog);
+                    for (int i = 1; i <= 3; i++)
+                    {
+                        Find<Control>(dialog, "cboQuestion" + i).Text = "Question " + i;
+                        Find<Control>(dialog, "txtAnswer" + i).Text = "Answer " + i;
+                    }
+                    Next(dialog);
+                    Next(dialog);
+                    Assert.False(Find<SimpleButton>(dialog, "btnNext").Enabled);
+                    odometerLabel = Find<Control>(dialog, "lblOdometer").Text;
+                    Find<Control>(dialog, "txtRegistration").Text = "CA 123-456";
+                    Find<Control>(dialog, "txtMake").Text = "Toyota Corolla";
+                    Find<DevExpress.XtraEditors.SpinEdit>(dialog, "spnOdometer").Value = 12345;
+                    Next(dialog);
+                    Assert.False(Find<SimpleButton>(dialog, "btnNext").Enabled);
+                    Find<Control>(dialog, "txtPassword").Text = "7391";
+                    Find<Control>(dialog, "txtConfirmPassword").Text = "7391";
+                    for (int page = 0; page < 5; page++)
+                    {
+                        Next(dialog);
+                    }
+                }
+                else if (dialog is form_UserReportFolders)
+                {
+                    Find<Control>(dialog, "btnReportsFolder").Text = _folder;
+                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
+                }
+                else if (dialog is form_DeviceLogin)
+                {
+                    Find<Control>(dialog, "txtPassword").Text = "7391";
+                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
+                }
+                else if (!(dialog is form_DeviceDownload))
+                {
+                    dialog.Close();
+                }
+            }))
+            {
+                _main.Show();
+                WaitFor(() => Shown().Length > 0);
+            }
+
+            Assert.Null(_failure);
+            // The wizard's download, with the vehicle loaded while its log-in is up, all on the window's thread.
+            Assert.Equal(new[] { Thread.CurrentThread }, threads);
+            Assert.Equal(new[] { "Configure Report Folders...", "Little LogBook Trip Download Result...", "Log In...", "Log In...", "Register New Device", "Report Folders - CA 123-456" }, _messages.OrderBy(title => title, StringComparer.Ordinal));
+            Assert.Equal("Odometer (km):", odometerLabel);
+            User user = User.GetUsers().Single();
+            Assert.Equal(new[] { "jane@example.com", "Answer 3" }, new[] { user.Username, user.SecurityAnswer3 });
+            Assert.NotNull(UserSettings.GetSettings().Single(item => item.UserId == user.UserId).TimeZoneId);
+            UserData userData = Stick.UserDataGet();
+            Assert.Equal("CA 123-456", userData.RegistrationNumber);
+            var device = Device.GetDevice(userData.DeviceSerial);
+            Assert.Equal(new object[] { user.UserId, "7391" }, new object[] { device.UserId, device.Password });
+            Assert.False(Stick.Login("7390"));
+            Assert.True(Stick.Login("7391"));
+            // The start odometer is the reading typed in, less the trips downloaded, at the first trip.
+            Trip trip = Trip.GetTrips(device.DeviceId).Single();
+            Assert.Equal(new[] { trip.TripId }, Shown());
+            Odometer start = Odometer.GetByDeviceId(device.DeviceId).Single();
+            Assert.Equal(trip.StartDate, start.Date);
+            Assert.Equal(12345 - trip.Distance, start.Reading, 2);
         }
 
         [Fact]

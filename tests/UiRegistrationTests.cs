@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -14,7 +13,7 @@ using Xunit;
 namespace DraveTor.Tests
 {
     /// <summary>
-    /// The registration wizard and the log-in, shown as the program shows them, on a blank database and the
+    /// The log-in, shown as the program shows it, on a blank database and the
     /// stick stand-in (stubs/GT730) plugged in as Program.Stick. Web requests go to a closed loopback port.
     /// </summary>
     public class UiRegistrationTests : IDisposable
@@ -62,75 +61,6 @@ namespace DraveTor.Tests
         private static void Type(Form form, string name, string text)
         {
             Find<Control>(form, name).Text = text;
-        }
-
-        /// <summary>Clicks Next, after checking the step has enabled it.</summary>
-        private static void Next(Form form)
-        {
-            var next = Find<SimpleButton>(form, "btnNext");
-            Assert.True(next.Enabled);
-            next.PerformClick();
-            Application.DoEvents();
-        }
-
-        [Fact]
-        public void WizardRegistersTheStick()
-        {
-            using (var form = new form_DeviceRegister())
-            {
-                form.Show();
-                Application.DoEvents();
-                Next(form);
-
-                Assert.False(Find<SimpleButton>(form, "btnNext").Enabled);
-                Find<CheckEdit>(form, "chkAccept").Checked = true;
-                Next(form);
-
-                Type(form, "txtName", "Jane");
-                Type(form, "txtSurname", "Doe");
-                Type(form, "txtEmail", "jane@example.com");
-                Type(form, "cboCountry", "South Africa");
-                var purchased = Find<LookUpEdit>(form, "lkpPurchased");
-                purchased.EditValue = ((IList)purchased.Properties.DataSource)[1];
-                Next(form);
-
-                for (int i = 1; i <= 3; i++)
-                {
-                    Type(form, "cboQuestion" + i, "Question " + i);
-                    Type(form, "txtAnswer" + i, "Answer " + i);
-                }
-                Next(form);
-                Next(form);
-
-                Assert.False(Find<SimpleButton>(form, "btnNext").Enabled);
-                Type(form, "txtRegistration", "CA 123-456");
-                Type(form, "txtMake", "Toyota Corolla");
-                Find<SpinEdit>(form, "spnOdometer").Value = 12345;
-                Next(form);
-
-                Assert.False(Find<SimpleButton>(form, "btnNext").Enabled);
-                Type(form, "txtPassword", "7391");
-                Type(form, "txtConfirmPassword", "7391");
-                for (int page = 0; page < 5; page++)
-                {
-                    Next(form);
-                }
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
-
-            User user = User.GetUsers().Single();
-            Assert.Equal("jane@example.com", user.Username);
-            Assert.Equal("Answer 3", user.SecurityAnswer3);
-            // Read from the database: GetSettings(UserId) can still hold an earlier test's settings for the same UserId.
-            Assert.NotNull(UserSettings.GetSettings().Single(item => item.UserId == user.UserId).TimeZoneId);
-            UserData userData = _stick.UserDataGet();
-            Assert.Equal("CA 123-456", userData.RegistrationNumber);
-            var device = DraveTor.BusinessObjects.Device.GetDevice(userData.DeviceSerial);
-            Assert.Equal(user.UserId, device.UserId);
-            Assert.Equal("7391", device.Password);
-            Assert.Equal(12345f, Odometer.GetByDeviceId(device.DeviceId).Single().Reading);
-            Assert.False(_stick.Login("7390"));
-            Assert.True(_stick.Login("7391"));
         }
 
         private DraveTor.BusinessObjects.Device RegisteredDevice(string StickPassword)

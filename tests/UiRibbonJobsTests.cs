@@ -143,23 +143,11 @@ namespace DraveTor.Tests
             }
         }
 
-        /// <summary>
-        /// The trip editor shows the trip once it is chosen in its list, as the user chooses it.
-        /// </summary>
-        private static bool Shown(form_TripEdit Edit)
-        {
-            if (Field<TripSpeedGraph>(Edit, "tripSpeedGraph1").Points != null)
-            {
-                return true;
-            }
-            Field<SmartGrid>(Edit, "smartGrid1").SelectRow(Edit.Trips[0]);
-            return false;
-        }
-
         [Fact]
         public void SplitTripIsSavedAsTwoTripsAndExportedAsKml()
         {
             Trip trip = RecordTrip(61);
+            bool shown = false;
             using (var main = new form_Main())
             {
                 // The month's trips in the grid, as LoadTrips leaves them, the trip selected.
@@ -168,8 +156,15 @@ namespace DraveTor.Tests
                 grid.DataSource = main.Trips.ToList();
                 grid.SelectRow(trip);
 
-                Run<form_TripEdit>(main, "btnRibbonSplitTrips_ItemClick", Shown, edit =>
+                Run<form_TripEdit>(main, "btnRibbonSplitTrips_ItemClick", edit => true, edit =>
                 {
+                    // The editor shows the trip, on the map and the graph, as soon as it opens.
+                    shown = Field<TripSpeedGraph>(edit, "tripSpeedGraph1").Points != null;
+                    if (!shown)
+                    {
+                        edit.Close();
+                        return;
+                    }
                     Field<BarButtonItem>(edit, "btnTitleZoomTripMiddle").PerformClick();
                     Field<BarButtonItem>(edit, "btnRibbonSplitTrip").PerformClick();
                     Field<BarButtonItem>(edit, "btnRibbonExportKml").PerformClick();
@@ -177,6 +172,7 @@ namespace DraveTor.Tests
                 });
             }
 
+            Assert.True(shown);
             Assert.Equal(new[] { "Confirm Open File..." }, _messages);
             Trip[] saved = Trip.GetByDeviceId(_device.DeviceId).OrderBy(item => item.StartDate).ToArray();
             Assert.Equal(2, saved.Length);

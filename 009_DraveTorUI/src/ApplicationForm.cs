@@ -3,6 +3,7 @@ using System;
 using System.Diagnostics;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Management;
@@ -61,6 +62,10 @@ namespace DraveTor.UI
         #region Methods
         protected override void OnLoad(EventArgs e)
         {
+            // Mono records the thread that owns the window only once its handle's creation has returned, after
+            // OnLoad: until then InvokeRequired is false on every thread, and the work that OnLoad starts (the
+            // first start's wizard, log-in and download) would run window code on worker threads.
+            if (Type.GetType("Mono.Runtime") != null) typeof(Control).GetField("creator_thread", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(this, Thread.CurrentThread);
             base.OnLoad(e);
 
             // Inside the designer the runtime objects (Program.Stick, settings) are not set up, so

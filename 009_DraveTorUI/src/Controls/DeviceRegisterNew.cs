@@ -47,7 +47,8 @@ namespace DraveTor.UI.Controls
                 {
                     lblIntro.Text = string.Format("The vehicle of {0} {1}:", _user.Name, _user.Surname);
                 }
-                lblOdometer.Text = string.Format("Odometer ({0}):", ((EnumDistanceUnit)_device.DistanceUnit).ToString().Replace('_', ' '));
+                // Save keeps the value as typed, and odometer readings are kept in kilometres.
+                lblOdometer.Text = "Odometer (km):";
                 lblPurchaseValue.Text = string.Format("Purchase value ({0}):", _userSettings?.CurrencySymbol ?? Geometry.CurrencySymbol);
                 txtRegistration.Text = string.IsNullOrEmpty(_device.RegistrationNumber) ? _userData.RegistrationNumber : _device.RegistrationNumber;
                 txtMake.Text = _device.Make;

@@ -170,6 +170,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             object focusedRow = GetRow(_focused);
             int oldFocused = _focused;
+            IList previous = _list;
             object source = GridControl?.DataSource;
             _list = source as IList ?? (source as IEnumerable)?.Cast<object>().ToList() ?? (IList)new object[0];
 
@@ -203,6 +204,11 @@ namespace DevExpress.XtraGrid.Views.Base
             int focused = index >= 0 && _handles[index] >= 0 ? _handles[index]
                 : _rows.Length == 0 ? GridControl.InvalidRowHandle
                 : Math.Min(Math.Max(oldFocused, 0), _rows.Length - 1);
+            // A new list with nothing of it selected gets its focused row selected, as the grid selects the row it focuses.
+            if (OptionsSelection.MultiSelect && _selected.Count == 0 && !ReferenceEquals(previous, _list) && IsValid(focused))
+            {
+                _selected.Add(GetRow(focused));
+            }
             UpdateDisplay(true);
             SetFocusedRow(focused, !ReferenceEquals(GetRow(focused), focusedRow));
         }
