@@ -328,6 +328,7 @@ namespace DraveTor.Tests
             Assert.Equal("Odometer (km):", odometerLabel);
             User user = User.GetUsers().Single();
             Assert.Equal(new[] { "jane@example.com", "Answer 3" }, new[] { user.Username, user.SecurityAnswer3 });
+            // Read from the database: GetSettings(UserId) can still hold an earlier test's settings for the same UserId.
             Assert.NotNull(UserSettings.GetSettings().Single(item => item.UserId == user.UserId).TimeZoneId);
             UserData userData = Stick.UserDataGet();
             Assert.Equal("CA 123-456", userData.RegistrationNumber);
