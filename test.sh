@@ -44,4 +44,6 @@ else
   echo "the runner ended before its last test (a test ended the process)"
   rc=1
 fi
+# The failed tests again, last, with the first lines of their messages: a log's tail then names them.
+grep -A2 ' \[FAIL\]$' build/test-output.txt || true
 exit "$rc"

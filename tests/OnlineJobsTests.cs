@@ -93,7 +93,7 @@ namespace DraveTor.Tests
         public OnlineJobsTests(WebServicesStandIn StandIn)
         {
             _port = StandIn.Port;
-            TestSupport.NewDataFolder(_folder, new[] { "regionalData.json", "tips.txt" });
+            TestSupport.NewDataFolder(_folder, TestSupport.AllTemplates);
             RegionalData.ResetRegionalData();
             Proximity.Refresh();
             Call("ResetRegionalData");
