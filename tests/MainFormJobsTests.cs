@@ -324,7 +324,8 @@ namespace DraveTor.Tests
             Assert.Null(_failure);
             // The wizard's download, with the vehicle loaded while its log-in is up, all on the window's thread.
             Assert.Equal(new[] { Thread.CurrentThread }, threads);
-            Assert.Equal(new[] { "Configure Report Folders...", "Little LogBook Trip Download Result...", "Log In...", "Log In...", "Register New Device", "Report Folders - CA 123-456" }, _messages.OrderBy(title => title, StringComparer.Ordinal));
+            // The download's progress window is seen only when it is up for a timer tick.
+            Assert.Equal(new[] { "Configure Report Folders...", "Little LogBook Trip Download Result...", "Log In...", "Log In...", "Register New Device", "Report Folders - CA 123-456" }, _messages.Where(title => title != "Downloading Trips...").OrderBy(title => title, StringComparer.Ordinal));
             Assert.Equal("Odometer (km):", odometerLabel);
             User user = User.GetUsers().Single();
             Assert.Equal(new[] { "jane@example.com", "Answer 3" }, new[] { user.Username, user.SecurityAnswer3 });

@@ -768,8 +768,9 @@ namespace DraveTor.UI.Forms
 
             base.OnFormClosing(e);
 
-            // Mono's Application.Exit (Program.Shutdown, Application.Restart) closes the form without FormClosed.
-            if (!e.Cancel && e.CloseReason == CloseReason.ApplicationExitCall && Type.GetType("Mono.Runtime") != null)
+            // Mono's Application.Exit (Program.Shutdown, Application.Restart) closes the form without FormClosed. It also
+            // reaches a window that was closed and disposed before but that Mono put back in Application.OpenForms.
+            if (!e.Cancel && e.CloseReason == CloseReason.ApplicationExitCall && Type.GetType("Mono.Runtime") != null && !IsDisposed)
             {
                 OnFormClosed(new FormClosedEventArgs(e.CloseReason));
             }
