@@ -65,7 +65,10 @@ namespace DraveTor.UI
             // Mono records the thread that owns the window only once its handle's creation has returned, after
             // OnLoad: until then InvokeRequired is false on every thread, and the work that OnLoad starts (the
             // first start's wizard, log-in and download) would run window code on worker threads.
-            if (Type.GetType("Mono.Runtime") != null) typeof(Control).GetField("creator_thread", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(this, Thread.CurrentThread);
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                typeof(Control).GetField("creator_thread", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(this, Thread.CurrentThread);
+            }
             base.OnLoad(e);
 
             // Inside the designer the runtime objects (Program.Stick, settings) are not set up, so
