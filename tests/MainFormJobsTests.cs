@@ -269,6 +269,9 @@ namespace DraveTor.Tests
                 threads.Add(Thread.CurrentThread);
                 if (dialog is form_DeviceRegister)
                 {
+                    // Cancel, answered No at "Are you sure you want to cancel?", keeps the wizard open.
+                    Find<SimpleButton>(dialog, "btnCancel").PerformClick();
+                    Assert.True(dialog.Visible);
                     Next(dialog);
                     Assert.False(Find<SimpleButton>(dialog, "btnNext").Enabled);
                     Find<CheckEdit>(dialog, "chkAccept").Checked = true;
@@ -325,7 +328,7 @@ namespace DraveTor.Tests
             // The wizard's download, with the vehicle loaded while its log-in is up, all on the window's thread.
             Assert.Equal(new[] { Thread.CurrentThread }, threads);
             // The download's progress window is seen only when it is up for a timer tick.
-            Assert.Equal(new[] { "Configure Report Folders...", "Little LogBook Trip Download Result...", "Log In...", "Log In...", "Register New Device", "Report Folders - CA 123-456" }, _messages.Where(title => title != "Downloading Trips...").OrderBy(title => title, StringComparer.Ordinal));
+            Assert.Equal(new[] { "Configure Report Folders...", "Little LogBook Trip Download Result...", "Log In...", "Log In...", "Register New Device", "Register device", "Report Folders - CA 123-456" }, _messages.Where(title => title != "Downloading Trips...").OrderBy(title => title, StringComparer.Ordinal));
             Assert.Equal("Odometer (km):", odometerLabel);
             User user = User.GetUsers().Single();
             Assert.Equal(new[] { "jane@example.com", "Answer 3" }, new[] { user.Username, user.SecurityAnswer3 });

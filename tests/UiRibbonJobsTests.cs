@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Base;
 using SpinEdit = DraveTor.Windows.Forms.SpinEdit;
 using DraveTor.BusinessObjects;
 using DraveTor.Device;
@@ -147,7 +148,8 @@ namespace DraveTor.Tests
         public void SplitTripIsSavedAsTwoTripsAndExportedAsKml()
         {
             Trip trip = RecordTrip(61);
-            bool shown = false;
+            bool shown = false, kept = false;
+            Trip first = null;
             using (var main = new form_Main())
             {
                 // The month's trips in the grid, as LoadTrips leaves them, the trip selected.
@@ -167,13 +169,18 @@ namespace DraveTor.Tests
                     }
                     Field<BarButtonItem>(edit, "btnTitleZoomTripMiddle").PerformClick();
                     Field<BarButtonItem>(edit, "btnRibbonSplitTrip").PerformClick();
+                    // Cancel, answered Cancel at "Save Changes", keeps the editor open with the pieces, earliest first.
+                    Field<BarButtonItem>(edit, "btnRibbonCancel").PerformClick();
+                    kept = edit.Visible;
+                    first = (Trip)Field<ColumnView>(Field<SmartGrid>(edit, "smartGrid1"), "_selectedView").GetRow(0);
                     Field<BarButtonItem>(edit, "btnRibbonExportKml").PerformClick();
                     Field<BarButtonItem>(edit, "btnRibbonSave").PerformClick();
-                });
+                }, DialogResult.Cancel);
             }
 
-            Assert.True(shown);
-            Assert.Equal(new[] { "Confirm Open File..." }, _messages);
+            Assert.True(shown && kept);
+            Assert.Equal(trip.StartDate, first.StartDate);
+            Assert.Equal(new[] { "Save Changes", "Confirm Open File..." }, _messages);
             Trip[] saved = Trip.GetByDeviceId(_device.DeviceId).OrderBy(item => item.StartDate).ToArray();
             Assert.Equal(2, saved.Length);
             Assert.Equal(new object[] { trip.StartDate, trip.EndDate }, new object[] { saved[0].StartDate, saved[1].EndDate });

@@ -73,9 +73,16 @@ namespace DraveTor.Tests
         /// </summary>
         private void ClickRibbon(string Caption)
         {
-            ToolStripItem view = _main.Controls.OfType<RibbonControl>().Single().Controls.OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text.StartsWith(Caption));
-            view.PerformClick();
+            RibbonView(Caption).PerformClick();
             Pump(300);
+        }
+
+        /// <summary>
+        /// The ribbon's view of a bar item, found by the start of its caption.
+        /// </summary>
+        private ToolStripItem RibbonView(string Caption)
+        {
+            return _main.Controls.OfType<RibbonControl>().Single().Controls.OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text.StartsWith(Caption));
         }
 
         /// <summary>
@@ -144,6 +151,43 @@ namespace DraveTor.Tests
                 Assert.Equal(month, Field<SmartGrid>(_main, "smartGrid1").GetRows().Cast<Trip>().Single().StartDate.ToString("yyyy-MM"));
             }
             Assert.Empty(_faults);
+        }
+
+        /// <summary>
+        /// The ribbon's buttons work at once after a dialog with a ribbon of its own (laid out while it opens) has been open
+        /// over the window.
+        /// </summary>
+        [Fact]
+        public void RibbonButtonsWorkAfterARibbonDialogCloses()
+        {
+            ShowVehicleWithTrips(new[] { new DateTime(2024, 3, 10, 10, 0, 0, DateTimeKind.Utc) });
+            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            ClickRibbon("Trips");
+            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.OfType<form_SentientViewer>().Where(form => form.Visible).ToList().ForEach(form => form.Close());
+                timer.Start();
+                typeof(form_Main).GetMethod("btnRibbonSentient_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, new object[2]);
+            }
+
+            Assert.True(RibbonView("Select Month").Enabled && RibbonView("Select Date Range").Enabled);
+        }
+
+        /// <summary>
+        /// A right-click on one of the selected trips keeps them all selected, for the context menu to act on.
+        /// </summary>
+        [Fact]
+        public void RightClickOnASelectedTripKeepsTheSelection()
+        {
+            ShowVehicleWithTrips(new[] { 8, 10, 14 }.Select(hour => new DateTime(2024, 3, 1, hour, 0, 0, DateTimeKind.Utc)));
+            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            var grid = Field<SmartGrid>(_main, "smartGrid1");
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView1").SelectAll();
+            var table = (DataGridView)Field<object>(Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView1"), "_table");
+            Rectangle cell = table.GetCellDisplayRectangle(2, 1, false);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+
+            Assert.Equal(3, grid.SelectedRowCount);
         }
     }
 }

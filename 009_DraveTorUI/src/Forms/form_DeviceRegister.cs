@@ -78,7 +78,8 @@ namespace DraveTor.UI.Forms
         private void btnCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
-            Close();
+            // Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
+            // Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
         }
 
         private void btnNext_Click(object sender, EventArgs e)

@@ -588,7 +588,8 @@ namespace DraveTor.UI.Forms
         private void btnRibbonLocationSelect_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             this.DialogResult = DialogResult.OK;
-            this.Close();
+            // Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
+            // Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
         }
 
         private void btnLocationZoomFit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -325,7 +325,8 @@ namespace DraveTor.UI.Forms {
 
 		private void btnRibbonSave_ItemClick(object sender, ItemClickEventArgs e) {
 			this.DialogResult = DialogResult.OK;
-			this.Close();
+			// Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
+			// Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
 		}
 
 		private void btnRibbonPrint_ItemClick(object sender, ItemClickEventArgs e) {
@@ -534,7 +535,8 @@ namespace DraveTor.UI.Forms {
 						SelectTrip(Trips[0], !_selectedTrip.PointsMustRemainUnfiltered);
 					} else {
 						this.DialogResult = DialogResult.OK;
-						this.Close();
+						// Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
+						// Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
 					}
 				}
 			}

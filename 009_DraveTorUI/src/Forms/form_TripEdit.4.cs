@@ -534,7 +534,8 @@ namespace DraveTor.UI.Forms
         private void btnRibbonCancel_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             DialogResult = DialogResult.Cancel;
-            Close();
+            // Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
+            // Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
         }
 
         private void btnRibbonResetWindows_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -431,12 +431,12 @@ namespace DraveTor.UI.Forms
             tripSpeedGraph1.PointMoved += new PointMovedEventHandler(tripSpeedGraph1_PointMoved);
             Map.Load += Map_Load;
 
-            // The grid columns are bound before DataSource is set, so that the STARTDATE ascending
+            // The grid columns are bound before DataSource is set, so that the START_TIME ascending
             // sort applies to the first rows shown.
             TripManager.BindSmartGrid(
                 smartGrid1, Program.UserSettings.IncludeTimeZone, false);
 
-            SmartColumn col = smartGrid1.FindColumn("STARTDATE");
+            SmartColumn col = smartGrid1.FindColumn("START_TIME");
 
             if (col != null)
             {

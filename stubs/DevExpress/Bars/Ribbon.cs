@@ -252,9 +252,11 @@ namespace DevExpress.XtraBars.Ribbon
                 _groups.Items.Add(new ToolStripLabel(group.Text) { ForeColor = SystemColors.GrayText });
                 int first = _groups.Items.Count;
                 BarLayout.Fill(_groups.Items, group.ItemLinks, false);
-                for (int index = first; index < _groups.Items.Count; index++)
+                // A disabled group disables its items; the item's own Enabled is not read back, as a
+                // ToolStripItem reads false while its window is disabled (behind a modal dialog).
+                for (int index = first; index < _groups.Items.Count && !group.Enabled; index++)
                 {
-                    _groups.Items[index].Enabled &= group.Enabled;
+                    _groups.Items[index].Enabled = false;
                 }
 
                 _groups.Items.Add(new ToolStripSeparator());

@@ -472,7 +472,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
 
             Focus();
-            _view.ClickRow(hit.RowIndex, ModifierKeys);
+            // A right-click on a selected row keeps the selection, for the context menu to act on.
+            if (e.Button != MouseButtons.Right || !_view.IsRowSelected(hit.RowIndex))
+            {
+                _view.ClickRow(hit.RowIndex, ModifierKeys);
+            }
+
             _view.RaiseRowClick(hit.RowIndex);
         }
 
