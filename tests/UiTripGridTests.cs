@@ -109,6 +109,11 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
+        /// Loads the vehicle's trips into the window as its log-in does.
+        /// </summary>
+        private void LoadTrips() => typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+
+        /// <summary>
         /// As at a first start, trips are loaded again while the grid still draws the trips of the first load: the grid
         /// takes the new rows and goes on drawing.
         /// </summary>
@@ -116,17 +121,16 @@ namespace DraveTor.Tests
         public void TripsLoadedAgainWhileTheGridDrawsKeepTheGridDrawn()
         {
             ShowVehicleWithTrips(Enumerable.Range(1, 20).Select(day => new DateTime(2024, 3, day, 10, 0, 0, DateTimeKind.Utc)));
-            MethodInfo loadTrips = typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic);
             var grid = Field<SmartGrid>(_main, "smartGrid1");
             int reloads = 0;
             grid.RowBinding += (sender, e) =>
             {
                 if (reloads++ == 0)
                 {
-                    loadTrips.Invoke(_main, null);
+                    LoadTrips();
                 }
             };
-            loadTrips.Invoke(_main, null);
+            LoadTrips();
             Pump(500);
             _main.Width -= 50;
             Pump(500);
@@ -138,7 +142,7 @@ namespace DraveTor.Tests
         public void MonthDropDownListsTheMonthsEachTimeItOpens()
         {
             ShowVehicleWithTrips(new[] { 1, 2, 3 }.Select(month => new DateTime(2024, month, 10, 10, 0, 0, DateTimeKind.Utc)));
-            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            LoadTrips();
             ClickRibbon("Trips");
 
             var months = Field<NavBarControl>(_main, "dateSelectorNavBar");
@@ -161,7 +165,7 @@ namespace DraveTor.Tests
         public void RibbonButtonsWorkAfterARibbonDialogCloses()
         {
             ShowVehicleWithTrips(new[] { new DateTime(2024, 3, 10, 10, 0, 0, DateTimeKind.Utc) });
-            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            LoadTrips();
             ClickRibbon("Trips");
             using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
             {
@@ -180,10 +184,11 @@ namespace DraveTor.Tests
         public void RightClickOnASelectedTripKeepsTheSelection()
         {
             ShowVehicleWithTrips(new[] { 8, 10, 14 }.Select(hour => new DateTime(2024, 3, 1, hour, 0, 0, DateTimeKind.Utc)));
-            typeof(form_Main).GetMethod("LoadTrips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            LoadTrips();
             var grid = Field<SmartGrid>(_main, "smartGrid1");
-            Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView1").SelectAll();
-            var table = (DataGridView)Field<object>(Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView1"), "_table");
+            var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView1");
+            view.SelectAll();
+            var table = (DataGridView)Field<object>(view, "_table");
             Rectangle cell = table.GetCellDisplayRectangle(2, 1, false);
             typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
 

@@ -254,9 +254,12 @@ namespace DevExpress.XtraBars.Ribbon
                 BarLayout.Fill(_groups.Items, group.ItemLinks, false);
                 // A disabled group disables its items; the item's own Enabled is not read back, as a
                 // ToolStripItem reads false while its window is disabled (behind a modal dialog).
-                for (int index = first; index < _groups.Items.Count && !group.Enabled; index++)
+                if (!group.Enabled)
                 {
-                    _groups.Items[index].Enabled = false;
+                    for (int index = first; index < _groups.Items.Count; index++)
+                    {
+                        _groups.Items[index].Enabled = false;
+                    }
                 }
 
                 _groups.Items.Add(new ToolStripSeparator());
