@@ -256,6 +256,46 @@ namespace DraveTor.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Goes through the registration wizard from its first page as a new user does, for the vehicle CA 123-456 with
+        /// the password 7391, and returns the vehicle page's odometer label.
+        /// </summary>
+        private static string Register(Form Wizard)
+        {
+            Next(Wizard);
+            Assert.False(Find<SimpleButton>(Wizard, "btnNext").Enabled);
+            Find<CheckEdit>(Wizard, "chkAccept").Checked = true;
+            Next(Wizard);
+            Find<Control>(Wizard, "txtName").Text = "Jane";
+            Find<Control>(Wizard, "txtSurname").Text = "Doe";
+            Find<Control>(Wizard, "txtEmail").Text = "jane@example.com";
+            Find<Control>(Wizard, "cboCountry").Text = "South Africa";
+            var purchased = Find<LookUpEdit>(Wizard, "lkpPurchased");
+            purchased.EditValue = ((System.Collections.IList)purchased.Properties.DataSource)[1];
+            Next(Wizard);
+            for (int i = 1; i <= 3; i++)
+            {
+                Find<Control>(Wizard, "cboQuestion" + i).Text = "Question " + i;
+                Find<Control>(Wizard, "txtAnswer" + i).Text = "Answer " + i;
+            }
+            Next(Wizard);
+            Next(Wizard);
+            Assert.False(Find<SimpleButton>(Wizard, "btnNext").Enabled);
+            string odometerLabel = Find<Control>(Wizard, "lblOdometer").Text;
+            Find<Control>(Wizard, "txtRegistration").Text = "CA 123-456";
+            Find<Control>(Wizard, "txtMake").Text = "Toyota Corolla";
+            Find<DevExpress.XtraEditors.SpinEdit>(Wizard, "spnOdometer").Value = 12345;
+            Next(Wizard);
+            Assert.False(Find<SimpleButton>(Wizard, "btnNext").Enabled);
+            Find<Control>(Wizard, "txtPassword").Text = "7391";
+            Find<Control>(Wizard, "txtConfirmPassword").Text = "7391";
+            for (int page = 0; page < 5; page++)
+            {
+                Next(Wizard);
+            }
+            return odometerLabel;
+        }
+
         [Fact]
         public void FirstStartRegistersTheStickAndDownloadsItsTrips()
         {
@@ -269,40 +309,11 @@ namespace DraveTor.Tests
                 threads.Add(Thread.CurrentThread);
                 if (dialog is form_DeviceRegister)
                 {
-                    // Cancel, answered No at "Are you sure you want to cancel?", keeps the wizard open.
+                    // Cancel, and the close box, answered No at "Are you sure you want to cancel?", keep the wizard open.
                     Find<SimpleButton>(dialog, "btnCancel").PerformClick();
+                    dialog.Close();
                     Assert.True(dialog.Visible);
-                    Next(dialog);
-                    Assert.False(Find<SimpleButton>(dialog, "btnNext").Enabled);
-                    Find<CheckEdit>(dialog, "chkAccept").Checked = true;
-                    Next(dialog);
-                    Find<Control>(dialog, "txtName").Text = "Jane";
-                    Find<Control>(dialog, "txtSurname").Text = "Doe";
-                    Find<Control>(dialog, "txtEmail").Text = "jane@example.com";
-                    Find<Control>(dialog, "cboCountry").Text = "South Africa";
-                    var purchased = Find<LookUpEdit>(dialog, "lkpPurchased");
-                    purchased.EditValue = ((System.Collections.IList)purchased.Properties.DataSource)[1];
-                    Next(dialog);
-                    for (int i = 1; i <= 3; i++)
-                    {
-                        Find<Control>(dialog, "cboQuestion" + i).Text = "Question " + i;
-                        Find<Control>(dialog, "txtAnswer" + i).Text = "Answer " + i;
-                    }
-                    Next(dialog);
-                    Next(dialog);
-                    Assert.False(Find<SimpleButton>(dialog, "btnNext").Enabled);
-                    odometerLabel = Find<Control>(dialog, "lblOdometer").Text;
-                    Find<Control>(dialog, "txtRegistration").Text = "CA 123-456";
-                    Find<Control>(dialog, "txtMake").Text = "Toyota Corolla";
-                    Find<DevExpress.XtraEditors.SpinEdit>(dialog, "spnOdometer").Value = 12345;
-                    Next(dialog);
-                    Assert.False(Find<SimpleButton>(dialog, "btnNext").Enabled);
-                    Find<Control>(dialog, "txtPassword").Text = "7391";
-                    Find<Control>(dialog, "txtConfirmPassword").Text = "7391";
-                    for (int page = 0; page < 5; page++)
-                    {
-                        Next(dialog);
-                    }
+                    odometerLabel = Register(dialog);
                 }
                 else if (dialog is form_UserReportFolders)
                 {
@@ -328,7 +339,7 @@ namespace DraveTor.Tests
             // The wizard's download, with the vehicle loaded while its log-in is up, all on the window's thread.
             Assert.Equal(new[] { Thread.CurrentThread }, threads);
             // The download's progress window is seen only when it is up for a timer tick.
-            Assert.Equal(new[] { "Configure Report Folders...", "Little LogBook Trip Download Result...", "Log In...", "Log In...", "Register New Device", "Register device", "Report Folders - CA 123-456" }, _messages.Where(title => title != "Downloading Trips...").OrderBy(title => title, StringComparer.Ordinal));
+            Assert.Equal(new[] { "Configure Report Folders...", "Little LogBook Trip Download Result...", "Log In...", "Log In...", "Register New Device", "Register device", "Register device", "Report Folders - CA 123-456" }, _messages.Where(title => title != "Downloading Trips...").OrderBy(title => title, StringComparer.Ordinal));
             Assert.Equal("Odometer (km):", odometerLabel);
             User user = User.GetUsers().Single();
             Assert.Equal(new[] { "jane@example.com", "Answer 3" }, new[] { user.Username, user.SecurityAnswer3 });
@@ -365,6 +376,53 @@ namespace DraveTor.Tests
             Assert.True(written > 0);
             Assert.Equal(new[] { 0, 0 }, new[] { Stick.LogConfigureGet().log_wr_ptr, Device.GetById(device.DeviceId).LastPointer });
             Assert.Equal(registration.RegistrationNumber, Stick.UserDataGet().RegistrationNumber);
+        }
+
+        /// <summary>
+        /// Deregistered, and registered again at once to a new vehicle (Device > Register): the device page follows the
+        /// stick and its new vehicle.
+        /// </summary>
+        [Fact]
+        public void DeregisteredStickRegisteredAgainCanBeDownloaded()
+        {
+            PlugStick();
+            var registration = new UserData { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 1", SpareField = "" };
+            Assert.True(Stick.Login("") && Stick.UserDataSet(registration) && Stick.PasswordSet("1234"));
+            var device = new Device(1) { DeviceSerial = registration.DeviceSerial, RegistrationDate = registration.RegistrationDate, RegistrationNumber = registration.RegistrationNumber, Password = "1234" };
+            Assert.True(device.Insert());
+            Property("Device").SetValue(null, device);
+
+            Click("btnRibbonDeviceDeregister", dialog =>
+            {
+                if (dialog is form_DeviceDeregister)
+                {
+                    Next(dialog);
+                    Find<Control>(dialog, "txtPassword").Text = "1234";
+                    Next(dialog);
+                    Find<CheckEdit>(dialog, "chkConfirm").Checked = true;
+                    Next(dialog);
+                }
+                else if (dialog is form_DeviceRegister)
+                {
+                    Register(dialog);
+                }
+                else if (dialog is form_DeviceLogin)
+                {
+                    Find<Control>(dialog, "txtPassword").Text = "7391";
+                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
+                }
+                else if (dialog.Text == "Deregistration")
+                {
+                    dialog.DialogResult = DialogResult.Yes;
+                }
+                else if (!(dialog is form_DeviceDownload))
+                {
+                    dialog.Close();
+                }
+            });
+
+            Assert.Equal("CA 123-456", Stick.UserDataGet().RegistrationNumber);
+            Assert.True(Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(_main, "pgDeviceLog").Enabled && Field<BarItem>(_main, "btnTitleDeviceDownload").Enabled);
         }
 
         [Theory]

@@ -182,7 +182,7 @@ namespace DraveTor.Tests
                 {
                     closed.Add(window);
                     titles.Add(shown[window].Title);
-                    ProgramStartTests.Close(Display, window);
+                    ProgramStartTests.Close(Display, window, shown[window].Title);
                 }
             }
             return titles;

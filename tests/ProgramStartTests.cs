@@ -158,7 +158,7 @@ namespace DraveTor.Tests
                     {
                         closed.Add(window);
                         titles.Add(shown[window].Title);
-                        Close(display, window);
+                        Close(display, window, shown[window].Title);
                     }
                 }
             }
@@ -208,6 +208,38 @@ namespace DraveTor.Tests
             };
             XSendEvent(Display, Window, false, IntPtr.Zero, ref message);
             XFlush(Display);
+        }
+
+        /// <summary>
+        /// Closes Window as a user does: with its close box, or, for the question that a registration wizard closed so asks,
+        /// with Return on its default button, Yes.
+        /// </summary>
+        internal static void Close(IntPtr Display, IntPtr Window, string Title)
+        {
+            if (Title != "Register device")
+            {
+                Close(Display, Window);
+                return;
+            }
+            foreach (int type in new[] { 2, 3 }) // KeyPress, KeyRelease
+            {
+                var key = new XKeyEvent { Type = type, Display = Display, Window = Window, Root = XDefaultRootWindow(Display), Keycode = XKeysymToKeycode(Display, (IntPtr)0xff0d), SameScreen = 1 };
+                XSendEvent(Display, Window, true, (IntPtr)3, ref key);
+            }
+            XFlush(Display);
+        }
+
+        /// <summary>Xlib's XKeyEvent (x86-64), as large as an XEvent.</summary>
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct XKeyEvent
+        {
+            public int Type;
+            public IntPtr Serial;
+            public int SendEvent;
+            public IntPtr Display, Window, Root, Subwindow, Time;
+            public int X, Y, XRoot, YRoot;
+            public uint State, Keycode;
+            public int SameScreen;
         }
 
         /// <summary>Xlib's XWindowAttributes (x86-64), of which the size and map_state (2: viewable) are read.</summary>
@@ -262,6 +294,12 @@ namespace DraveTor.Tests
 
         [DllImport("libX11.so.6")]
         private static extern int XSendEvent(IntPtr Display, IntPtr Window, bool Propagate, IntPtr EventMask, ref XClientMessageEvent Event);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XSendEvent(IntPtr Display, IntPtr Window, bool Propagate, IntPtr EventMask, ref XKeyEvent Event);
+
+        [DllImport("libX11.so.6")]
+        private static extern byte XKeysymToKeycode(IntPtr Display, IntPtr Keysym);
 
         [DllImport("libX11.so.6")]
         private static extern int XFlush(IntPtr Display);

@@ -131,7 +131,8 @@ namespace DraveTor.Tests
                     {
                         main.Close();
                     }
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible).ToList())
+                    // a dialog covered by another (the closed wizard's question) is answered once uncovered
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible && form.Enabled).ToList())
                     {
                         _answered.Add(box.Text);
                         // Mono's message box keeps its text in this field.
@@ -147,7 +148,8 @@ namespace DraveTor.Tests
                         }
                         else
                         {
-                            box.Close();
+                            // after this tick: a close that asks (the wizard's) waits for its answer in a later tick
+                            box.BeginInvoke((Action)box.Close);
                         }
                     }
                 };
@@ -225,7 +227,8 @@ namespace DraveTor.Tests
             try
             {
                 Assert.Contains(" on /dev/", stick.StandardOutput.ReadLine());
-                Answering(() => Main("-DEBUG", "-TEST", "-SOFTRESETGPSDEVICE"));
+                // the new stick's registration wizard closed, and Yes to its question
+                Answering(() => Main("-DEBUG", "-TEST", "-SOFTRESETGPSDEVICE"), Title => Title == "Register device" ? "Yes" : null);
             }
             finally
             {

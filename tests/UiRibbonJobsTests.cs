@@ -171,6 +171,8 @@ namespace DraveTor.Tests
                     Field<BarButtonItem>(edit, "btnRibbonSplitTrip").PerformClick();
                     // Cancel, answered Cancel at "Save Changes", keeps the editor open with the pieces, earliest first.
                     Field<BarButtonItem>(edit, "btnRibbonCancel").PerformClick();
+                    // The close box (Close()) asks the same.
+                    edit.Close();
                     kept = edit.Visible;
                     first = (Trip)Field<ColumnView>(Field<SmartGrid>(edit, "smartGrid1"), "_selectedView").GetRow(0);
                     Field<BarButtonItem>(edit, "btnRibbonExportKml").PerformClick();
@@ -180,7 +182,7 @@ namespace DraveTor.Tests
 
             Assert.True(shown && kept);
             Assert.Equal(trip.StartDate, first.StartDate);
-            Assert.Equal(new[] { "Save Changes", "Confirm Open File..." }, _messages);
+            Assert.Equal(new[] { "Save Changes", "Save Changes", "Confirm Open File..." }, _messages);
             Trip[] saved = Trip.GetByDeviceId(_device.DeviceId).OrderBy(item => item.StartDate).ToArray();
             Assert.Equal(2, saved.Length);
             Assert.Equal(new object[] { trip.StartDate, trip.EndDate }, new object[] { saved[0].StartDate, saved[1].EndDate });
@@ -188,6 +190,111 @@ namespace DraveTor.Tests
             Assert.Equal(trip.Distance, saved[0].Distance + saved[1].Distance, 1);
             string kml = File.ReadAllText(Directory.GetFiles(_folder + "Reports", "CA 123_KML_*.kml", SearchOption.AllDirectories).Single());
             Assert.Contains("<coordinates>", kml);
+        }
+
+        /// <summary>
+        /// The trip list's context menu: Combine joins the selected trips into one, Delete deletes the selected trips.
+        /// </summary>
+        [Fact]
+        public void TripListContextMenuCombinesAndDeletesTheSelectedTrips()
+        {
+            var trips = new List<Trip> { RecordTrip(31), RecordTrip(31) };
+            using (var main = new form_Main())
+            {
+                main.Trips.AddRange(trips);
+                var grid = Field<SmartGrid>(main, "smartGrid1");
+                grid.DataSource = main.Trips.ToList();
+                grid.SelectRows(trips);
+                Field<ToolStripMenuItem>(main, "combineToolStripMenuItem").PerformClick();
+                Assert.Equal(trips.Sum(trip => trip.Distance), main.Trips.Single().Distance, 3);
+
+                Run<form_TripEdit>(() => Field<ToolStripMenuItem>(main, "deleteToolStripMenuItem").PerformClick(), edit => true, edit => edit.Close(), DialogResult.Yes);
+            }
+
+            Assert.Equal(new[] { "Delete Trip" }, _messages);
+            Assert.Empty(Trip.GetByDeviceId(_device.DeviceId));
+        }
+
+        /// <summary>
+        /// A split half split again and its earlier piece deleted: the editor highlights the row of the trip that it shows,
+        /// though that trip is not the earliest.
+        /// </summary>
+        [Fact]
+        public void DeleteInTheEditorHighlightsTheTripItShows()
+        {
+            Trip trip = RecordTrip(61);
+            object[] highlighted = null;
+            Trip shown = null;
+            using (var main = new form_Main())
+            {
+                main.Trips.Add(trip);
+                var grid = Field<SmartGrid>(main, "smartGrid1");
+                grid.DataSource = main.Trips.ToList();
+                grid.SelectRow(trip);
+
+                // opened from the trip list's context menu
+                Run<form_TripEdit>(() => Field<ToolStripMenuItem>(main, "splitToolStripMenuItem").PerformClick(), edit => Field<TripSpeedGraph>(edit, "tripSpeedGraph1").Points != null, edit =>
+                {
+                    for (int split = 0; split < 2; split++)
+                    {
+                        Field<BarButtonItem>(edit, "btnTitleZoomTripMiddle").PerformClick();
+                        Field<BarButtonItem>(edit, "btnRibbonSplitTrip").PerformClick();
+                    }
+                    Field<BarButtonItem>(edit, "btnRibbonDeleteTrip").PerformClick();
+                    highlighted = Field<SmartGrid>(edit, "smartGrid1").GetSelectedRows();
+                    shown = Field<Trip>(edit, "_selectedTrip");
+                    Field<BarButtonItem>(edit, "btnRibbonSave").PerformClick();
+                }, DialogResult.Yes);
+            }
+
+            Assert.Equal(new[] { "Confirm Delete Trip..." }, _messages);
+            Assert.NotEqual(trip.StartDate, shown.StartDate);
+            Assert.Equal(new object[] { shown }, highlighted);
+        }
+
+        /// <summary>
+        /// The time-zone map (administrator page): a zone clicked on the map, then Select, closes it with that zone.
+        /// </summary>
+        [Fact]
+        public void TimeZoneMapSelectClosesItWithTheClickedZone()
+        {
+            Directory.CreateDirectory(_folder + "IANA Boundaries");
+            File.WriteAllLines(_folder + "IANA Boundaries/Africa_Johannesburg.tzb", new[] { "-22;16", "-22;33", "-35;33", "-35;16" });
+            FieldInfo dataFolder = Program.GetField("_applicationDataFolder", BindingFlags.Static | BindingFlags.NonPublic);
+            object programFolder = dataFolder.GetValue(null);
+            dataFolder.SetValue(null, _folder);
+            form_TimeZoneMapSelector selector = null;
+            bool closed = false;
+            try
+            {
+                using (var main = new form_Main())
+                {
+                    Run<form_TimeZoneMapSelector>(main, "btnRibbonTimeZoneMapSelector_ItemClick", form => true, form =>
+                    {
+                        selector = form;
+                        var map = Field<GMap.NET.WindowsForms.GMapControl>(form, "Map");
+                        GMap.NET.GPoint point = map.FromLatLngToLocal(new GMap.NET.PointLatLng(-28, 25));
+                        var mouse = new MouseEventArgs(MouseButtons.Left, 1, (int)point.X, (int)point.Y, 0);
+                        Call(map, "OnMouseMove", mouse);
+                        Call(map, "OnMouseUp", mouse);
+                        Field<BarButtonItem>(form, "btnRibbonLocationSelect").PerformClick();
+                        // A refused close sets DialogResult back to None (Mono), and Cancel then ends the dialog.
+                        closed = form.DialogResult == DialogResult.OK;
+                        if (!closed)
+                        {
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    }, DialogResult.OK);
+                }
+            }
+            finally
+            {
+                dataFolder.SetValue(null, programFolder);
+            }
+
+            Assert.Equal(new[] { "Selected Time Zone..." }, _messages);
+            Assert.True(closed);
+            Assert.Equal("Africa/Johannesburg", selector.SelectedTimeZone.IanaTimeZone);
         }
 
         [Fact]

@@ -79,7 +79,7 @@ namespace DraveTor.UI.Forms
         {
             DialogResult = DialogResult.Cancel;
             // Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
-            // Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
+            // Close() after a refusal asked Mono a second time).
         }
 
         private void btnNext_Click(object sender, EventArgs e)
@@ -701,6 +701,8 @@ namespace DraveTor.UI.Forms
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            // A user's close of a modal dialog (close box, Close()) comes as Cancel on Windows; Mono leaves it None.
+            if (Modal && DialogResult == DialogResult.None) DialogResult = DialogResult.Cancel;
             if (DialogResult == DialogResult.Cancel)
             {
 

@@ -651,6 +651,7 @@ namespace DraveTor.UI.Forms
                             Program.Device = formRegister.Device;
                             Program.UserSettings = formRegister.UserSettings;
                             Program.UserData = formRegister.UserData;
+                            SetDeviceScreen(formRegister.UserData, formRegister.Device);
                             // After registering, the stats, vehicles and trips are refreshed
                             // before the first download, and the download also aligns the start
                             // odometer.

@@ -1066,10 +1066,13 @@ namespace DraveTor.UI.Forms
             this.toolStripMenuItem4.Name = "toolStripMenuItem4";
             this.combineToolStripMenuItem.Name = "combineToolStripMenuItem";
             this.combineToolStripMenuItem.Text = "Combine";
+            this.combineToolStripMenuItem.Click += (sender, e) => this.SharedCombineTrips();
             this.splitToolStripMenuItem.Name = "splitToolStripMenuItem";
             this.splitToolStripMenuItem.Text = "Split";
+            this.splitToolStripMenuItem.Click += (sender, e) => this.SharedSplitTrips();
             this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
             this.deleteToolStripMenuItem.Text = "Delete";
+            this.deleteToolStripMenuItem.Click += (sender, e) => this.SharedDeleteSelectedTrips();
             // Mono registers a menu shortcut only when it is set before the item is added.
             this.adminToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.A;
             this.supportToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.S;

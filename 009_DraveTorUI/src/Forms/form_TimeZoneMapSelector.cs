@@ -307,6 +307,7 @@ namespace DraveTor.UI.Forms
                 // under the mouse.
                 if(!_mapWasDragged && !string.IsNullOrEmpty(_lastHoveredTimeZoneId))
                 {
+                    SelectedTimeZone = Geometrics.TimeZone.FindTimeZone(_lastHoveredTimeZoneId);
                     WinUtil.ShowInformationMessage(this, "The selected time zone is '" + _lastHoveredTimeZoneId + "'", "Selected Time Zone...");
                 }
             }

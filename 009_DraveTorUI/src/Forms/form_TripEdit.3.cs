@@ -138,6 +138,8 @@ namespace DraveTor.UI.Forms {
 		/// </summary>
 		protected override void OnFormClosing(FormClosingEventArgs e) {
 			try {
+				// A user's close of a modal dialog (close box, Close()) comes as Cancel on Windows; Mono leaves it None.
+				if (Modal && DialogResult == DialogResult.None) DialogResult = DialogResult.Cancel;
 				if ((e.CloseReason == CloseReason.WindowsShutDown) || (e.CloseReason == CloseReason.UserClosing)) {
 					if (HasChanges()) {
 						if (DialogResult == DialogResult.Cancel) {
@@ -326,7 +328,7 @@ namespace DraveTor.UI.Forms {
 		private void btnRibbonSave_ItemClick(object sender, ItemClickEventArgs e) {
 			this.DialogResult = DialogResult.OK;
 			// Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
-			// Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
+			// Close() after a refusal asked Mono a second time).
 		}
 
 		private void btnRibbonPrint_ItemClick(object sender, ItemClickEventArgs e) {
@@ -533,10 +535,11 @@ namespace DraveTor.UI.Forms {
 						RemoveOverlay(_selectedTrip);
 						smartGrid1.DataSource = Trips;
 						SelectTrip(Trips[0], !_selectedTrip.PointsMustRemainUnfiltered);
+						smartGrid1.SelectRow(Trips[0]);
 					} else {
 						this.DialogResult = DialogResult.OK;
 						// Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
-						// Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
+						// Close() after a refusal asked Mono a second time).
 					}
 				}
 			}

@@ -535,7 +535,7 @@ namespace DraveTor.UI.Forms
         {
             DialogResult = DialogResult.Cancel;
             // Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
-            // Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
+            // Close() after a refusal asked Mono a second time).
         }
 
         private void btnRibbonResetWindows_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
