@@ -108,6 +108,17 @@ namespace DraveTor.Tests
         }
 
         /// <summary>
+        /// The month's trips in Main's trip list, as LoadTrips leaves them, all of them selected.
+        /// </summary>
+        private static void ListTrips(form_Main Main, params Trip[] Trips)
+        {
+            Main.Trips.AddRange(Trips);
+            var grid = Field<SmartGrid>(Main, "smartGrid1");
+            grid.DataSource = Main.Trips.ToList();
+            grid.SelectRows(Trips);
+        }
+
+        /// <summary>
         /// Runs Handler of form_Main (as its ribbon button does) and, once a dialog of type T is up and Ready, Steps
         /// on it. Message boxes are answered with Answer and their titles kept in _messages.
         /// </summary>
@@ -152,11 +163,7 @@ namespace DraveTor.Tests
             Trip first = null;
             using (var main = new form_Main())
             {
-                // The month's trips in the grid, as LoadTrips leaves them, the trip selected.
-                main.Trips.Add(trip);
-                var grid = Field<SmartGrid>(main, "smartGrid1");
-                grid.DataSource = main.Trips.ToList();
-                grid.SelectRow(trip);
+                ListTrips(main, trip);
 
                 Run<form_TripEdit>(main, "btnRibbonSplitTrips_ItemClick", edit => true, edit =>
                 {
@@ -201,10 +208,7 @@ namespace DraveTor.Tests
             var trips = new List<Trip> { RecordTrip(31), RecordTrip(31) };
             using (var main = new form_Main())
             {
-                main.Trips.AddRange(trips);
-                var grid = Field<SmartGrid>(main, "smartGrid1");
-                grid.DataSource = main.Trips.ToList();
-                grid.SelectRows(trips);
+                ListTrips(main, trips.ToArray());
                 Field<ToolStripMenuItem>(main, "combineToolStripMenuItem").PerformClick();
                 Assert.Equal(trips.Sum(trip => trip.Distance), main.Trips.Single().Distance, 3);
 
@@ -227,10 +231,7 @@ namespace DraveTor.Tests
             Trip shown = null;
             using (var main = new form_Main())
             {
-                main.Trips.Add(trip);
-                var grid = Field<SmartGrid>(main, "smartGrid1");
-                grid.DataSource = main.Trips.ToList();
-                grid.SelectRow(trip);
+                ListTrips(main, trip);
 
                 // opened from the trip list's context menu
                 Run<form_TripEdit>(() => Field<ToolStripMenuItem>(main, "splitToolStripMenuItem").PerformClick(), edit => Field<TripSpeedGraph>(edit, "tripSpeedGraph1").Points != null, edit =>
