@@ -436,6 +436,8 @@ namespace DraveTor.Tests
             Assert.True(device.Insert());
             Property("Device").SetValue(null, VehicleOpen ? device : null);
             Property("UserData").SetValue(null, VehicleOpen ? new UserData { DeviceSerial = device.DeviceSerial, RegistrationNumber = device.RegistrationNumber } : null);
+            // the device page as the blank stick's insertion leaves it: Download and the Device Log group grey
+            typeof(form_Main).GetMethod("SetDeviceScreen", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, new object[] { Stick.UserDataGet(), Property("Device").GetValue(null) });
 
             Click("btnRibbonDeviceRegisterReplacement", dialog =>
             {
@@ -459,6 +461,7 @@ namespace DraveTor.Tests
             UserData written = Stick.UserDataGet();
             Assert.Equal(new[] { "45352.42", "01Mar2024", "CA 123-456" }, new[] { written.DeviceSerial, written.RegistrationDate, written.RegistrationNumber });
             Assert.Single(Trip.GetTrips(device.DeviceId));
+            Assert.True(Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(_main, "pgDeviceLog").Enabled && Field<BarItem>(_main, "btnTitleDeviceDownload").Enabled);
         }
 
         [Fact]

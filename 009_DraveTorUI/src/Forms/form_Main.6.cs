@@ -826,6 +826,7 @@ namespace DraveTor.UI.Forms
                                     selectedDevice.Update();
                                     Program.Device = selectedDevice;
                                     Program.UserData = userData;
+                                    SetDeviceScreen(userData, selectedDevice);
 
                                     this.Invoke((MethodInvoker)delegate()
                                     {
