@@ -247,6 +247,38 @@ namespace DraveTor.Tests
             }
         }
 
+        /// <summary>
+        /// Once the open vehicle's trips are shown, pulls the stick and plugs in a new blank one, its detection passed to
+        /// form_Main's insertion as the program's watcher passes it, answering Yes at "Confirm Data Integrity..." and
+        /// cancelling the wizard that follows; the open vehicle is then closed.
+        /// </summary>
+        private void PlugBlankStick()
+        {
+            WaitFor(() => _main.Trips.Count > 0);
+            _stick.StandardInput.Close();
+            _stick.WaitForExit(10000);
+            Stick.Disconnect();
+            _messages.Clear();
+            PlugStick();
+            using (Answering(dialog =>
+            {
+                if (dialog is form_DeviceRegister)
+                {
+                    Find<SimpleButton>(dialog, "btnCancel").PerformClick();
+                }
+                else
+                {
+                    dialog.DialogResult = DialogResult.Yes;
+                }
+            }))
+            {
+                typeof(form_Main).GetMethod("OnDeviceInserted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, new object[] { new DeviceDetectedEventArgs(null, true, Stick.PortName, 0) });
+            }
+            Assert.Null(_failure);
+            Assert.Equal(new[] { "Confirm Data Integrity...", "Register New Device", "Register device" }, _messages);
+            Assert.Null(Property("Device").GetValue(null));
+        }
+
         /// <summary>Clicks the wizard's Next, after checking the step has enabled it.</summary>
         private static void Next(Form Wizard)
         {
@@ -380,7 +412,7 @@ namespace DraveTor.Tests
 
         /// <summary>
         /// Deregistered, and registered again at once to a new vehicle (Device > Register): the device page follows the
-        /// stick and its new vehicle.
+        /// stick and its new vehicle, and a blank stick plugged in next asks to close that vehicle.
         /// </summary>
         [Fact]
         public void DeregisteredStickRegisteredAgainCanBeDownloaded()
@@ -406,6 +438,11 @@ namespace DraveTor.Tests
                 {
                     Register(dialog);
                 }
+                else if (dialog is form_UserReportFolders)
+                {
+                    Find<Control>(dialog, "btnReportsFolder").Text = _folder;
+                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
+                }
                 else if (dialog is form_DeviceLogin)
                 {
                     Find<Control>(dialog, "txtPassword").Text = "7391";
@@ -423,6 +460,7 @@ namespace DraveTor.Tests
 
             Assert.Equal("CA 123-456", Stick.UserDataGet().RegistrationNumber);
             Assert.True(Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(_main, "pgDeviceLog").Enabled && Field<BarItem>(_main, "btnTitleDeviceDownload").Enabled);
+            PlugBlankStick();
         }
 
         [Theory]
@@ -434,6 +472,7 @@ namespace DraveTor.Tests
             PlugStick();
             var device = new Device(1) { DeviceSerial = "45352.42", RegistrationDate = "01Mar2024", RegistrationNumber = "CA 123-456", Password = "7391" };
             Assert.True(device.Insert());
+            new UserSettings(1) { TimeZoneId = Zone, ReportsFolder = _folder }.Save();
             Property("Device").SetValue(null, VehicleOpen ? device : null);
             Property("UserData").SetValue(null, VehicleOpen ? new UserData { DeviceSerial = device.DeviceSerial, RegistrationNumber = device.RegistrationNumber } : null);
             // the device page as the blank stick's insertion leaves it: Download and the Device Log group grey
@@ -462,6 +501,7 @@ namespace DraveTor.Tests
             Assert.Equal(new[] { "45352.42", "01Mar2024", "CA 123-456" }, new[] { written.DeviceSerial, written.RegistrationDate, written.RegistrationNumber });
             Assert.Single(Trip.GetTrips(device.DeviceId));
             Assert.True(Field<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(_main, "pgDeviceLog").Enabled && Field<BarItem>(_main, "btnTitleDeviceDownload").Enabled);
+            PlugBlankStick();
         }
 
         [Fact]

@@ -649,6 +649,7 @@ namespace DraveTor.UI.Forms
                         {
                             ShowWaitScreen("Downloading Trips...");
                             Program.Device = formRegister.Device;
+                            _lastDeviceId = formRegister.Device.DeviceId;
                             Program.UserSettings = formRegister.UserSettings;
                             Program.UserData = formRegister.UserData;
                             SetDeviceScreen(formRegister.UserData, formRegister.Device);
@@ -825,6 +826,7 @@ namespace DraveTor.UI.Forms
                                     selectedDevice.LoggedIn = true;
                                     selectedDevice.Update();
                                     Program.Device = selectedDevice;
+                                    _lastDeviceId = selectedDevice.DeviceId;
                                     Program.UserData = userData;
                                     SetDeviceScreen(userData, selectedDevice);
 
