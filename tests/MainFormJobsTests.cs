@@ -328,6 +328,28 @@ namespace DraveTor.Tests
             return odometerLabel;
         }
 
+        /// <summary>
+        /// Answers a dialog of the registration and download flow as the user of CA 123-456 does: the reports folder is
+        /// the data folder, the log-in takes 7391, the download's progress window closes itself and any other is closed.
+        /// </summary>
+        private void AnswerAsTheVehiclesUser(Form Dialog)
+        {
+            if (Dialog is form_UserReportFolders)
+            {
+                Find<Control>(Dialog, "btnReportsFolder").Text = _folder;
+                Find<SimpleButton>(Dialog, "btnOK").PerformClick();
+            }
+            else if (Dialog is form_DeviceLogin)
+            {
+                Find<Control>(Dialog, "txtPassword").Text = "7391";
+                Find<SimpleButton>(Dialog, "btnOK").PerformClick();
+            }
+            else if (!(Dialog is form_DeviceDownload))
+            {
+                Dialog.Close();
+            }
+        }
+
         [Fact]
         public void FirstStartRegistersTheStickAndDownloadsItsTrips()
         {
@@ -347,19 +369,9 @@ namespace DraveTor.Tests
                     Assert.True(dialog.Visible);
                     odometerLabel = Register(dialog);
                 }
-                else if (dialog is form_UserReportFolders)
+                else
                 {
-                    Find<Control>(dialog, "btnReportsFolder").Text = _folder;
-                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
-                }
-                else if (dialog is form_DeviceLogin)
-                {
-                    Find<Control>(dialog, "txtPassword").Text = "7391";
-                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
-                }
-                else if (!(dialog is form_DeviceDownload))
-                {
-                    dialog.Close();
+                    AnswerAsTheVehiclesUser(dialog);
                 }
             }))
             {
@@ -438,23 +450,13 @@ namespace DraveTor.Tests
                 {
                     Register(dialog);
                 }
-                else if (dialog is form_UserReportFolders)
-                {
-                    Find<Control>(dialog, "btnReportsFolder").Text = _folder;
-                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
-                }
-                else if (dialog is form_DeviceLogin)
-                {
-                    Find<Control>(dialog, "txtPassword").Text = "7391";
-                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
-                }
                 else if (dialog.Text == "Deregistration")
                 {
                     dialog.DialogResult = DialogResult.Yes;
                 }
-                else if (!(dialog is form_DeviceDownload))
+                else
                 {
-                    dialog.Close();
+                    AnswerAsTheVehiclesUser(dialog);
                 }
             });
 
@@ -484,14 +486,9 @@ namespace DraveTor.Tests
                 {
                     typeof(VehicleSelector).GetMethod("OnVehicleSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<VehicleSelector>(dialog, "vehicleSelector1"), new object[] { new VehicleSelectedEventArgs(device) });
                 }
-                else if (dialog is form_DeviceLogin)
+                else
                 {
-                    Find<Control>(dialog, "txtPassword").Text = "7391";
-                    Find<SimpleButton>(dialog, "btnOK").PerformClick();
-                }
-                else if (!(dialog is form_DeviceDownload))
-                {
-                    dialog.Close();
+                    AnswerAsTheVehiclesUser(dialog);
                 }
             });
 
