@@ -172,7 +172,12 @@ namespace DraveTor.BusinessObjects.Base
             if (IsNew)
             {
                 GeoNameId = GeoName.GetNextPrivateId();
-                return Insert();
+                if (Insert())
+                {
+                    return true;
+                }
+                GeoNameId = 0;
+                return false;
             }
 
             // When nothing has changed, Save returns true without touching the database.
@@ -264,11 +269,16 @@ namespace DraveTor.BusinessObjects.Base
         /// <returns></returns>
         public bool Delete()
         {
-            return DataHandler.CallSqlText("UPDATE GeoName " +
+            var result = DataHandler.CallSqlText("UPDATE GeoName " +
                                             "SET IsDeleted = 1 " +
                                             "WHERE GeoNameId = @TagId", new System.Collections.Generic.Dictionary<string, object> {
                                                                                                             { "@TagId", GeoNameId }
                                                                                                         });
+            if (result)
+            {
+                IsDeleted = true;
+            }
+            return result;
         }
         #endregion
     }
