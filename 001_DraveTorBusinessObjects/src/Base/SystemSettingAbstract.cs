@@ -442,7 +442,7 @@ namespace DraveTor.BusinessObjects.Base
 
 
         /// <summary>
-        /// Writes the current IsDeleted value rather than a fixed 1, so the flag is set in memory
+        /// Writes a fixed true to IsDeleted in storage; the flag is set in memory
         /// only after the update reports success.
         /// </summary>
         public bool Delete()
@@ -450,7 +450,7 @@ namespace DraveTor.BusinessObjects.Base
             bool updateSuccess = DataHandler.CallSqlText("UPDATE SystemSetting SET [IsDeleted]=@IsDeleted WHERE SettingId = @SettingId",
                                                             new Dictionary<string, object>
 							{
-								{ "@IsDeleted", this.IsDeleted },
+								{ "@IsDeleted", true },
 								{ "@SettingId", this.SettingId }
 							});
 
