@@ -291,7 +291,7 @@ namespace DraveTor.BusinessObjects.Base
         public bool Delete()
         {
             // This is a physical delete, unlike the soft delete that the other objects use.
-            return DataHandler.CallSqlText("DELETE FROM Settings WHERE SettingId = @SettingId",
+            return DataHandler.CallSqlText("DELETE FROM UserSettings WHERE SettingId = @SettingId",
                  new Dictionary<string, object>
                   {
                       {"@SettingId", SettingId }
