@@ -239,7 +239,8 @@ namespace DraveTor.BusinessObjects
         /// </summary>
         public List<Summary> SummaryIdleTime(String Year, int StartYearMonth)
         {
-            List<Trip> Trips = new List<Trip>();
+            List<Trip> Trips = DataHandler.LoadCollectionFromSql<List<Trip>, Trip>(
+                "SELECT * FROM Trip WHERE DeviceId = @DeviceId AND IsDeleted <> 1", "@DeviceId", DeviceId);
             List<Summary> Summary = new List<Summary>();
             // Takes the first year of a "YYYY/YYYY" label. Input without a leading number throws.
             Int32 FromYear = Convert.ToInt32(Year.Split('/')[0]);
@@ -260,7 +261,7 @@ namespace DraveTor.BusinessObjects
                 // Months with no summed time get a row with only Month and Year set.
                 if (CalculateIdleTimeSum != 0)
                 {
-                    Summary.Add(new Summary() { Month = CurrentMonth, Year = CurrentYear, Private = Convert.ToDouble(DateTime.DaysInMonth(CurrentYear, m) * 24) - CalculateIdleTimeSum });
+                    Summary.Add(new Summary() { Month = CurrentMonth, Year = CurrentYear, Private = Convert.ToDouble(DateTime.DaysInMonth(CurrentYear, CurrentMonth) * 24) - CalculateIdleTimeSum });
                 }
                 else
                 {
