@@ -135,9 +135,8 @@ namespace DraveTor.BusinessObjects
     [AutoDataPersistOff]
     public string DateTimeIncurredLocalText
     {
-      // Formats DateIncurredLocal, the machine's local time, not DateTimeIncurredLocal in the
-      // expense's own zone.
-      get { return DateIncurredLocal.ToString("ddd, dd MMM yyyy HH:mm"); }
+      // Formats DateTimeIncurredLocal, the time in the expense's own zone.
+      get { return DateTimeIncurredLocal.ToString("ddd, dd MMM yyyy HH:mm"); }
     }
 
     [XmlIgnore]
@@ -345,7 +344,7 @@ namespace DraveTor.BusinessObjects
     {
       GetAllWithAttachmentsAdmin().ForEach(item =>
       {
-        new ExpenseAttachment {AttachmentFileExtension = "bmp", AttachmentFilename = "Expense", Content = item.Attachment, Date = item.DateIncurred, ExpenseId = item.ExpenseId}.Save();
+        if (!new ExpenseAttachment {AttachmentFileExtension = "bmp", AttachmentFilename = "Expense", Content = item.Attachment, Date = item.DateIncurred, ExpenseId = item.ExpenseId}.Save()) return;
         item.Attachment = null;
         item.Update();
       });
