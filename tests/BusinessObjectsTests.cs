@@ -118,17 +118,17 @@ namespace DraveTor.Tests
         [Fact]
         public void GetClosestOrdersPlacesByDistance()
         {
-            // GetClosest leaves out places within about 0.07 degrees (d > 0.005).
-            foreach (var place in new[] { Tuple.Create(1, 52.2, "Near"), Tuple.Create(2, 52.3, "Far"), Tuple.Create(3, 53.5, "Out of range") })
+            // GetClosest returns only places within about 0.07 degrees (d < 0.005).
+            foreach (var place in new[] { Tuple.Create(1, 52.15, "Near"), Tuple.Create(2, 52.165, "Far"), Tuple.Create(3, 52.2, "Out of range") })
             {
                 Assert.True(new GeoName { GeoNameId = place.Item1, Description = place.Item3, Latitude = place.Item2, Longitude = 4.9 }.Insert());
             }
-            Assert.True(new GeoName { GeoNameId = -1, DeviceId = 7, Description = "Private", Latitude = 52.25, Longitude = 4.9 }.Insert());
-            Assert.True(new GeoName { GeoNameId = -2, DeviceId = 8, Description = "Other device", Latitude = 52.25, Longitude = 4.9 }.Insert());
+            Assert.True(new GeoName { GeoNameId = -1, DeviceId = 7, Description = "Private", Latitude = 52.16, Longitude = 4.9 }.Insert());
+            Assert.True(new GeoName { GeoNameId = -2, DeviceId = 8, Description = "Other device", Latitude = 52.16, Longitude = 4.9 }.Insert());
 
             var closest = GeoName.GetClosest(52.1, 4.9, 10, 50, 50, 7);
             Assert.Equal(new[] { "Near", "Private", "Far" }, closest.Select(item => item.Description));
-            Assert.InRange(closest[0].Distance, 11100, 11140);
+            Assert.InRange(closest[0].Distance, 5540, 5580);
         }
 
         [Fact]

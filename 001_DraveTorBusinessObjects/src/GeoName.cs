@@ -58,11 +58,11 @@ namespace DraveTor.BusinessObjects
 		/// </summary>
 		public static List<GeoName> GetClosest(double Latitude, double Longitude, int Limit, double Radius, double PrivateRadius, long DeviceId)
 		{
-			// d is a squared degree difference used only for ordering and for the d > 0.005
-			// filter, so places within roughly 0.07 degrees of the position are never returned.
+			// d is a squared degree difference used only for ordering and for the d < 0.005
+			// filter, so only places within roughly 0.07 degrees of the position are returned.
 			var geonames = DataHandler.LoadCollectionFromSql<List<GeoName>, GeoName>(
 				"SELECT *, DISTANCE(Latitude,Longitude,@Latitude,@Longitude) AS Distance, ((@Latitude-Latitude)*(@Latitude-Latitude))+((@Longitude-Longitude)*(@Longitude-Longitude)) AS d " +
-				"FROM [GeoName] WHERE d > 0.005 AND IsDeleted <> 1 AND ((@Radius >= Distance AND GeoNameId > 0) OR (@PrivateRadius >= Distance AND GeoNameId < 0 AND DeviceId = 0) OR (@PrivateRadius >= Distance AND GeoNameId < 0 AND DeviceId = @DeviceId)) " +
+				"FROM [GeoName] WHERE d < 0.005 AND IsDeleted <> 1 AND ((@Radius >= Distance AND GeoNameId > 0) OR (@PrivateRadius >= Distance AND GeoNameId < 0 AND DeviceId = 0) OR (@PrivateRadius >= Distance AND GeoNameId < 0 AND DeviceId = @DeviceId)) " +
 				"ORDER BY d LIMIT @Limit"
 				, new Dictionary<string,object>{
 				{"@Longitude",Longitude},
@@ -80,7 +80,7 @@ namespace DraveTor.BusinessObjects
 		}
 
 		/// <summary>
-		/// Same d &gt; 0.005 exclusion as GetClosest. With IsPrivate set only this device's
+		/// Same d &lt; 0.005 filter as GetClosest. With IsPrivate set only this device's
 		/// negative ids are searched, otherwise only positive ids; no radius limit applies, and at
 		/// most one row is returned.
 		/// </summary>
@@ -90,11 +90,11 @@ namespace DraveTor.BusinessObjects
 
 			if (IsPrivate)
 			{
-				sql = "SELECT *, ((@Latitude-Latitude)*(@Latitude-Latitude))+((@Longitude-Longitude)*(@Longitude-Longitude)) AS d, DISTANCE(Latitude, Longitude, @Latitude, @Longitude) AS Distance FROM [GeoName] WHERE d > 0.005 AND IsDeleted <> 1 AND GeoNameId < 0 AND DeviceId = @DeviceId ORDER BY d LIMIT 1";
+				sql = "SELECT *, ((@Latitude-Latitude)*(@Latitude-Latitude))+((@Longitude-Longitude)*(@Longitude-Longitude)) AS d, DISTANCE(Latitude, Longitude, @Latitude, @Longitude) AS Distance FROM [GeoName] WHERE d < 0.005 AND IsDeleted <> 1 AND GeoNameId < 0 AND DeviceId = @DeviceId ORDER BY d LIMIT 1";
 			}
 			else
 			{
-				sql = "SELECT *, ((@Latitude-Latitude)*(@Latitude-Latitude))+((@Longitude-Longitude)*(@Longitude-Longitude)) AS d, DISTANCE(Latitude, Longitude, @Latitude, @Longitude) AS Distance FROM [GeoName] WHERE d > 0.005 AND IsDeleted <> 1 AND GeoNameId > 0 ORDER BY d LIMIT 1";
+				sql = "SELECT *, ((@Latitude-Latitude)*(@Latitude-Latitude))+((@Longitude-Longitude)*(@Longitude-Longitude)) AS d, DISTANCE(Latitude, Longitude, @Latitude, @Longitude) AS Distance FROM [GeoName] WHERE d < 0.005 AND IsDeleted <> 1 AND GeoNameId > 0 ORDER BY d LIMIT 1";
 			}
 
 			var parameters = new Dictionary<string, object>
