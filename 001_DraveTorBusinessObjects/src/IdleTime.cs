@@ -62,6 +62,7 @@ namespace DraveTor.BusinessObjects
           }
           previousEndDate = trip.EndDate;
         }
+        item.TotalIdle = item.PrivateIdle + item.BusinessIdle;
         // Days without any gap are left out of the result.
         if (item.PrivateIdle > 0 || item.BusinessIdle > 0)
         {
