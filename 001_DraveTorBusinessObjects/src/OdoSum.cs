@@ -223,7 +223,7 @@ namespace DraveTor.BusinessObjects
             var deviceReadings = Odometer.GetByDeviceId(DeviceId);
 
             // Are there previous dated odometer readings to use?
-            if (deviceReadings.Where(c => c.Date < StartDateUtc).Count() > 0)
+            if (deviceReadings.Where(c => c.Date <= StartDateUtc).Count() > 0)
             {
                 // Fetch most proximate previous odometer reading sorted descending
                 var previousMiles = deviceReadings.Where(c => c.Date <= StartDateUtc)
