@@ -309,13 +309,13 @@ namespace DraveTor.BusinessObjects
                     else if (Difference > 0)
                         Value.Append("is due tomorrow");
                 }
-                // The description and final full stop are only added inside the Time branch, so a
-                // mileage-only reminder text has neither.
-                if ((ReminderDescription ?? "").Trim().Length > 0)
-                    Value.Append("." + Environment.NewLine + Environment.NewLine + (ReminderDescription ?? "").Trim());
-                if (Value.Length > 0)
-                    Value.Append(".");
             }
+            // The description and final full stop are added after both the mileage and Time
+            // branches.
+            if ((ReminderDescription ?? "").Trim().Length > 0)
+                Value.Append("." + Environment.NewLine + Environment.NewLine + (ReminderDescription ?? "").Trim());
+            if (Value.Length > 0)
+                Value.Append(".");
             return Value.ToString();
         }
 
@@ -441,21 +441,21 @@ namespace DraveTor.BusinessObjects
                         case EnumReminderInterval.Hour:
                             throw new Exception("Hour intervals are not yet supported.");
                         case EnumReminderInterval.Day:
-                            // The loop only ends if the step moves EndDate forward; a zero or
-                            // negative Value keeps the date due and never exits.
-                            while (IsDateDue(CurrentDateTime))
+                            // The loop runs only for a positive step, which moves EndDate forward
+                            // until the date is no longer due.
+                            while (Value > 0 && IsDateDue(CurrentDateTime))
                             {
                                 EndDate = EndDate.AddDays(Value);
                             }
                             break;
                         case EnumReminderInterval.Month:
-                            while (IsDateDue(CurrentDateTime))
+                            while (Value > 0 && IsDateDue(CurrentDateTime))
                             {
                                 EndDate = EndDate.AddMonths(Convert.ToInt32(Value));
                             }
                             break;
                         case EnumReminderInterval.Year:
-                            while (IsDateDue(CurrentDateTime))
+                            while (Value > 0 && IsDateDue(CurrentDateTime))
                             {
                                 EndDate = EndDate.AddYears(Convert.ToInt32(Value));
                             }
@@ -477,9 +477,9 @@ namespace DraveTor.BusinessObjects
                 {
                     Value = ReminderServiceInterval;
                 }
-                // A zero step here never ends the loop; for example, due 10000, warning 500,
+                // The loop runs only for a positive step; for example, due 10000, warning 500,
                 // odometer 12000 and step 5000 gives 15000 after one pass.
-                while (IsMileageDue(CurrentOdometerReading))
+                while (Value > 0 && IsMileageDue(CurrentOdometerReading))
                 {
                     MileageNextDueAt = MileageNextDueAt + Value;
                 }
