@@ -195,9 +195,9 @@ namespace DraveTor.BusinessObjects
         {
             get
             {
-                Double Days = (Duration / 86400);
-                Double Hours = ((Duration / 3600) - (Days * 24));
-                Double Minutes = ((Duration / 60) - (Days * 1440) - (Hours * 60));
+                Double Days = Math.Floor(Duration / 86400);
+                Double Hours = Math.Floor((Duration / 3600) - (Days * 24));
+                Double Minutes = Math.Floor((Duration / 60) - (Days * 1440) - (Hours * 60));
                 Double Seconds = (Duration % 60);
                 return String.Format("{0} {1:00}:{2:00}:{3:00}", (Int32)Math.Round(Days), (Int32)Math.Round(Hours), (Int32)Math.Round(Minutes), (Int32)Math.Round(Seconds));
             }
