@@ -87,6 +87,8 @@ namespace DraveTor.BusinessObjects
                 {
                     cost.PrivateCost += t.Distance * expense.Value;
                 }
+
+                cost.TotalCost += t.Distance * expense.Value;
             }
 
             return Costs;
