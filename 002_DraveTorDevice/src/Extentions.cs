@@ -47,12 +47,14 @@ namespace DraveTor.Device
                 }
 
                 // Search for <CR><LF>...end of NMEA data
-                if (i < src.Length - 1 && src[i] == 0x0d && src[i + 1] == 0x0a) //CR LF
+                if (captureOK && i < src.Length - 1 && src[i] == 0x0d && src[i + 1] == 0x0a) //CR LF
                 {
-                    // Capture ends at the CR, so the CR is dropped but the LF after it is copied
-                    // to the output. A line with no CR LF drops every byte up to the end of the
+                    // Capture ends at the CR LF, so both the CR and the LF are dropped from the
+                    // output. A line with no CR LF drops every byte up to the end of the
                     // input.
                     captureOK = false;
+                    i++;
+                    continue;
                 }
 
                 //Copy data outside of NMEA data over
