@@ -252,6 +252,7 @@ namespace DraveTor.Device
                     try
                     {
                         _logger.Debug("Trying to open portName: '{0}' and baudRate: 115200", portName);
+                        _serialPort?.Dispose();
                         _serialPort = new SerialPortAlt();
                         // The port is always opened at 115200 first. skytraq_determine_speed is
                         // then expected to report the speed the unit actually answers at.
@@ -281,6 +282,7 @@ namespace DraveTor.Device
                         // Errors while probing are only logged. The loop moves on and the unit is
                         // reported as not found.
                         _logger.Debug(ex);
+                        _serialPort?.Dispose();
                     }
                 }
             }
@@ -657,11 +659,12 @@ namespace DraveTor.Device
         {
             _logger.Debug("calling skytraq_clear_datalog in LogDataClear() with serialPort.PortName: '{0}'", _serialPort?.PortName);
             _commandSuccess = datalogger.skytraq_clear_datalog(_serialPort);
+            bool cleared = _commandSuccess;
             _logger.Debug("Call to skytraq_clear_datalog finished with m_CommandSuccess = '{0}'", _commandSuccess);
             // After clearing, the logging config is rewritten with all thresholds at 3 and the
             // write pointer at 0. The return value reflects only the clear, not this write.
             LogConfigureSet(3, 3, 3, 3, 3, 3, true, 0);
-            return _commandSuccess;
+            return cleared;
         }
 
         public string GetFirmwareVersion()
