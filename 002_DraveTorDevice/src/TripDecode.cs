@@ -141,12 +141,12 @@ namespace DraveTor.Device
 				localWindowGeoPoints[8] = GeoPoints[tempIndex + 4];
 				localWindowGeoPoints[9] = GeoPoints[tempIndex + 5];
 
-				// Only the neighbours already flagged IsSpurious are used by every test that
+				// Only the neighbours not flagged IsSpurious are used by every test that
 				// follows.
-				GeoPoint[] localWindowValidationOutsliers = localWindowGeoPoints.Where(item => item.IsSpurious).ToArray();
+				GeoPoint[] localWindowValidationOutsliers = localWindowGeoPoints.Where(item => !item.IsSpurious).ToArray();
 				var localWindowPointsOutliersCount = localWindowValidationOutsliers.Count();
 
-				// Fewer than half of the 10 neighbours flagged marks the point. Because of this,
+				// Fewer than half of the 10 neighbours unflagged marks the point. Because of this,
 				// the later averages always divide by at least 5, never by zero.
 				if (((double)localWindowPointsOutliersCount / (double)(localWindowTime * 2)) < minTripPointPercentPointsMatching)
 				{
@@ -218,7 +218,7 @@ namespace DraveTor.Device
 				#endregion
 
 				#region Determine Equivalent Speeds (distance travelled/time difference)
-				// The neighbours keep their array order, so this picks the earliest flagged
+				// The neighbours keep their array order, so this picks the earliest unflagged
 				// neighbour that comes before the current point in time, not the nearest one.
 				GeoPoint tempLastGeoPoint = localWindowValidationOutsliers.Where(item => item.Time < currentGeoPoint.Time).FirstOrDefault();
 
@@ -605,7 +605,7 @@ namespace DraveTor.Device
 				byte[] dataBin = null;
 				bool valid = false;
 				// is this a non-delta reference (long header indicator) tv == 0x40 ??
-				if ((headerByte == 64 || headerByte == 96) && buffer.Length > 8)
+				if ((headerByte == 64 || headerByte == 96) && buffer.Length - i >= 18)
 				{
 					fixType = EnumFixType.Driving;
 					if (headerByte == 96)
@@ -619,7 +619,7 @@ namespace DraveTor.Device
 					i += 18; //18 = Size of LONG header point
 					valid = true;
 				}
-				else if ((headerByte == 128 || buffer.Length == 8) && currentTimestamp != null)
+				else if ((headerByte == 128 || buffer.Length == 8) && currentTimestamp != null && buffer.Length - i >= 8)
 				{
 					fixType = EnumFixType.Walking;
 					dataBin = new byte[8];
