@@ -164,7 +164,7 @@ namespace DraveTor.Geometrics {
     }
 
     public string GetUtcDateTimeZoneDisplay(DateTime LocalDateTime, string DateTimeFormat) {
-      return GetDateTimeZoneDisplay(GetUtcDateTime(LocalDateTime), DateTimeFormat);
+      return GetUtcDateTime(LocalDateTime).ToString(DateTimeFormat) + " (" + Offset.Zero.ToString("m", CultureInfo.InvariantCulture) + ")";
     }
 
     public static TimeZone FindTimeZone(double Latitude, double Longitude) {
