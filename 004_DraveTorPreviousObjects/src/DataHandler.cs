@@ -217,6 +217,7 @@ namespace DraveTor.PreviousObjects
                 using (FbTransaction fbt = conn.BeginTransaction())
                 {
                     FbCommand cmd = conn.CreateCommand();
+                    cmd.Transaction = fbt;
                     cmd.CommandType = System.Data.CommandType.Text;
                     cmd.CommandText = sqlStatement;
 
