@@ -116,9 +116,16 @@ namespace DraveTor.Updater
 
         private void updateWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if(e.Error != null)
+            {
+                Log.WriteLine("ERROR: Update failed: " + e.Error);
+            }
             if(!_exitNow)
             {
-                Log.WriteLine("Update complete.");
+                if(e.Error == null)
+                {
+                    Log.WriteLine("Update complete.");
+                }
                 if(File.Exists(_applicationPath + "DraveTor.UI.exe"))
                 {
                     // Process.Start does not take backslashes as separators under Mono.
