@@ -84,9 +84,9 @@ namespace DraveTor.Utilities.Extensions.WindowsExtensions
             // it fails before the ArgumentException check below.
             var propInfo = (((MemberExpression)property.Body).Member as PropertyInfo);
 
-            // IsSubclassOf is strict, so the control's runtime type must derive from the declaring
-            // type. The property must also exist on the runtime type with the same property type.
-            if ((propInfo == null) || !@this.GetType().IsSubclassOf(propInfo.ReflectedType) ||
+            // The control's runtime type must be, or derive from, the declaring type.
+            // The property must also exist on the runtime type with the same property type.
+            if ((propInfo == null) || !propInfo.ReflectedType.IsAssignableFrom(@this.GetType()) ||
                 (@this.GetType().GetProperty(propInfo.Name, propInfo.PropertyType) == null))
             {
                 throw new ArgumentException("The lambda expression 'property' must reference a valid property on this Control.");
