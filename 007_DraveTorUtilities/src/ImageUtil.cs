@@ -36,7 +36,7 @@ namespace DraveTor.Utilities
             {
                 // The source is copied first so the text is drawn over it rather than hidden
                 // beneath it.
-                graph.DrawImage(Input, Point.Empty);
+                graph.DrawImage(Input, new Rectangle(0, 0, Input.Width, Input.Height));
 
                 graph.DrawString(Value, Font, Brush, Location);
 
@@ -96,7 +96,7 @@ namespace DraveTor.Utilities
 
                 // Drawing at the negative offset puts Area's top-left corner at (0, 0) of the
                 // output. For example, Area (50, 20) draws the input at (-50, -20).
-                graph.DrawImage(Input, -Area.Left, -Area.Top);
+                graph.DrawImage(Input, new Rectangle(-Area.Left, -Area.Top, Input.Width, Input.Height));
             }
 
 
