@@ -464,7 +464,7 @@ namespace DraveTor.Utilities
 
                 if (Percentage != 0)
                 {
-                    Percentage = (ProgressValue / Percentage) * 100.0 + MinimumValue;
+                    Percentage = ((ProgressValue - MinimumValue) / Percentage) * 100.0;
                     ProgressBar.Value = (int)Math.Round(Percentage);
                 }
                 else
@@ -543,6 +543,14 @@ namespace DraveTor.Utilities
                 {
                     return "Ping Exception";
                 }
+
+            }
+            catch (ArgumentException)
+            {
+
+                // No domain name is available to ping
+
+                return "Domain not detected!";
 
             }
 
