@@ -608,9 +608,8 @@ namespace DraveTor.Windows.Forms
             // edge. Each button is 32 px, so multi-select plus export gives 128.
             pnlControls.Width = totalWidth;
             pnlControls.Left = Width - pnlControls.Width;
-            // The panel stays hidden when export is the only button turned on, because the
-            // condition checks only import and multi-select.
-            pnlControls.Visible = totalWidth > 0 && ShowGroupPanel && (AllowImport || AllowMultiSelect);
+            // The panel is shown when import, export or multi-select is turned on.
+            pnlControls.Visible = totalWidth > 0 && ShowGroupPanel && (AllowImport || AllowExport || AllowMultiSelect);
         }
 
         #region Columns
@@ -964,8 +963,12 @@ namespace DraveTor.Windows.Forms
             if (column != null)
             {
                 // The grid column is looked up by key in the current view. If that view has no
-                // column with this key, the lookup returns null and is dereferenced.
-                FindGridColumn(column.ColumnKey).SortOrder = column.SortOrder;
+                // column with this key, nothing is changed.
+                var gridColumn = FindGridColumn(column.ColumnKey);
+                if (gridColumn != null)
+                {
+                    gridColumn.SortOrder = column.SortOrder;
+                }
             }
         }
 
@@ -1138,7 +1141,7 @@ namespace DraveTor.Windows.Forms
             // The grid is reassigned to the same list and then refreshed, so the new item appears.
             CreateRows();
 
-            gridView1.RefreshData();
+            _selectedView.RefreshData();
 
             _isLoading = false;
 
@@ -1287,14 +1290,15 @@ namespace DraveTor.Windows.Forms
                         column.AppearanceHeader.TextOptions.HAlignment = alignment;
 
                         // Images go through gridView1, whatever view is current. Everything else
-                        // is formatted first and then set on the selected view by field name.
+                        // is set unformatted on the selected view by field name; FormatValue still
+                        // runs so the column's IsNumeric is recorded.
                         if (smartColumn.ColumnType == ColumnType.Image)
                         {
                             (gridView1 as GridView).SetRowCellValue(RowId, column, result as Image);
                         }
                         else
                         {
-                        result = FormatValue(result, smartColumn);
+                        FormatValue(result, smartColumn);
                         
                         _selectedView.SetRowCellValue(RowId, smartColumn.FieldName, result);                            
                         }
@@ -1451,7 +1455,7 @@ namespace DraveTor.Windows.Forms
                 // Returns -1 for a null item; an item not in the list gives index -1, which is
                 // passed to GetRowHandle as is.
                 var row = ((IList)_dataSource).IndexOf(DataItem);
-                rowId = gridView1.GetRowHandle(row);
+                rowId = _selectedView.GetRowHandle(row);
             }
 
             return rowId;
