@@ -61,6 +61,7 @@ namespace DraveTor.Windows.Forms
             this.PageHeader.Visible = this._includeColumnHeaders;
             if (this.PageHeader.Visible)
             {
+                this.PageHeader.Controls.Clear();
                 DevExpress.XtraReports.UI.XRLabel prevLbl = null;
                 foreach (DraveTor.Windows.Forms.SmartColumn c in this._smartGridColumns)
                 {
@@ -130,19 +131,23 @@ namespace DraveTor.Windows.Forms
                 else
                     ctrl = new DevExpress.XtraReports.UI.XRLabel();
                 object value = this._smartGrid.GetCellValue(currentRow, c);
+                if (c.ColumnWidth.HasValue)
+                {
+                    double columnWidth = System.Math.Abs(c.ColumnWidth.Value);
+                    if (columnWidth > 0 && columnWidth <= 1)
+                        columnWidth = (columnWidth * 100);
+                    ctrl.SizeF = new System.Drawing.SizeF(((float)(columnWidth)), 23F);
+                }
+                if ((prevCtrl == null))
+                    ctrl.Location = new System.Drawing.Point(0, 0);
+                else
+                    ctrl.Location = new System.Drawing.Point(prevCtrl.Right, 0);
                 // A null cell adds no control to the band.
                 if ((value == null))
                     prevCtrl = ctrl;
                 else
                 {
                     this.Detail.Controls.Add(ctrl);
-                    if (c.ColumnWidth.HasValue)
-                    {
-                        double columnWidth = System.Math.Abs(c.ColumnWidth.Value);
-                        if (columnWidth > 0 && columnWidth <= 1)
-                            columnWidth = (columnWidth * 100);
-                        ctrl.SizeF = new System.Drawing.SizeF(((float)(columnWidth)), 23F);
-                    }
                     if ((c.ColumnType == DraveTor.Windows.Forms.ColumnType.Image))
                     {
                         // An Image column holding a value that is not an Image prints an empty
@@ -152,10 +157,6 @@ namespace DraveTor.Windows.Forms
                     }
                     else
                         ctrl.Text = ("" + this._smartGrid.FormatValue(value, c));
-                    if ((prevCtrl == null))
-                        ctrl.Location = new System.Drawing.Point(0, 0);
-                    else
-                        ctrl.Location = new System.Drawing.Point(prevCtrl.Right, 0);
                     DevExpress.Utils.HorzAlignment alignment = c.CellAlignment;
                     // Default defers to the grid, which picks an alignment from the value itself.
                     if ((alignment == DevExpress.Utils.HorzAlignment.Default))
@@ -179,6 +180,7 @@ namespace DraveTor.Windows.Forms
         protected override void OnDataSourceDemanded(System.EventArgs e)
         {
             this.GetSmartGridProperties();
+            this.rowIndex = 0;
             this.DataSource = this._smartGridDatasource;
             base.OnDataSourceDemanded(e);
         }
