@@ -220,8 +220,8 @@ namespace DraveTor.Windows.Forms
                 if (value != 0)
                 {
                     // Worked numbers: with MinimumValue 0, MaximumValue 200 and ProgressValue 50,
-                    // this gives 50 / 200 * 100 + 0 = 25.
-                    value = (ProgressValue / value * 100) + MinimumValue;
+                    // this gives (50 - 0) / 200 * 100 = 25.
+                    value = (ProgressValue - MinimumValue) / value * 100;
                     ProgressBar.EditValue = (int)Math.Round(value);
                 }
                 else
@@ -274,6 +274,9 @@ namespace DraveTor.Windows.Forms
             // exception becomes a readable message, so callers always get a string rather than an
             // exception.
             string domainName = IPGlobalProperties.GetIPGlobalProperties().DomainName;
+
+            if (string.IsNullOrEmpty(domainName))
+                return domainName ?? "";
 
             Ping myPing = new Ping();
             try
