@@ -79,9 +79,10 @@ namespace DraveTor.UI.Classes
                 h = this.Height.Value;
 
             // Centres the image on the marker's local position. RotateImage creates a new Bitmap
-            // on every render and it is never disposed here.
-            g.DrawImage(RotateImage(_markerImage, _degreesOfRotation),
-                p.X - w / 2, p.Y - h / 2, w, h);
+            // on every render and it is disposed once drawn.
+            using (Bitmap rotated = RotateImage(_markerImage, _degreesOfRotation))
+                g.DrawImage(rotated,
+                    p.X - w / 2, p.Y - h / 2, w, h);
             
             g.ResetTransform();
             base.OnRender(g);
@@ -101,7 +102,7 @@ namespace DraveTor.UI.Classes
                 // Rotation is clockwise in degrees about the image centre.
                 g.RotateTransform((float)Angle);
                 g.TranslateTransform(-InputImage.Width / 2, -InputImage.Height / 2);
-                g.DrawImage(InputImage, new Point(0, 0));
+                g.DrawImage(InputImage, new Rectangle(0, 0, InputImage.Width, InputImage.Height));
             }
 
             return RotatedImage;
