@@ -257,12 +257,12 @@ namespace DraveTor.UI.Controls
                 deleteToolStripMenuItem.Text = "Delete Reason";
                 setAsDefaultToolStripMenuItem.Visible = true;
                 isTagEdit = true;
-                // With no reason clicked yet, SelectedTag is null, the read of IsDefault throws
-                // and is swallowed, leaving editRuleTag null.
+                // With no reason clicked yet, SelectedTag is null, editRuleTag stays null and
+                // Set as default is disabled.
                 try
                 {
                     editRuleTag = ruleTags1.SelectedTag;
-                    setAsDefaultToolStripMenuItem.Enabled = !editRuleTag.IsDefault;
+                    setAsDefaultToolStripMenuItem.Enabled = editRuleTag != null && !editRuleTag.IsDefault;
                 }
                 catch { }
             }
@@ -330,7 +330,7 @@ namespace DraveTor.UI.Controls
         {
             if (isTagEdit)
             {
-                if (DeleteTag != null)
+                if (DeleteTag != null && editRuleTag != null)
                 {
                     // A business rule must keep at least one reason, so removing the last one is
                     // offered as deleting the whole rule.
