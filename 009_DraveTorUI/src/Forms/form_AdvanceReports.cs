@@ -266,8 +266,8 @@ namespace DraveTor.UI.Forms
 						// Each odometer reading becomes a pseudo-trip with TripId -99 and
 						// StartDescription "ODOMETER". The loop below spots these by
 						// case-insensitive text, and the reading is carried in Distance. Here the
-						// reading is converted with KilometersToDistance before being stored.
-						Trip trip = new Trip { TripId = -99, UserId = -99, DeviceId = odo.DeviceId, StartDate = odo.Date, StartDescription = "ODOMETER", Distance = (float)Geometry.KilometersToDistance(odo.Reading), StartTimeZoneId = odo.TimeZoneId };
+						// reading is stored in kilometres and converted only when displayed.
+						Trip trip = new Trip { TripId = -99, UserId = -99, DeviceId = odo.DeviceId, StartDate = odo.Date, StartDescription = "ODOMETER", Distance = odo.Reading, StartTimeZoneId = odo.TimeZoneId };
 						allTrips.Add(trip);
 					}
 				}
@@ -1009,9 +1009,8 @@ namespace DraveTor.UI.Forms
 				{
 					GeoPoint pt = det.PointCache[i];
 
-					// The time is converted to the display time zone, but the format still adds a
-					// literal "Z".
-					string when = _reportFilter.TripDateTimeZoneDisplay.GetLocalDateTime(pt.Time).ToString("yyyy-MM-ddTHH:mm:ssZ");
+					// The time is written in UTC, which the literal "Z" marks.
+					string when = pt.Time.ToString("yyyy-MM-ddTHH:mm:ssZ");
 					sb.AppendLine("<when>" + when + "</when>");
 					coords.AppendLine("<gx:coord>" + pt.Longitude.ToString("0.0000000000000", CultureInfo.InvariantCulture) + " " + pt.Latitude.ToString("0.0000000000000", CultureInfo.InvariantCulture) + " " + pt.Altitude.ToString("0.0000000000000", CultureInfo.InvariantCulture) + "</gx:coord>");
 				}
@@ -1221,7 +1220,7 @@ namespace DraveTor.UI.Forms
 				DateTime uStart = Program.UserSettings.TimeZone.GetUtcDateTime(startDate);
 				DateTime uEnd = Program.UserSettings.TimeZone.GetUtcDateTime(endDate);
 
-				OdoSum odoStart = OdoSum.OdoStart(Program.Device.DeviceId, startDate, "ddd, dd MMM yyyy HH:mm");
+				OdoSum odoStart = OdoSum.OdoStart(Program.Device.DeviceId, uStart, "ddd, dd MMM yyyy HH:mm");
 				List<Summary> details = new List<Summary>();
 				Summary addSummary = null;
 
