@@ -790,6 +790,7 @@ namespace DraveTor.UI.Forms
             catch (Exception ex)
             {
                 this.ShowErrorMessage(ex, "Error Importing Data...");
+                throw;
             }
         }
 
