@@ -55,6 +55,7 @@ namespace DraveTor.UI.Forms
                 if (Replacement)
                 {
                     _device = DraveTor.BusinessObjects.Device.GetDevice(Program.Device.DeviceSerial);
+                    _userData = _userData ?? Program.Stick.UserDataGet();
                     _device.DeviceSerial = _userData.DeviceSerial;
                     _userData.RegistrationDate = _device.RegistrationDate;
                     WizardStep = EnumWizardSteps.NewSecurity;
