@@ -45,11 +45,13 @@ namespace DraveTor.UI.Forms
                         // The shared current device is replaced only when the edited vehicle is
                         // that device, so the other ribbon actions see the new details.
                         if (Program.Device != null && Program.Device.DeviceId == device.DeviceId)
+                        {
                             Program.Device = device;
 
-                        lblSelectedVehicle.Caption = $"Vehicle: {device.RegistrationNumber} ({device.Make} {device.Year})";
+                            lblSelectedVehicle.Caption = $"Vehicle: {device.RegistrationNumber} ({device.Make} {device.Year})";
 
-                        RefreshOdometer(device);
+                            RefreshOdometer(device);
+                        }
                     }
                 }
             }
@@ -292,6 +294,7 @@ namespace DraveTor.UI.Forms
                 // The Elapsed handler is attached only when the timer is created, so repeated
                 // unlocks never add duplicate handlers.
                 _timerSupportTools = new System.Timers.Timer();
+                _timerSupportTools.SynchronizingObject = this;
                 _timerSupportTools.Interval = 600000;
                 _timerSupportTools.Enabled = true;
                 _timerSupportTools.Elapsed += _timerSupportTools_Tick;
@@ -318,6 +321,7 @@ namespace DraveTor.UI.Forms
             if (_timerAdministratorTools == null)
             {
                 _timerAdministratorTools = new System.Timers.Timer();
+                _timerAdministratorTools.SynchronizingObject = this;
                 _timerAdministratorTools.Interval = 600000;
                 _timerAdministratorTools.Enabled = true;
                 _timerAdministratorTools.Elapsed += _timerAdministratorTools_Tick;
