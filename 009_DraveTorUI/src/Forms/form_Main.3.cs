@@ -776,8 +776,8 @@ namespace DraveTor.UI.Forms
 
         public void SharedEditSelectedTrip()
         {
-            // Device detection is held while the edit dialogs are open. The early returns inside
-            // the try skip the reset at the end, which leaves the hold set.
+            // Device detection is held while the edit dialogs are open. The hold is released in
+            // the finally block, so early returns inside the try also clear it.
             Program.DeviceHoldDetection = true;
 
             try{
@@ -860,8 +860,10 @@ namespace DraveTor.UI.Forms
             catch (Exception ex) { 
                 _logger.Error(ex, "Error in editing trip");
             }
-
-            Program.DeviceHoldDetection = false;
+            finally
+            {
+                Program.DeviceHoldDetection = false;
+            }
         }
 
         
