@@ -274,11 +274,11 @@ namespace DraveTor.UI.Forms
                     }
                     // A trailing registration-number folder is stripped so the saved setting is
                     // the parent folder. For example, "D:\Reports\ABC123" becomes "D:\Reports\",
-                    // and the trailing backslash remains. The match ignores case, but the cut uses
-                    // a case-sensitive LastIndexOf.
+                    // and the trailing backslash remains. The match and the cut both ignore
+                    // case.
                     if (newReportsFolder.EndsWith(Program.Device.RegistrationNumber.Trim(), StringComparison.InvariantCultureIgnoreCase))
                     {
-                        newReportsFolder = newReportsFolder.Substring(0, newReportsFolder.LastIndexOf(Program.Device.RegistrationNumber.Trim()));
+                        newReportsFolder = newReportsFolder.Substring(0, newReportsFolder.LastIndexOf(Program.Device.RegistrationNumber.Trim(), StringComparison.InvariantCultureIgnoreCase));
                     }
                     Program.UserSettings.ReportsFolder = newReportsFolder;
                     Program.UserSettings.Save();
@@ -325,7 +325,7 @@ namespace DraveTor.UI.Forms
                     }
                     if (newReportsFolder.EndsWith(Program.Device.RegistrationNumber.Trim(), StringComparison.InvariantCultureIgnoreCase))
                     {
-                        newReportsFolder = newReportsFolder.Substring(0, newReportsFolder.LastIndexOf(Program.Device.RegistrationNumber.Trim()));
+                        newReportsFolder = newReportsFolder.Substring(0, newReportsFolder.LastIndexOf(Program.Device.RegistrationNumber.Trim(), StringComparison.InvariantCultureIgnoreCase));
                     }
                     Program.UserSettings.AlternativeReportsFolder = newReportsFolder;
                     Program.UserSettings.Save();
