@@ -315,8 +315,9 @@ namespace DraveTor.UI.Forms
                     }
                     catch (Exception ex)
                     {
-                        // After an exception the close is not cancelled, so the dialog still
-                        // closes with OK even though the save did not finish.
+                        // After an exception the close is cancelled, so the dialog stays open
+                        // with the user's input when the save did not finish.
+                        e.Cancel = true;
                         DraveTor.Windows.Forms.WinUtil.ShowErrorMessage(this, ex, "Error Saving Reminder...");
                     }
                 }
