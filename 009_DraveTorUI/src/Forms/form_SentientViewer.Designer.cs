@@ -318,7 +318,7 @@ namespace DraveTor.UI.Forms
                     System.Drawing.RectangleF _rect = new System.Drawing.RectangleF(_centreX,
                         _centreY, _width, _height);
                     _print = DraveTor.Utilities.ImageUtil.ImageCrop(_print,
-                        System.Drawing.Rectangle.Truncate(_lastActualPrintableArea));
+                        System.Drawing.Rectangle.Truncate(_rect));
                 } 
                 #endregion //Crop
                 #region Text On Top
