@@ -10,6 +10,7 @@ namespace DraveTor.UI.Forms
     using System.ComponentModel;
     using System.Drawing;
     using System.Drawing.Drawing2D;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
@@ -168,8 +169,8 @@ namespace DraveTor.UI.Forms
                     {
                         string[] coordinatesSplit = timeZoneBoundaryPoint.Split(';');
                         // Each line holds "latitude;longitude", so X is the longitude and Y is the
-                        // latitude. float.Parse uses the current culture's decimal separator.
-                        timeZoneBoundary.Add(new PointF { X = float.Parse(coordinatesSplit[1]), Y = float.Parse(coordinatesSplit[0]) });
+                        // latitude. float.Parse uses the invariant culture's decimal separator.
+                        timeZoneBoundary.Add(new PointF { X = float.Parse(coordinatesSplit[1], CultureInfo.InvariantCulture), Y = float.Parse(coordinatesSplit[0], CultureInfo.InvariantCulture) });
                     }
                 } while (!string.IsNullOrEmpty(timeZoneBoundaryPoint));
                 reader.Close();
@@ -387,6 +388,8 @@ namespace DraveTor.UI.Forms
             // 10°.
             newLocation.Lng = newLocation.Lng + (Map.ViewArea.WidthLng / 5);
             Map.Position = newLocation;
+            _lastHoveredTimeZoneId = null;
+            _hoveredTimeZones = null;
         }
         /// <summary>Navigate the map up.</summary>
         private void btnNavigateUp_Click(object sender, EventArgs e)
@@ -394,6 +397,8 @@ namespace DraveTor.UI.Forms
             PointLatLng newLocation = Map.Position;
             newLocation.Lat = newLocation.Lat + (Map.ViewArea.HeightLat / 5);
             Map.Position = newLocation;
+            _lastHoveredTimeZoneId = null;
+            _hoveredTimeZones = null;
         }
         /// <summary>Navigate the map left.</summary>
         private void btnNavigateLeft_Click(object sender, EventArgs e)
@@ -401,6 +406,8 @@ namespace DraveTor.UI.Forms
             PointLatLng newLocation = Map.Position;
             newLocation.Lng = newLocation.Lng - (Map.ViewArea.WidthLng / 5);
             Map.Position = newLocation;
+            _lastHoveredTimeZoneId = null;
+            _hoveredTimeZones = null;
         }
         /// <summary>Navigate the map down.</summary>
         private void btnNavigateDown_Click(object sender, EventArgs e)
@@ -408,6 +415,8 @@ namespace DraveTor.UI.Forms
             PointLatLng newLocation = Map.Position;
             newLocation.Lat = newLocation.Lat - (Map.ViewArea.HeightLat / 5);
             Map.Position = newLocation;
+            _lastHoveredTimeZoneId = null;
+            _hoveredTimeZones = null;
         }
         /// <summary>Navigate the map to the center.</summary>
         private void btnNavigatedCenter_Click(object sender, EventArgs e)
@@ -426,6 +435,8 @@ namespace DraveTor.UI.Forms
         }
         private void Map_OnMapZoomChanged()
         {
+            _lastHoveredTimeZoneId = null;
+            _hoveredTimeZones = null;
             SetZoom(Map.Zoom);
         }
         private void Map_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -435,6 +446,8 @@ namespace DraveTor.UI.Forms
             {
                 PointLatLng center = Map.FromLocalToLatLng(e.X, e.Y);
                 Map.Position = center;
+                _lastHoveredTimeZoneId = null;
+                _hoveredTimeZones = null;
             }
         }
         #endregion
@@ -690,6 +703,8 @@ namespace DraveTor.UI.Forms
         private void Map_OnMapDrag()
         {
             _mapWasDragged = true;
+            _lastHoveredTimeZoneId = null;
+            _hoveredTimeZones = null;
         }
 
         private void Map_Paint(object sender, PaintEventArgs e)
