@@ -242,6 +242,8 @@ namespace DraveTor.UI.Forms
 
         private void Map_MouseDown(object sender, MouseEventArgs e)
         {
+            _mouseDownLocation = ((GMapControl)sender).FromLocalToLatLng(e.X, e.Y);
+
             // A drag starts only if the pointer is still over the hovered marker when the button
             // goes down.
             if (_hoveredMarker != null && _hoveredMarker.IsMouseOver)
@@ -274,6 +276,8 @@ namespace DraveTor.UI.Forms
                 // Set the measure distance end if the start has been set
                 if (_measureDistanceStart.HasValue)
                     _measureDistanceComplete = true;
+                else
+                    _measureDistanceStart = _mouseDownLocation;
             }
         }
 
@@ -281,17 +285,20 @@ namespace DraveTor.UI.Forms
         {
             if (btnRibbonMeasureDistance.Down)
             {
-                // While the end is not fixed, it follows the last mouse-down location, so each
+                // While the end is not fixed, it follows the mouse pointer, so each
                 // move before completion updates the measured segment.
                 if (_measureDistanceStart.HasValue && !_measureDistanceComplete)
-                    _measureDistanceEnd = _mouseDownLocation;
+                    _measureDistanceEnd = ((GMapControl)sender).FromLocalToLatLng(e.X, e.Y);
             }
             else
             {
                 // The screen is refreshed while a marker is dragged with the left button, so the
                 // grid and ribbon follow the marker.
                 if (e.Button == MouseButtons.Left && _draggedMarker != null)
+                {
+                    _draggedMarker.Position = ((GMapControl)sender).FromLocalToLatLng(e.X, e.Y);
                     SetScreen();
+                }
             }
         }
 
