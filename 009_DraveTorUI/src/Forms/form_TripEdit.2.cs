@@ -50,7 +50,7 @@ namespace DraveTor.UI.Forms
             if (MustCleanGeoPoints)
             {
                 // Clean up and smooth out points for selected trip
-                Geometry.CleanPoints(_selectedPoints, Program.UserSettings?.StopInterval ?? 300, ref wasCleaned);
+                Geometry.CleanPoints(_selectedPoints, (Program.UserSettings?.StopInterval * 60) ?? 300, ref wasCleaned);
                 // SmoothPoints returns a new array, so from here _selectedPoints need not be the
                 // trip's cache.
                 _selectedPoints = Geometry.SmoothPoints(_selectedPoints);
@@ -180,12 +180,12 @@ namespace DraveTor.UI.Forms
                     // Clean up and smooth out points
                     bool wasCleaned = false;
                     points = Trip.PointCache.ToList();
-                    Geometry.CleanPoints(points.ToArray(), Program.UserSettings?.StopInterval ?? 300, ref wasCleaned);
+                    Geometry.CleanPoints(points.ToArray(), (Program.UserSettings?.StopInterval * 60) ?? 300, ref wasCleaned);
                     points = Geometry.SmoothPoints(points.ToArray()).ToList();
 
                     // After smoothing, the first point may differ from the recorded start, so the
                     // start point is put back in front and the line begins at the start marker.
-                    if (points[0]!=Trip.StartGeoPoint)
+                    if (points.Count > 0 && points[0]!=Trip.StartGeoPoint)
                     {
                         points.Insert(0, Trip.StartGeoPoint);
                     }
@@ -280,15 +280,16 @@ namespace DraveTor.UI.Forms
             double totalBearing = 0;
 
             // Needs at least one point; the caller passes only at least one. The sum is divided by
-            // the number of points.
+            // the number of bearings between consecutive points.
             PointLatLng previous = Points[0];
             for (int i = 1; i < Points.Length; i++)
             {
                 PointLatLng current = Points[i];
                 totalBearing += Geometry.DegreeBearing(previous.Lat, previous.Lng, current.Lat, current.Lng);
+                previous = current;
             }
 
-            return totalBearing / Points.Length;
+            return Points.Length > 1 ? totalBearing / (Points.Length - 1) : 0;
         }
 
         /// <summary>
