@@ -398,7 +398,7 @@ namespace DraveTor.UI.Forms {
 					if (trimY < 0) trimY = 0;
 					var roi = new RectangleF(trimX, trimY, MapPrintWidth, MapPrintHeight);
 					// A map larger than the usable area is cut down to that area's size.
-					mapToPrint = ImageUtil.ImageCrop(mapToPrint, Rectangle.Truncate(_lastActualPrintableArea));
+					mapToPrint = ImageUtil.ImageCrop(mapToPrint, Rectangle.Truncate(roi));
 				}
 
 				var text = Program.Device.RegistrationNumber + " from " + (Program.UserSettings.IncludeTimeZone ? _selectedTrip.StartDateTimeLocalText : _selectedTrip.StartDateTimeLocalWithUtcOffsetText) + " to " + (Program.UserSettings.IncludeTimeZone ? _selectedTrip.EndDateTimeLocalText : _selectedTrip.EndDateTimeLocalWithUtcOffsetText);
