@@ -64,7 +64,7 @@ namespace DraveTor.UI.Forms
                     // CleanPoints works on the array in place and reports through 'adjusted'
                     // whether it changed anything. When no settings are loaded, a stop interval of
                     // 300 is used.
-                    Geometry.CleanPoints(points, Program.UserSettings?.StopInterval ?? 300, ref adjusted);
+                    Geometry.CleanPoints(points, (Program.UserSettings?.StopInterval * 60) ?? 300, ref adjusted);
                     // Cleaning happens before smoothing, so the exported track holds the cleaned
                     // and smoothed points, not the raw ones.
                     points = Geometry.SmoothPoints(points);
@@ -157,9 +157,8 @@ namespace DraveTor.UI.Forms
 
                         foreach (GeoPoint item in points)
                         {
-                            // The time is converted to local time, but the format still adds a
-                            // literal 'Z'.
-                            string when = Program.UserSettings.TimeZone.GetLocalDateTime(item.Time).ToString("yyyy-MM-ddTHH:mm:ssZ");
+                            // The time is written in UTC, which the literal 'Z' marks.
+                            string when = item.Time.ToString("yyyy-MM-ddTHH:mm:ssZ");
 
                             xml.AppendLine("<when>" + when + "</when>");
                             coords.AppendLine("<gx:coord>" + item.Longitude.ToString("0.0000000000000", System.Globalization.CultureInfo.InvariantCulture) + " " + item.Latitude.ToString("0.0000000000000", System.Globalization.CultureInfo.InvariantCulture) + " " + item.Altitude.ToString("0.0000000000000", System.Globalization.CultureInfo.InvariantCulture) + "</gx:coord>");
@@ -366,10 +365,12 @@ namespace DraveTor.UI.Forms
             DeviceTrip TripPoi = null;
 
             // The original trip is removed from the map, the grid and the list before its pieces
-            // are added. It is not added to DeletedTrips here.
+            // are added, and it is recorded for deletion once pieces replace it.
             RemoveOverlay(_selectedTrip);
             smartGrid1.RemoveRow(_selectedTrip);
             Trips.Remove(_selectedTrip);
+
+            int existingCount = Trips.Count;
 
             // Pieces longer than 0.4 distance units become trips of their own and inherit the type
             // and reason of the trip being split. All shorter pieces are merged, in order, into a
@@ -423,14 +424,19 @@ namespace DraveTor.UI.Forms
                 }
             }
 
+            if (Trips.Count > existingCount && !DeletedTrips.Contains(_selectedTrip))
+            {
+                DeletedTrips.Add(_selectedTrip);
+            }
+
             // Auto-marking and colour coding run over the whole list, so the new trips are
             // coloured together with the existing ones.
             AutoMark.ApplyAutoMark(Trips, Program.Device.DeviceId);
             ColourCodeTrips(Trips.ToArray());
 
-            // Every trip is added to the grid again, but only the removed trip was taken out of
-            // the grid first.
-            for (int index = 0; index < Trips.Count; index++)
+            // Only the new trips are added to the map and the grid, because the existing ones
+            // are already there.
+            for (int index = existingCount; index < Trips.Count; index++)
             {
                 Trip item = Trips[index];
 
@@ -654,20 +660,19 @@ namespace DraveTor.UI.Forms
                 if (_selectedTrip != null)
                 {
                     _selectedTrip.PoiCount = _selectedTrip.PointCache.Where(item => item.FixType == EnumFixType.PointOfInterest).Count();
-                }
 
-                // GeoData is rebuilt from the cached points, so the stored data matches the marked
-                // point. This needs a selected trip, which the null check above does not
-                // guarantee.
-                List<byte> geoDataValues = new List<byte>();
+                    // GeoData is rebuilt from the cached points, so the stored data matches the
+                    // marked point. This needs a selected trip.
+                    List<byte> geoDataValues = new List<byte>();
 
-                _selectedTrip.PointCache.ToList().ForEach(item => geoDataValues.AddRange(item.Data));
+                    _selectedTrip.PointCache.ToList().ForEach(item => geoDataValues.AddRange(item.Data));
 
-                _selectedTrip.GeoData = geoDataValues.ToArray();
+                    _selectedTrip.GeoData = geoDataValues.ToArray();
 
-                if (!UpdatedTrips.Contains(_selectedTrip))
-                {
-                    UpdatedTrips.Add(_selectedTrip);
+                    if (!UpdatedTrips.Contains(_selectedTrip))
+                    {
+                        UpdatedTrips.Add(_selectedTrip);
+                    }
                 }
 
                 RefreshPoiMarkers();
