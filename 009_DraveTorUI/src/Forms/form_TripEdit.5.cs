@@ -443,6 +443,7 @@ namespace DraveTor.UI.Forms
             }
             catch (System.Exception ex)
             {
+                Program.MainForm.HideWaitScreen();
                 Windows.Forms.WinUtil.ShowErrorMessage(this, ex, "Error Editing Personal Location Name...");
             }
         }
@@ -499,6 +500,7 @@ namespace DraveTor.UI.Forms
             }
             catch (System.Exception ex)
             {
+                Program.MainForm.HideWaitScreen();
                 Windows.Forms.WinUtil.ShowErrorMessage(this, ex, "Error Creating Personal Location Name...");
             }
         }
@@ -538,9 +540,8 @@ namespace DraveTor.UI.Forms
         private void AddProviderList()
         {
             string providerPath = "GMap.NET.Core.dll";
-            // The assembly is loaded by a relative path, so the path is resolved against the
-            // current directory.
-            System.Reflection.Assembly providerAssembly = System.Reflection.Assembly.LoadFrom(providerPath);
+            // The assembly is the one already loaded that defines GMapProvider, so its types match.
+            System.Reflection.Assembly providerAssembly = typeof(GMap.NET.MapProviders.GMapProvider).Assembly;
             Type mapProviderType = typeof(GMap.NET.MapProviders.GMapProvider);
 
             providerAssembly.GetTypes()
