@@ -626,13 +626,16 @@ namespace DraveTor.UI.Forms
                     endPoint.Longitude = _measureDistanceEnd.Value.Lng;
                     endPoint.Latitude = _measureDistanceEnd.Value.Lat;
 
-                    // CalculateDistance is multiplied by 1000 before the conversion and the result
-                    // is rounded to a whole number. For example, a result of 1.2345 becomes 1234.5
+                    // For METER, CalculateDistance is multiplied by 1000 before the conversion, and
+                    // for any other unit the kilometres are converted to feet. The result is rounded
+                    // to a whole number. For example, a result of 1.2345 becomes 1234.5
                     // and is shown as 1235. The unit label is "meters" only when DistanceUnit is
                     // METER, and "feet" for any other unit.
                     string distance =
-                        ((int)Math.Round(Geometry.KilometersToDistance(
-                            Geometry.CalculateDistance(startPoint, endPoint) * 1000f))).ToString() +
+                        ((int)Math.Round(Geometry.DistanceUnit == DraveTor.Geometrics.EnumDistanceUnit.METER
+                            ? Geometry.KilometersToDistance(
+                                Geometry.CalculateDistance(startPoint, endPoint) * 1000f)
+                            : Geometry.CalculateDistance(startPoint, endPoint) * 3280.8399)).ToString() +
                         (Geometry.DistanceUnit == DraveTor.Geometrics.EnumDistanceUnit.METER ? " meters" : " feet");
 
                     // The label sits 20 px right of and below the end point so that it does not
