@@ -124,10 +124,10 @@ namespace DraveTor.UI.Forms
                     var tempTT = tt.TripTypeId;
                     tt.DeviceId = _importFormat.Vehicle.DeviceId;
                     tt.UserId = _importFormat.Vehicle.UserId;
-                    // The dictionary value is read before Insert, so it records whatever
-                    // TripTypeId holds at that moment.
-                    tripTypesDict.Add(tempTT, tt.TripTypeId);
+                    // The dictionary value is read after Insert, so it records the newly
+                    // assigned TripTypeId.
                     tt.Insert();
+                    tripTypesDict.Add(tempTT, tt.TripTypeId);
                 }
 
                 UpdateProgressBar(total, ++currentStep, "Importing Trips...");
