@@ -343,7 +343,7 @@ namespace DraveTor.UI {
 				int distanceUnit = (int)EnumDistanceUnit.System;
 				string timeZoneId = Geometrics.TimeZone.Default.IanaTimeZone;
 				var currencySymbol = Geometry.CurrencySymbol;
-				var currencyIsoSymbol = Geometry.CurrencySymbol;
+				var currencyIsoSymbol = Geometry.CurrencyIsoSymbol;
 				bool useGallons = !Geometry.SystemIsMetric;
 				if(_userSettings != null) {
 					timeZoneId = _userSettings.TimeZoneId;
@@ -390,12 +390,19 @@ namespace DraveTor.UI {
 		private static int? _splashScreenProgressPercentage = null;
 		private static form_SplashScreen _splashScreen = null;
 		private static bool _splashScreenVisible = false;
+		private static int _splashThreadCount = 0;
 		public static void ShowSplashScreenThread(bool WaitForDisplay = false) {
 			// Only one splash thread exists at a time. A second call while one is showing does
 			// nothing.
 			if(_mustHideSplashScreen == false) { return; }
 
+			// Waits for a previous splash thread to close its form before starting a new one.
+			while(Thread.VolatileRead(ref _splashThreadCount) > 0) {
+				Thread.Sleep(50);
+			}
+
 			_mustHideSplashScreen = false; //Reset this property when starting a new thread to display splashscreen
+			Interlocked.Increment(ref _splashThreadCount);
 			// The splash runs on a pool thread and loops until the hide flag is set, pumping
 			// messages only while there is a message and a percentage to show.
 			ThreadPool.QueueUserWorkItem(x => {
@@ -413,6 +420,7 @@ namespace DraveTor.UI {
 				}
 				splashScreen.Close();
 				splashScreen.Dispose();
+				Interlocked.Decrement(ref _splashThreadCount);
 			});
 
 			SplashWaitForDisplay(WaitForDisplay);
@@ -1172,8 +1180,11 @@ namespace DraveTor.UI {
                     // running. An abandoned mutex counts as not in use.
                     if (mutex.WaitOne(500) == false) {
                         inUse = true;
+                    } else {
+                        mutex.ReleaseMutex();
                     }
                 } catch (AbandonedMutexException) {
+					mutex.ReleaseMutex();
 				}
             }
 
