@@ -665,6 +665,7 @@ namespace DraveTor.UI.Forms
             }
             catch (Exception ex)
             {
+                HideWaitScreen();
                 _logger.Error(ex);
             }
             return result;

@@ -480,6 +480,7 @@ namespace DraveTor.UI.Forms
             }
             catch (Exception ex)
             {
+                HideWaitScreen();
                 WinUtil.ShowErrorMessage(this, ex, "Error Clearing Device...");
             }
         }
