@@ -81,6 +81,9 @@ namespace DraveTor.Tests
             Assert.True(odometer.Save());
             odometer = Odometer.GetByDeviceId(device.DeviceId).Single();
             Assert.Equal(new object[] { 12345.5f, Utc(1, 8), DateTimeKind.Utc }, new object[] { odometer.Reading, odometer.Date, odometer.Date.Kind });
+            // A report that starts at the very time of a reading opens on that reading.
+            OdoSum start = OdoSum.OdoStart(device.DeviceId, Utc(1, 8), "dd MMM yyyy");
+            Assert.Equal(new object[] { false, 12345.5, odometer.OdometerId }, new object[] { start.Estimate, start.Reading, start.OdometerId });
 
             Assert.True(new Trip(1, device.DeviceId, false) { StartDate = Utc(2, 9), EndDate = Utc(2, 10), Distance = 25.5f, TripTypeId = TripType.IdBusiness }.Insert());
             Assert.Equal(TripType.IdBusiness, Trip.GetTrips(device.DeviceId, Utc(1, 0), Utc(3, 0)).Single().TripTypeId);

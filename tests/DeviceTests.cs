@@ -132,6 +132,9 @@ namespace DraveTor.Tests
             Assert.Equal(-33.9249, latitude, 4);
             Assert.Equal(18.4241, longitude, 4);
             Assert.InRange(altitude, 24, 26);
+            // A log cut short inside its last record still decodes the records before it.
+            bool cancel = false;
+            Assert.Equal(time, TripDecode.GetTripPoints(record.Concat(record.Take(10)).ToArray(), null, ref cancel).First().Time);
         }
     }
 }

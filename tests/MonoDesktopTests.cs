@@ -231,8 +231,10 @@ namespace DraveTor.Tests
             Assert.Equal(new[] { "Backup Successful...", "Data Importing...", "Import Version 1 Vehicles..." }, _messages.Distinct());
         }
 
-        [Fact]
-        public void ReportFolderPickedInTheFileDialogIsSaved()
+        [Theory]
+        [InlineData("CA 123")]
+        [InlineData("ca 123")]
+        public void ReportFolderPickedInTheFileDialogIsSaved(string Folder)
         {
             NewDatabase();
             foreach (string name in new[] { "remoteConfig.json", "supportDeskConfig.json", "regionalData.json" })
@@ -247,7 +249,7 @@ namespace DraveTor.Tests
             {
                 using (var main = new form_Main())
                 {
-                    Click(main, "btnRibbonReportFolderDefaultLocation_ItemClick", _folder + "Reports/CA 123/Select default automatic report folder...");
+                    Click(main, "btnRibbonReportFolderDefaultLocation_ItemClick", _folder + "Reports/" + Folder + "/Select default automatic report folder...");
                 }
             }
             finally

@@ -275,6 +275,9 @@ namespace DraveTor.Tests
         {
             var place = new GeoName { Description = "Client Park", Latitude = -33.9, Longitude = 18.4, DeviceId = _device.DeviceId, UserId = _device.UserId, Type = "Private", BlockName = "Private" };
             Assert.True(place.Save());
+            var tripType = new TripType { Description = "Charity", DeviceId = _device.DeviceId, UserId = _device.UserId };
+            tripType.Insert();
+            AddTrip(_device, Utc(7, 1, 9), "Office", "Shelter", 5f, tripType.TripTypeId);
             var messages = new List<string>();
             string file = _folder + "CA 123.lpd";
             Assert.Equal(DialogResult.OK, ShowDialog(new form_VehicleExport(file), null, messages));
@@ -287,8 +290,10 @@ namespace DraveTor.Tests
             Assert.Empty(messages);
             BusinessObjects.Device imported = BusinessObjects.Device.GetDevices().Single(item => item.DeviceId != _device.DeviceId);
             Assert.Equal("CA 123", imported.RegistrationNumber);
-            Assert.Equal(new[] { "Client Park", "Gym", "Office" }, Trip.GetTrips(imported.DeviceId).Select(item => item.EndDescription).OrderBy(item => item));
+            Assert.Equal(new[] { "Client Park", "Gym", "Office", "Shelter" }, Trip.GetTrips(imported.DeviceId).Select(item => item.EndDescription).OrderBy(item => item));
             Assert.Equal("Client Park", GeoName.GetPrivateDeviceTags(imported.DeviceId).Single().Description);
+            Trip charity = Trip.GetTrips(imported.DeviceId).Single(item => item.EndDescription == "Shelter");
+            Assert.Equal(imported.DeviceId, TripType.GetByTripType(charity.TripTypeId).DeviceId);
         }
 
         [Fact]

@@ -197,6 +197,24 @@ namespace DraveTor.Tests
             Assert.Equal(trip.Distance, saved[0].Distance + saved[1].Distance, 1);
             string kml = File.ReadAllText(Directory.GetFiles(_folder + "Reports", "CA 123_KML_*.kml", SearchOption.AllDirectories).Single());
             Assert.Contains("<coordinates>", kml);
+            Assert.Contains("<when>2024-03-01T08:00:00Z</when>", kml);
+        }
+
+        [Fact]
+        public void ViewingATripWithoutPointsLeavesStickDetectionOn()
+        {
+            var start = new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Utc);
+            // A recorded trip of a single point.
+            var trip = new Trip(_device.UserId, _device.DeviceId, false) { StartDate = start, EndDate = start.AddMinutes(30), StartTimeZoneId = Zone, EndTimeZoneId = Zone, HasTripData = true, GeoData = Geometry.EncodeLongPoint(EnumFixType.Driving, 18.4241, -33.9249, 0, start, 50) };
+            Assert.True(trip.Insert());
+            using (var main = new form_Main())
+            {
+                ListTrips(main, trip);
+                Run<form_TripEdit>(main, "btnRibbonViewTrip_ItemClick", edit => true, edit => edit.Close());
+            }
+
+            Assert.Equal(new[] { "Notice on Trip Data..." }, _messages);
+            Assert.False((bool)Program.GetProperty("DeviceHoldDetection", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
         }
 
         /// <summary>
@@ -298,8 +316,10 @@ namespace DraveTor.Tests
             Assert.Equal("Africa/Johannesburg", selector.SelectedTimeZone.IanaTimeZone);
         }
 
-        [Fact]
-        public void CompletedServiceReminderMovesOnByTheInterval()
+        [Theory]
+        [InlineData(1000)]
+        [InlineData(0)]
+        public void CompletedServiceReminderMovesOnByTheInterval(int Interval)
         {
             RecordTrip(61);
             using (var main = new form_Main())
@@ -308,8 +328,8 @@ namespace DraveTor.Tests
                 {
                     Find<SpinEdit>(form, "txtDueAt").Text = "1";
                     Find<SpinEdit>(form, "txtRemindAt1").Text = "0";
-                    Find<CheckEdit>(form, "chkRecurMileage").Checked = true;
-                    Find<SpinEdit>(form, "txtRecurIntervalMileage").Value = 1000;
+                    Find<CheckEdit>(form, "chkRecurMileage").Checked = Interval > 0;
+                    Find<SpinEdit>(form, "txtRecurIntervalMileage").Value = Interval;
                     Find<SimpleButton>(form, "btnSave").PerformClick();
                 });
                 double dueAt = Reminders.GetReminders(_device.DeviceId).Single().MileageNextDueAt;
@@ -319,7 +339,7 @@ namespace DraveTor.Tests
 
                 Reminders reminder = Reminders.GetReminders(_device.DeviceId).Single();
                 Assert.Equal(dueAt + reminder.RecurIntervalMileage, reminder.MileageNextDueAt);
-                Assert.True(reminder.MileageNextDueAt > _device.OdometerReading);
+                Assert.Equal(Interval > 0, reminder.MileageNextDueAt > _device.OdometerReading);
             }
         }
 
