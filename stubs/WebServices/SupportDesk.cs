@@ -1,5 +1,5 @@
 // Stand-in for the vendor's support desk web service (not the real one): the SOAP 1.2 operations of
-// supportDeskServiceSoap (009_DraveTorUI/src/SupportDeskService), answered from the tickets it keeps in
+// supportDeskServiceSoap (DraveTor.UI/src/SupportDeskService), answered from the tickets it keeps in
 // STATE/tickets.xml. A ticket is stored as sent, with ExternalTicketId and Status set by the desk. Support staff
 // ask for a diagnostics upload by adding DiagnosticsRequested="true" to a stored ticket; the next UpdateTicket
 // of that ticket clears it.

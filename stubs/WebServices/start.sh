@@ -14,7 +14,7 @@ mkdir -p "$out/certs"
 cd "$out/certs"
 
 # The fixed hosts in the code and every region's DomainName; the update hosts are subdomains of it.
-domains=$(find "$here/../../009_DraveTorUI" -name _regionalData.json -exec grep -hoi '"DomainName" *: *"[^"]*"' {} + | cut -d'"' -f4 | sort -u)
+domains=$(find "$here/../../DraveTor.UI" -name _regionalData.json -exec grep -hoi '"DomainName" *: *"[^"]*"' {} + | cut -d'"' -f4 | sort -u)
 names=$(for host in dravetor.co.za vendor.example usage-stats.example $domains; do printf 'DNS:%s,DNS:*.%s,' "$host" "$host"; done)
 names=${names%,}
 
