@@ -19,8 +19,8 @@ namespace DraveTor.Tests
     using Device = DraveTor.BusinessObjects.Device;
 
     /// <summary>
-    /// Where Mono differs from Windows (issue 21): the stick plugged in and pulled out while the program runs (J11),
-    /// paths split at '\' (J21), web links (J35) and the updater's wait for the program (J05).
+    /// Where Mono differs from Windows: the stick plugged in and pulled out while the program runs,
+    /// paths split at '\', web links and the updater's wait for the program.
     /// </summary>
     public class MonoDesktopTests : IDisposable
     {

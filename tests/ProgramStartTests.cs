@@ -12,7 +12,7 @@ using Xunit;
 namespace DraveTor.Tests
 {
     /// <summary>
-    /// The program's start (J01) as start.sh runs it: DraveTor.UI.exe from build/DraveTor.UI/Debug in its own Mono
+    /// The program's start as start.sh runs it: DraveTor.UI.exe from build/DraveTor.UI/Debug in its own Mono
     /// process, on a new install (its fixed data folder, Program.ApplicationDataFolder, is moved aside meanwhile), with
     /// the stick stand-in plugged in. The test closes each window the program puts up as a user closes a window
     /// (WM_DELETE_WINDOW through Xlib), and last the main window, which it tells from the others by its size.

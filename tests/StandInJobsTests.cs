@@ -20,7 +20,7 @@ namespace DraveTor.Tests
     using Device = DraveTor.BusinessObjects.Device;
 
     /// <summary>
-    /// Jobs that rest on the stand-ins of the stick, the web services and the time zone lookup (issue 22), on a
+    /// Jobs that rest on the stand-ins of the stick, the web services and the time zone lookup, on a
     /// new database in a temp folder and the stick stand-in (stubs/GT730) registered to the open vehicle.
     /// </summary>
     public abstract class StandInJobs : IDisposable

@@ -19,7 +19,7 @@ namespace DraveTor.Tests
     using Device = DraveTor.BusinessObjects.Device;
 
     /// <summary>
-    /// The start-up, notice, preference, backup and report-setting dialogs (issue 10), shown as the
+    /// The start-up, notice, preference, backup and report-setting dialogs, shown as the
     /// program shows them, in a temp data folder holding a copy of blank.s3db; the preferences work
     /// on a vehicle opened as Program.Device.
     /// </summary>

@@ -17,7 +17,7 @@ namespace DraveTor.Tests
     using Device = DraveTor.BusinessObjects.Device;
 
     /// <summary>
-    /// The exit, report, key and reminder jobs where Mono's WinForms differs from .NET's (issue 20), started from
+    /// The exit, report, key and reminder jobs where Mono's WinForms differs from .NET's, started from
     /// form_Main's handlers, for a vehicle with trips in a temp data folder holding a copy of blank.s3db. Web
     /// requests go to a closed loopback port.
     /// </summary>

@@ -21,8 +21,8 @@ using Xunit;
 namespace DraveTor.Tests
 {
     /// <summary>
-    /// The trip editor (J26), the reminders (J28), the version 1 import's place on the Vehicle page (J21) and
-    /// the backup (J22), started from form_Main's ribbon handlers as the program starts them, for a vehicle
+    /// The trip editor, the reminders, the version 1 import's place on the Vehicle page and
+    /// the backup, started from form_Main's ribbon handlers as the program starts them, for a vehicle
     /// opened as Program.Device in a temp data folder holding a copy of blank.s3db. Web requests go to a closed
     /// loopback port.
     /// </summary>

@@ -16,7 +16,7 @@ namespace DraveTor.Tests
     using Device = DraveTor.BusinessObjects.Device;
 
     /// <summary>
-    /// What the user sees of the jobs on screen (issue 22): wait windows, password boxes and grids, shown as the
+    /// What the user sees of the jobs on screen: wait windows, password boxes and grids, shown as the
     /// program shows them for an open vehicle, in a temp data folder holding a copy of blank.s3db.
     /// </summary>
     public class UiScreenTests : IDisposable

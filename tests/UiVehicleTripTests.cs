@@ -16,7 +16,7 @@ namespace DraveTor.Tests
     using Device = DraveTor.BusinessObjects.Device;
 
     /// <summary>
-    /// The vehicle, trip, place name, rule, cost, odometer and reminder dialogs (issue 13), shown
+    /// The vehicle, trip, place name, rule, cost, odometer and reminder dialogs, shown
     /// as the program shows them for the current vehicle (in miles and gallons), in a temp data
     /// folder holding a copy of blank.s3db.
     /// </summary>

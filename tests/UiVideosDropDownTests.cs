@@ -15,7 +15,7 @@ using static DraveTor.Tests.TestSupport;
 namespace DraveTor.Tests
 {
     /// <summary>
-    /// The Help page's Videos drop-down of the shown main window (J35), with two videos in the data folder's
+    /// The Help page's Videos drop-down of the shown main window, with two videos in the data folder's
     /// online-resources config, opened and used as a user uses it.
     /// </summary>
     public class UiVideosDropDownTests : IDisposable
