@@ -539,7 +539,6 @@ namespace DraveTor.UI.Forms
 
         private void AddProviderList()
         {
-            string providerPath = "GMap.NET.Core.dll";
             // The assembly is the one already loaded that defines GMapProvider, so its types match.
             System.Reflection.Assembly providerAssembly = typeof(GMap.NET.MapProviders.GMapProvider).Assembly;
             Type mapProviderType = typeof(GMap.NET.MapProviders.GMapProvider);
