@@ -23,25 +23,25 @@ namespace DraveTor.BusinessObjects {
 			//apply only if TripTypeId is zero and startTagId and endTagId are negative
 			if (Trip.TripTypeId == 0 && Trip.StartTagId < 0 && Trip.EndTagId < 0) {
 				//declare matching rule
-				Rule newTrip = null;
+				Rule matchingRule = null;
 				//target = start and target = end
-				newTrip = (from c in Rules where c.StartTagId == Trip.StartTagId && c.EndTagId == Trip.EndTagId select c).FirstOrDefault();
+				matchingRule = (from c in Rules where c.StartTagId == Trip.StartTagId && c.EndTagId == Trip.EndTagId select c).FirstOrDefault();
 				// A reversed match needs the rule's Reverse flag, so A to B rules cover B to A
 				// only when they allow it.
-				if (newTrip == null) {
+				if (matchingRule == null) {
 					//target = end and target = start and reverse
-					newTrip = (from c in Rules where c.EndTagId == Trip.StartTagId && c.StartTagId == Trip.EndTagId && c.Reverse == true select c).FirstOrDefault();
+					matchingRule = (from c in Rules where c.EndTagId == Trip.StartTagId && c.StartTagId == Trip.EndTagId && c.Reverse == true select c).FirstOrDefault();
 				}
 				//process if selected
-				if (newTrip != null) {
+				if (matchingRule != null) {
 					//'WORKAROUND': should be handled by the GUI
 					//set properties
-					Trip.TripTypeId = newTrip.TripTypeId;
+					Trip.TripTypeId = matchingRule.TripTypeId;
 					//if tripType is train (id = 1) add reason
-					if (newTrip.TripTypeId == 1) {
+					if (matchingRule.TripTypeId == 1) {
 						// Only trip type 1 takes a reason, from the rule's default tag. With no
 						// default tag, the trip keeps its reason.
-						BusinessObjects.RuleTags tempTag = (from c in newTrip.RuleTags where c.IsDefault == true select c).FirstOrDefault();
+						BusinessObjects.RuleTags tempTag = (from c in matchingRule.RuleTags where c.IsDefault == true select c).FirstOrDefault();
 						if (tempTag != null) {
 							Trip.TripReason = tempTag.Description;
 						}

@@ -81,7 +81,7 @@ namespace DraveTor.BusinessObjects
             {
                 if (_referenceDefinitions == null)
                 {
-                    var excursions = new List<string>();
+                    var referencedTables = new List<string>();
 
                     // The split is case-sensitive, so only upper-case REFERENCES keywords are
                     // found, and a null Sql throws here.
@@ -98,13 +98,13 @@ namespace DraveTor.BusinessObjects
                             // back-quotes or nothing after trimming throws on the index.
                             string fragment = fragments[i].Trim().Split(new char[] { '`' }, StringSplitOptions.RemoveEmptyEntries)[0];
 
-                            excursions.Add(fragment);
+                            referencedTables.Add(fragment);
                         }
                     }
 
                     // Repeated references to the same table stay as duplicates in the order they
                     // appear.
-                    _referenceDefinitions = excursions.ToArray();
+                    _referenceDefinitions = referencedTables.ToArray();
                 }
 
                 return _referenceDefinitions;

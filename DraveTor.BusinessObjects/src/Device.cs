@@ -160,7 +160,7 @@ namespace DraveTor.BusinessObjects
         {
             // Returns only open devices, unlike GetDeviceByRegistrationNumber.
             return DataHandler.LoadCollectionFromSql<List<Device>, Device>(
-                "SELECT * FROM Device WHERE RegistrationNumber = @RegistrationNumber AND Closed = 0", '@' + "RegistrationNumber" , RegistrationNumber);
+                "SELECT * FROM Device WHERE RegistrationNumber = @RegistrationNumber AND Closed = 0", "@RegistrationNumber", RegistrationNumber);
         }
 
         /// <summary>
@@ -257,11 +257,11 @@ namespace DraveTor.BusinessObjects
                 }
                 Int32 CurrentYear = (m < 13) ? FromYear : FromYear + 1;
                 // Trip Duration is treated as seconds and converted to hours.
-                Double CalculateIdleTimeSum = Convert.ToDouble(Trips.Where(c => c.StartDate.Year == CurrentYear && c.StartDate.Month == CurrentMonth).Sum(c => c.Duration)) / 60 / 60;
+                Double drivingHours = Convert.ToDouble(Trips.Where(c => c.StartDate.Year == CurrentYear && c.StartDate.Month == CurrentMonth).Sum(c => c.Duration)) / 60 / 60;
                 // Months with no summed time get a row with only Month and Year set.
-                if (CalculateIdleTimeSum != 0)
+                if (drivingHours != 0)
                 {
-                    Summary.Add(new Summary() { Month = CurrentMonth, Year = CurrentYear, Private = Convert.ToDouble(DateTime.DaysInMonth(CurrentYear, CurrentMonth) * 24) - CalculateIdleTimeSum });
+                    Summary.Add(new Summary() { Month = CurrentMonth, Year = CurrentYear, Private = Convert.ToDouble(DateTime.DaysInMonth(CurrentYear, CurrentMonth) * 24) - drivingHours });
                 }
                 else
                 {

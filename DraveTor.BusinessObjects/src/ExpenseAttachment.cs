@@ -22,7 +22,7 @@ namespace DraveTor.BusinessObjects
             var result = false;
             // The insert and last_insert_rowid run in one command on the same connection, so the
             // id returned is the one for this row.
-            var getId =
+            var newId =
                 DataHandler.CallSqlScalar(
                     "INSERT INTO [Attachment] ([AttachmentFilename], [AttachmentFileExtension], [Content], [Date]) VALUES (@AttachmentFilename, @AttachmentFileExtension, @Content, @Date); SELECT last_insert_rowid()",
                     new Dictionary<string, object>
@@ -32,10 +32,10 @@ namespace DraveTor.BusinessObjects
                         {"@Date", Date},
                         {"@Content", Content}
                     });
-            if (getId != null)
+            if (newId != null)
             {
                 // SQLite returns the rowid as a long. It is unboxed first, then narrowed to int.
-                AttachmentId = (int) (long) getId;
+                AttachmentId = (int) (long) newId;
 
                 //Globalisation
                 Date = DateTime.UtcNow;

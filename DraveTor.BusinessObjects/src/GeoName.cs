@@ -131,7 +131,7 @@ namespace DraveTor.BusinessObjects
 
 			if (!CheckBlockExists(file))
 			{
-				ProcessFile2(file);
+				DownloadBlock(file);
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace DraveTor.BusinessObjects
 		/// All errors, including network timeouts and bad files, are swallowed, so nothing is
 		/// inserted and the block will be tried again on the next call.
 		/// </summary>
-		public static void ProcessFile2(string Filename)
+		public static void DownloadBlock(string Filename)
 		{
 			try
 			{
@@ -270,7 +270,7 @@ namespace DraveTor.BusinessObjects
 					query = 1L;
 				}
 				var min = (int)(long)query;
-				min = min = min > 0 ? -1 : min-1;
+				min = min > 0 ? -1 : min-1;
 				return min;
 			} catch {
 				return -1;

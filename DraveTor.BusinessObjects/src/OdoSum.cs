@@ -226,14 +226,14 @@ namespace DraveTor.BusinessObjects
             if (deviceReadings.Where(c => c.Date <= StartDateUtc).Count() > 0)
             {
                 // Fetch most proximate previous odometer reading sorted descending
-                var previousMiles = deviceReadings.Where(c => c.Date <= StartDateUtc)
+                var previousReading = deviceReadings.Where(c => c.Date <= StartDateUtc)
                     .OrderByDescending(c => c.Date)
                     .First();
 
                 // Determine the distance from the location of the previous reading and the location recording the start of trip; in kilometers;
                 // the distance from the last (time stamped by the device) GPS coordinate of a previous trip to the current locaiton (time stamped
                 // by the mobile device on which LLB is hosted.
-                var distanceFromLastTripInKm = Trip.GetDistanceFromDateToDate(DeviceId, previousMiles.Date, StartDateUtc);
+                var distanceFromLastTripInKm = Trip.GetDistanceFromDateToDate(DeviceId, previousReading.Date, StartDateUtc);
 
                 // Zero travelled distance means the previous reading still holds, so it is
                 // returned as a known, non-estimated reading with its own date.
@@ -241,10 +241,10 @@ namespace DraveTor.BusinessObjects
                     return new OdoSum(DateTimeFormat)
                     {
                         Estimate = false,
-                        ReadingDate = previousMiles.Date, 
-                        Reading = previousMiles.Reading,
-                        OdometerId = previousMiles.OdometerId,
-                        TimeZoneId = previousMiles.TimeZoneId
+                        ReadingDate = previousReading.Date, 
+                        Reading = previousReading.Reading,
+                        OdometerId = previousReading.OdometerId,
+                        TimeZoneId = previousReading.TimeZoneId
                     };
 
                 // Adds the distance travelled since the previous reading, e.g. 1200.0 km plus 35.5
@@ -253,9 +253,9 @@ namespace DraveTor.BusinessObjects
                 {
                     Estimate = true,
                     ReadingDate = StartDateUtc,
-                    Reading = (previousMiles.Reading + distanceFromLastTripInKm),
-                    OdometerId = previousMiles.OdometerId,
-                    TimeZoneId = previousMiles.TimeZoneId
+                    Reading = (previousReading.Reading + distanceFromLastTripInKm),
+                    OdometerId = previousReading.OdometerId,
+                    TimeZoneId = previousReading.TimeZoneId
                 };
             }
 
@@ -266,13 +266,13 @@ namespace DraveTor.BusinessObjects
             if (deviceReadings.Where(c => c.Date > StartDateUtc).Count() > 0)
             {
                 // Fetch most proximate following odometer reading sorted ascending
-                var followingMiles = deviceReadings.Where(c => c.Date > StartDateUtc)
+                var followingReading = deviceReadings.Where(c => c.Date > StartDateUtc)
                     .OrderBy(c => c.Date)
                     .First();
 
                 // Determine the distance from the location of the start of the trip and the date-time the
                 // following reading was recorded
-                var distanceFromLastTripInKm = Trip.GetDistanceFromDateToDate(DeviceId, StartDateUtc, followingMiles.Date);
+                var distanceFromLastTripInKm = Trip.GetDistanceFromDateToDate(DeviceId, StartDateUtc, followingReading.Date);
 
                 // Zero distance up to the following reading means that reading already applies at
                 // the trip start and is returned as known.
@@ -280,10 +280,10 @@ namespace DraveTor.BusinessObjects
                     return new OdoSum(DateTimeFormat)
                     {
                         Estimate = false,
-                        ReadingDate = followingMiles.Date,
-                        Reading = followingMiles.Reading,
-                        OdometerId = followingMiles.OdometerId,
-                        TimeZoneId = followingMiles.TimeZoneId
+                        ReadingDate = followingReading.Date,
+                        Reading = followingReading.Reading,
+                        OdometerId = followingReading.OdometerId,
+                        TimeZoneId = followingReading.TimeZoneId
                     };
 
                 // Estimate the odo distance backwards from the nearest following reading
@@ -291,9 +291,9 @@ namespace DraveTor.BusinessObjects
                 {
                     Estimate = true,
                     ReadingDate = StartDateUtc,
-                    Reading = (followingMiles.Reading - distanceFromLastTripInKm),
-                    OdometerId = followingMiles.OdometerId,
-                    TimeZoneId = followingMiles.TimeZoneId
+                    Reading = (followingReading.Reading - distanceFromLastTripInKm),
+                    OdometerId = followingReading.OdometerId,
+                    TimeZoneId = followingReading.TimeZoneId
                 };
             }
 

@@ -35,13 +35,13 @@ namespace DraveTor.BusinessObjects
             // Block name is two corners five degrees apart, e.g. 52.3, -1.7 gives
             // "P050M000_P055M005.gz"; Limit truncates toward zero to a multiple of 5 and pads to
             // three digits.
-            var chunkLat = Proximity.Sign(Latitude) + Proximity.Limit(Latitude) + Proximity.Sign(Longitude) + Proximity.Limit(Longitude) + "_" + Proximity.Sign((Latitude > 0) ? Latitude + 5 : Latitude - 5) + Proximity.Limit((Latitude > 0) ? Latitude + 5 : Latitude - 5) + Proximity.Sign((Longitude > 0) ? Longitude + 5 : Longitude - 5) + Proximity.Limit((Longitude > 0) ? Longitude + 5 : Longitude - 5) + ".gz";
+            var blockName = Proximity.Sign(Latitude) + Proximity.Limit(Latitude) + Proximity.Sign(Longitude) + Proximity.Limit(Longitude) + "_" + Proximity.Sign((Latitude > 0) ? Latitude + 5 : Latitude - 5) + Proximity.Limit((Latitude > 0) ? Latitude + 5 : Latitude - 5) + Proximity.Sign((Longitude > 0) ? Longitude + 5 : Longitude - 5) + Proximity.Limit((Longitude > 0) ? Longitude + 5 : Longitude - 5) + ".gz";
 
-            if ((from c in GeoNames where c.BlockName == chunkLat select c).Count() == 0)
+            if ((from c in GeoNames where c.BlockName == blockName select c).Count() == 0)
             {
                 // A missing block is processed and the cache cleared so the next GeoNames read
                 // reloads it with the new block's rows.
-                GeoName.ProcessFile2(chunkLat);
+                GeoName.DownloadBlock(blockName);
                 _geoNamesCache = null;
             }
 
@@ -69,7 +69,7 @@ namespace DraveTor.BusinessObjects
 
                 if ((from c in GeoNames where c.BlockName == downloadFilename select c).ToList().Count == 0)
                 {
-                    GeoName.ProcessFile2(downloadFilename);
+                    GeoName.DownloadBlock(downloadFilename);
                     _geoNamesCache = null;
                 }
             }
@@ -95,16 +95,16 @@ namespace DraveTor.BusinessObjects
             GeoName[] results = null;
                 
             if (IsPrivate)
-                results = (GeoName[])(from c in GeoNames where c.GeoNameId < 0 && c.DeviceId == DeviceId && c.IsDeleted == false orderby NotReallyDistanceButShouldDo(Latitude, Longitude, c.Latitude, c.Longitude) select c).ToArray<GeoName>();
+                results = (GeoName[])(from c in GeoNames where c.GeoNameId < 0 && c.DeviceId == DeviceId && c.IsDeleted == false orderby SquaredDegreeDistance(Latitude, Longitude, c.Latitude, c.Longitude) select c).ToArray<GeoName>();
             else
-                results = (GeoName[])(from c in GeoNames where c.GeoNameId > 0 && c.IsDeleted == false orderby NotReallyDistanceButShouldDo(Latitude, Longitude, c.Latitude, c.Longitude) select c).ToArray<GeoName>();
+                results = (GeoName[])(from c in GeoNames where c.GeoNameId > 0 && c.IsDeleted == false orderby SquaredDegreeDistance(Latitude, Longitude, c.Latitude, c.Longitude) select c).ToArray<GeoName>();
             
             return results.FirstOrDefault();
         }
 
         /* Measure the distance between two points. You don't have to
            * use Pythagoras' theorem - Euclid will do! */
-        private static double NotReallyDistanceButShouldDo(double SourceX, double SourceY, double targetX, double targetY)
+        private static double SquaredDegreeDistance(double SourceX, double SourceY, double targetX, double targetY)
         {
             double result =  Math.Pow((targetX - SourceX),2) +  Math.Pow((targetY - SourceY), 2);
             return result;

@@ -553,10 +553,10 @@ namespace DraveTor.BusinessObjects
 
             if (HasTripData)
             {
-                var hasChecksum = false;
+                var cancel = false;
                 // The buffer is decoded relative to StartDate, so StartDate must be set before
                 // points can be loaded.
-                result = TripDecode.ProcessBuffer(EnumBufferType.FileSectionAsRecorded, GeoData, StartDate, ref hasChecksum).ToArray();
+                result = TripDecode.ProcessBuffer(EnumBufferType.FileSectionAsRecorded, GeoData, StartDate, ref cancel).ToArray();
 
                 #region Update end trip location or any manual altered loaction...
 
@@ -803,8 +803,8 @@ namespace DraveTor.BusinessObjects
 
             #region First and second trip point updates
 
-            var hasChecksum     = false;
-            var allTripPoints   = TripDecode.GetTripPoints(Trip.GeoData, Trip.StartDate, ref hasChecksum);
+            var cancel     = false;
+            var allTripPoints   = TripDecode.GetTripPoints(Trip.GeoData, Trip.StartDate, ref cancel);
 
             // A point exactly at SplitPoint falls into both halves, so both trips share that
             // boundary point.
@@ -910,12 +910,12 @@ namespace DraveTor.BusinessObjects
                 // Moves a date below Constants.MIN_DATE forward by 7168 days (1024 weeks x 7), the
                 // span a GPS week counter loses when it wraps; a date still below the minimum
                 // after one shift is left as it is.
-                Trip.StartDate = Trip.StartDate.AddDays(7168);
+                Trip.StartDate = Trip.StartDate.AddDays(Constants.GPS_ROLL_OVER_WEEKS_IN_DAYS);
             }
 
             if (Trip.EndDate < Constants.MIN_DATE)
             {
-                Trip.EndDate = Trip.EndDate.AddDays(7168);
+                Trip.EndDate = Trip.EndDate.AddDays(Constants.GPS_ROLL_OVER_WEEKS_IN_DAYS);
             }
 
             return Trip;

@@ -81,8 +81,8 @@ namespace DraveTor.Device
                 // false each time.
                 if (!_isOldGenerationDevice.HasValue)
                 {
-                    var usbHelper = UsbHelper.GetRegisteredComPorts();
-                    var deviceInfo = usbHelper.FirstOrDefault(item => item.Name.Equals(PortName, StringComparison.OrdinalIgnoreCase));
+                    var registeredPorts = UsbHelper.GetRegisteredComPorts();
+                    var deviceInfo = registeredPorts.FirstOrDefault(item => item.Name.Equals(PortName, StringComparison.OrdinalIgnoreCase));
                     if (deviceInfo != null && !string.IsNullOrEmpty(deviceInfo.Vpid))
                     {
                         _isOldGenerationDevice = IsOldGenerationVendorString(deviceInfo.Vpid);
@@ -259,16 +259,16 @@ namespace DraveTor.Device
                         _serialPort.Open(portName, 115200);
 
                         _logger.Debug("Calling skytraq_determine_speed on serialPort.PortName: '{0}'", _serialPort?.PortName);
-                        int dr = ((Int32)datalogger.skytraq_determine_speed(_serialPort));
-                        _logger.Debug("Speed result on serialPort.PortName '{0}' : {1}", _serialPort?.PortName, dr.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        int speed = datalogger.skytraq_determine_speed(_serialPort);
+                        _logger.Debug("Speed result on serialPort.PortName '{0}' : {1}", _serialPort?.PortName, speed.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         // A positive result is both the detection flag and the speed remembered
                         // for ResetComPort. Zero or a negative result means no unit answered, and
                         // the port is released.
-                        if (dr > 0)
+                        if (speed > 0)
                         {
                             found = true;
                             _foundPort = portName;
-                            _foundSpeed = (uint)dr;
+                            _foundSpeed = (uint)speed;
                             break;
                         }
                         else

@@ -143,20 +143,20 @@ namespace DraveTor.Device
 
 				// Only the neighbours not flagged IsSpurious are used by every test that
 				// follows.
-				GeoPoint[] localWindowValidationOutsliers = localWindowGeoPoints.Where(item => !item.IsSpurious).ToArray();
-				var localWindowPointsOutliersCount = localWindowValidationOutsliers.Count();
+				GeoPoint[] localWindowValidPoints = localWindowGeoPoints.Where(item => !item.IsSpurious).ToArray();
+				var localWindowValidPointsCount = localWindowValidPoints.Count();
 
 				// Fewer than half of the 10 neighbours unflagged marks the point. Because of this,
 				// the later averages always divide by at least 5, never by zero.
-				if (((double)localWindowPointsOutliersCount / (double)(localWindowTime * 2)) < minTripPointPercentPointsMatching)
+				if (((double)localWindowValidPointsCount / (double)(localWindowTime * 2)) < minTripPointPercentPointsMatching)
 				{
 					currentGeoPoint.IsSpurious = true;
 					continue;
 				}
 
 				#region Determine Weighted Centroid, then check maximum distance from centroid, remove if too close
-				GeoPoint localWindowCentroid = Geometry.GetCentralGeoCoordinate(localWindowValidationOutsliers);
-				double localWindowMaxRadius = Geometry.GetMaximumDistanceFromOrigin(localWindowValidationOutsliers, localWindowCentroid);
+				GeoPoint localWindowCentroid = Geometry.GetCentralGeoCoordinate(localWindowValidPoints);
+				double localWindowMaxRadius = Geometry.GetMaximumDistanceFromOrigin(localWindowValidPoints, localWindowCentroid);
 				if (localWindowMaxRadius < maxTripPointDistanceToCentroid)
 				{
 					currentGeoPoint.IsSpurious = true;
@@ -169,9 +169,9 @@ namespace DraveTor.Device
 
 				//Determine Straight Line distance travelled
 				//previousGeoPoint distance to nextGeoPoint distance
-				double localWindowPointsDistance = Math.Round(Geometry.CalculateDistance(localWindowValidationOutsliers), 3);
-				GeoPoint localWindowFirstGeoPoint = localWindowValidationOutsliers.First();
-				GeoPoint localWindowLastGeoPoint = localWindowValidationOutsliers.Last();
+				double localWindowPointsDistance = Math.Round(Geometry.CalculateDistance(localWindowValidPoints), 3);
+				GeoPoint localWindowFirstGeoPoint = localWindowValidPoints.First();
+				GeoPoint localWindowLastGeoPoint = localWindowValidPoints.Last();
 
 				double localWindowStraightLineDistanceTravelled = Math.Round(Geometry.CalculateDistance(localWindowFirstGeoPoint, localWindowLastGeoPoint), 3);
 
@@ -186,7 +186,7 @@ namespace DraveTor.Device
 					localWindowSpeed = Math.Round(localWindowPointsDistance / localWindowStraightLineTimeElapsed, 3);
 				}
 
-				if (localWindowPointsDistance < maxTripPointDistance || localWindowSpeed < minTripPointRadius || localWindowStraightLineDistanceTravelled < Math.Round(minTripPointRadius * localWindowPointsOutliersCount, 3) || localWindowPointsDistance < localWindowStraightLineDistanceTravelled)
+				if (localWindowPointsDistance < maxTripPointDistance || localWindowSpeed < minTripPointRadius || localWindowStraightLineDistanceTravelled < Math.Round(minTripPointRadius * localWindowValidPointsCount, 3) || localWindowPointsDistance < localWindowStraightLineDistanceTravelled)
 				{
 					currentGeoPoint.IsSpurious = true;
 					continue;
@@ -197,7 +197,7 @@ namespace DraveTor.Device
 				#region Determine Speed Difference from current speed/expected speed
 
 				//Determine Speed difference between the local window points and Current Point. If difference is too great, remove point
-				double localWindowAverageSpeed = localWindowValidationOutsliers.Sum(item => item.Speed) / localWindowPointsOutliersCount;
+				double localWindowAverageSpeed = localWindowValidPoints.Sum(item => item.Speed) / localWindowValidPointsCount;
 				if ((currentGeoPoint.Speed - localWindowAverageSpeed) > maxTripPointSpeed)
 				{
 					currentGeoPoint.IsSpurious = true;
@@ -209,7 +209,7 @@ namespace DraveTor.Device
 				#region Determine elevation difference between the local window points and Current Point, If difference is too great, remove point
 
 				//Determine elevation difference between the local window points and Current Point, If difference is too great, remove point
-				double localWindowAverageElevation = localWindowValidationOutsliers.Sum(item => item.Altitude) / localWindowPointsOutliersCount;
+				double localWindowAverageElevation = localWindowValidPoints.Sum(item => item.Altitude) / localWindowValidPointsCount;
 				if (Math.Abs(localWindowAverageElevation - currentGeoPoint.Altitude) > maxTripPointElevationDifference)
 				{
 					currentGeoPoint.IsSpurious = true;
@@ -220,7 +220,7 @@ namespace DraveTor.Device
 				#region Determine Equivalent Speeds (distance travelled/time difference)
 				// The neighbours keep their array order, so this picks the earliest unflagged
 				// neighbour that comes before the current point in time, not the nearest one.
-				GeoPoint tempLastGeoPoint = localWindowValidationOutsliers.Where(item => item.Time < currentGeoPoint.Time).FirstOrDefault();
+				GeoPoint tempLastGeoPoint = localWindowValidPoints.Where(item => item.Time < currentGeoPoint.Time).FirstOrDefault();
 
 				if (tempLastGeoPoint != null)
 				{
@@ -708,7 +708,7 @@ namespace DraveTor.Device
 			//Previous point timestamp
 			DateTime ut_serverTimestamp = new DateTime(1980, 1, 6, 0, 0, 0);
 
-			double lattitude = 0;
+			double latitude = 0;
 			double longitude = 0;
 			double elevation = 0;
 
@@ -739,7 +739,7 @@ namespace DraveTor.Device
 					TripDecode.DecodeLongEntry(dBin, ref wno, ref tow, ref ecef_x, ref ecef_y, ref ecef_z, ref speed);
 					serverTimeStamp = Geometry.GpsTime2DateTime(wno, tow);
 
-					Geometry.Ecef2Geo(ecef_x, ecef_y, ecef_z, ref longitude, ref lattitude, ref elevation);
+					Geometry.Ecef2Geo(ecef_x, ecef_y, ecef_z, ref longitude, ref latitude, ref elevation);
 
 					//Time gap larger than the interval ends the trip
 					double timeDiff = (serverTimeStamp - ut_serverTimestamp).TotalSeconds;
@@ -758,7 +758,7 @@ namespace DraveTor.Device
 					GeoPoint point = new GeoPoint(fixType)
 					{
 						Time = serverTimeStamp,
-						Latitude = lattitude,
+						Latitude = latitude,
 						Longitude = longitude,
 						Altitude = elevation,
 						Speed = speed,
@@ -781,12 +781,12 @@ namespace DraveTor.Device
 					TripDecode.DecodeShortEntry(dBin, ref towa, ref ecef_x, ref ecef_y, ref ecef_z, ref speed);
 
 					serverTimeStamp = serverTimeStamp.AddSeconds(towa);
-					Geometry.Ecef2Geo(ecef_x, ecef_y, ecef_z, ref longitude, ref lattitude, ref elevation);
+					Geometry.Ecef2Geo(ecef_x, ecef_y, ecef_z, ref longitude, ref latitude, ref elevation);
 
 					GeoPoint point = new GeoPoint(fixType)
 					{
 						Time = serverTimeStamp,
-						Latitude = lattitude,
+						Latitude = latitude,
 						Longitude = longitude,
 						Altitude = elevation,
 						Speed = speed,

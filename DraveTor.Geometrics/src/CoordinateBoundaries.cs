@@ -88,15 +88,15 @@ namespace DraveTor.Geometrics
 		{
 			// Distance is taken as miles at a fixed 69 miles per degree of latitude, so 138 gives
 			// a half-height of 2 degrees.
-			double bleh = Distance/69D;
+			double latitudeDelta = Distance/69D;
 			// Degrees of longitude span shrink with cos(latitude), so the half-width widens toward
 			// the poles; at 60 degrees a 69 mile radius gives 2 degrees. At exactly +/-90 the
 			// cosine is zero and the division yields infinity.
-			double yea = Distance/69D/Math.Abs(Math.Cos(Geometry.DegToRad(this.Latitude)));
-			MinLatitude = Latitude - bleh;
-			MaxLatitude = Latitude + bleh;
-			MinLongitude = Longitude - yea;
-			MaxLongitude = Longitude + yea;
+			double longitudeDelta = Distance/69D/Math.Abs(Math.Cos(Geometry.DegToRad(this.Latitude)));
+			MinLatitude = Latitude - latitudeDelta;
+			MaxLatitude = Latitude + latitudeDelta;
+			MinLongitude = Longitude - longitudeDelta;
+			MaxLongitude = Longitude + longitudeDelta;
             
 			// Limits past a pole or the date line wrap to the opposite end, e.g. a MaxLongitude of
 			// 182 becomes -178, leaving Min greater than Max.

@@ -67,7 +67,7 @@ namespace DraveTor.Geometrics {
       get {
         // Cached for an hour, so right after a daylight saving change the value can lag by up to
         // an hour.
-        if (!_timeZoneOffset.HasValue || _lastTimeZoneOffsetUpdated.ElapsedMilliseconds > 60 * 60 * 1000) {
+        if (!_timeZoneOffset.HasValue || _lastTimeZoneOffsetUpdated.ElapsedMilliseconds > Constants.ONE_HOUR_IN_MILLISECONDS) {
 
           var now = SystemClock.Instance.GetCurrentInstant();
           var localTzNow = now.InZone(NodaTimeZone);

@@ -117,7 +117,7 @@ namespace DraveTor.Geometrics {
     public Offset? CurrentTimeZoneOffset {
       get {
         if (NodaTimeZone != null) {
-          if (!_timeZoneOffset.HasValue || _lastTimeZoneOffsetUpdated.ElapsedMilliseconds > 60 * 60 * 1000) {
+          if (!_timeZoneOffset.HasValue || _lastTimeZoneOffsetUpdated.ElapsedMilliseconds > Constants.ONE_HOUR_IN_MILLISECONDS) {
 
             var now = SystemClock.Instance.GetCurrentInstant();
             var localTzNow = now.InZone(NodaTimeZone);

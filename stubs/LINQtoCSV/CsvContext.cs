@@ -1,5 +1,5 @@
 // Stand-in for LINQtoCSV's CsvContext: only Read and Write as DraveTor calls them, own code written
-// from its callers (GeoName.ProcessFile2 reads, the expense and trip exports write).
+// from its callers (GeoName.DownloadBlock reads, the expense and trip exports write).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // Stand-in for LINQtoCSV's file description and column attribute: only the members DraveTor uses,
-// own code written from its callers (GeoName.ProcessFile2, the expense and trip CSV exports).
+// own code written from its callers (GeoName.DownloadBlock, the expense and trip CSV exports).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace DraveTor.Device
 {
-    public static class Extentions
+    public static class Extensions
     {
         /// <summary>
         /// Provide a safe way to raise an event handler.
