@@ -46,7 +46,7 @@ namespace DraveTor.Updater
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "UpdateForm";
             this.Text = "Little LogBook Update";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.UpdateForm_Load);
             this.ResumeLayout(false);
         }
     }

@@ -24,7 +24,7 @@ namespace DraveTor.Updater
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void UpdateForm_Load(object sender, EventArgs e)
         {
             _startUpPath = Application.StartupPath;
             if(!_startUpPath.EndsWith("\\")) { _startUpPath += "\\"; }

@@ -103,7 +103,7 @@ namespace DraveTor.Utilities
         /// https://www.creativepro.com/save-c-objects-as-json-files-in-the-json-net-library/
         /// </summary>
         // ---------------------------------------------------------------------------
-        public static void SerialiseJson(object SourceObect, string Filename)
+        public static void SerialiseJson(object SourceObject, string Filename)
         {
 
             // If the file already exists then remove it, we are going to replace with the object
@@ -122,7 +122,7 @@ namespace DraveTor.Utilities
             using (TextWriter tw = File.CreateText(Filename))
             {
                 var Ser = new JsonSerializer();
-                Ser.Serialize(tw, SourceObect);
+                Ser.Serialize(tw, SourceObject);
             }
 
         }
@@ -143,12 +143,12 @@ namespace DraveTor.Utilities
             if (File.Exists(FilePath))
             {
 
-                using (StreamReader File = new StreamReader(FilePath))
+                using (StreamReader reader = new StreamReader(FilePath))
                 {
 
                     // https://www.creativepro.com/save-c-objects-as-json-files-in-the-json-net-library/
 
-                    using (JsonReader JReader = new JsonTextReader(File))
+                    using (JsonReader JReader = new JsonTextReader(reader))
                     {
                         var DeSer = new JsonSerializer();
 
@@ -181,12 +181,12 @@ namespace DraveTor.Utilities
 
             T ReturnObject = default(T);
 
-            using (StringReader File = new StringReader(JsonString))
+            using (StringReader reader = new StringReader(JsonString))
             {
 
                 // https://www.creativepro.com/save-c-objects-as-json-files-in-the-json-net-library/
 
-                using (JsonReader JReader = new JsonTextReader(File))
+                using (JsonReader JReader = new JsonTextReader(reader))
                 {
                     var DeSer = new JsonSerializer();
 
@@ -305,7 +305,7 @@ namespace DraveTor.Utilities
             return (Kilometers * KM2MI);
         }
 
-        public static double UnitConvertion(double Kilometers, string MeasurementUnit)
+        public static double UnitConversion(double Kilometers, string MeasurementUnit)
         {
 
             // The unit names are matched case-sensitively. Any unknown unit falls back to
@@ -603,8 +603,6 @@ namespace DraveTor.Utilities
         public static bool IsValidEmail(string strIn)
         {
 
-            bool invalid = false;
-
             if (string.IsNullOrEmpty(strIn))
             {
                 return false;
@@ -613,11 +611,6 @@ namespace DraveTor.Utilities
             // Use IdnMapping class to convert Unicode domain names.
             strIn =
               Regex.Replace(strIn, @"(@)(.+)$", DomainMapper, RegexOptions.None);
-
-            if (invalid)
-            {
-                return false;
-            }
 
             // Return true if strIn is in valid e-mail format.
             return Regex.IsMatch(strIn, EMAIL_REGEX,

@@ -427,7 +427,7 @@ namespace DraveTor.Windows.Forms
             {
                 // The tile's row handle is turned into a data-source index before it indexes the
                 // list. Without that step a sorted or filtered view would bind the wrong item.
-                var row = (tileView1 as TileView).GetDataSourceRowIndex((e as TileViewItemCustomizeEventArgs).RowHandle);
+                var row = tileView1.GetDataSourceRowIndex(e.RowHandle);
                 // ToArray copies the whole list on every tile, so each tile costs time in
                 // proportion to the number of rows.
                 var args = new CellDataBindingEventArgs(_dataSource.ToArray()[row], column);
@@ -679,7 +679,7 @@ namespace DraveTor.Windows.Forms
                 .FirstOrDefault();
         }
 
-        public void SetColumnVisibile(string ColumnKey, bool Visible)
+        public void SetColumnVisible(string ColumnKey, bool Visible)
         {
             // Each setter first updates the SmartColumn and then its grid column, if one exists.
             // An unknown key throws before the grid is touched.
@@ -1086,7 +1086,7 @@ namespace DraveTor.Windows.Forms
         // --------------------------------------------------------------------------------
         public void AddRange(IEnumerable<object> DataItems)
         {
-            ((IEnumerable<object>)DataItems)
+            DataItems
                 .ToList()
                 .ForEach((item) =>
                 {
@@ -1110,7 +1110,7 @@ namespace DraveTor.Windows.Forms
             {
                 // A null data source is replaced by an empty list, so AddRow works before
                 // DataSource has ever been set.
-                _dataSource = (IEnumerable<object>)new List<object>();                
+                _dataSource = new List<object>();                
             }
 
             // Untyped collections in .NET suck!
@@ -1294,7 +1294,7 @@ namespace DraveTor.Windows.Forms
                         // runs so the column's IsNumeric is recorded.
                         if (smartColumn.ColumnType == ColumnType.Image)
                         {
-                            (gridView1 as GridView).SetRowCellValue(RowId, column, result as Image);
+                            gridView1.SetRowCellValue(RowId, column, result as Image);
                         }
                         else
                         {
@@ -1334,7 +1334,7 @@ namespace DraveTor.Windows.Forms
             {
                 // The row is read through _selectedView, not through the sender, so styling
                 // follows whichever view is current.
-                object dataItem = ((ColumnView)_selectedView).GetRow(e.RowHandle);
+                object dataItem = _selectedView.GetRow(e.RowHandle);
 
                 OnRowBinding(new RowBindingEventArgs(dataItem, e.Appearance, e.HighPriority));
 
@@ -1724,7 +1724,7 @@ namespace DraveTor.Windows.Forms
         {
             if (Created && AllowMultiSelect)
             {
-                if (_selectedView.FocusedRowHandle != -2147483648 && _selectedView.OptionsSelection.MultiSelect)
+                if (_selectedView.FocusedRowHandle != INVALID_ROW_HANDLE && _selectedView.OptionsSelection.MultiSelect)
                 {
                     _selectedView.OptionsSelection.MultiSelect = _allowMultiSelect;
                 }
@@ -1926,7 +1926,7 @@ namespace DraveTor.Windows.Forms
                                     var cells = parser.ReadFields().ToList();
 
                                 // Try search for existing data item based upon the column that has the
-                                // IsDataRowIdentifier flag set to true, if there is no flagged column,
+                                // IsRowIdentifier flag set to true, if there is no flagged column,
                                 // we simply create a new data row object.
                                 var idColumn = GetDataRowIdentifierColumn();
 

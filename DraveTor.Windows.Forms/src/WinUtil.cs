@@ -50,14 +50,14 @@ namespace DraveTor.Windows.Forms
                 featureControlKey = Registry.CurrentUser.CreateSubKey(FEATURE_BROWSER_EMULATION_REG_KEY,
                     RegistryKeyPermissionCheck.ReadWriteSubTree);
 
-            int ie_version = WinUtil.GetInternetExplorerBrowserVersion();
+            int emulationMode = WinUtil.GetInternetExplorerBrowserVersion();
 
             // The value name must be the bare executable file name of the process hosting the
             // browser control, and the data is the mode code worked out by
             // GetInternetExplorerBrowserVersion.
             featureControlKey.SetValue(
                 RuntimeExecutableName,
-                ie_version,
+                emulationMode,
                 RegistryValueKind.DWord);
 
             featureControlKey.Dispose();
@@ -321,16 +321,16 @@ namespace DraveTor.Windows.Forms
             if (System.IO.File.Exists(TargetArchiveFilePath))
                 System.IO.File.Delete(TargetArchiveFilePath);
 
-            string sourceFolder = GetRandomFolder();
+            string temporaryCopyFolder = GetRandomFolder();
 
-            CopyFolder(SourceFolder, sourceFolder);
+            CopyFolder(SourceFolder, temporaryCopyFolder);
 
             string temporaryZipFilename = GetRandomFileName();
 
             FastZip zip = new FastZip();
             // Without CreateEmptyDirectories, empty subfolders would be left out of the archive.
             zip.CreateEmptyDirectories = true;
-            zip.CreateZip(temporaryZipFilename, sourceFolder, true, null);
+            zip.CreateZip(temporaryZipFilename, temporaryCopyFolder, true, null);
 
             // TargetArchiveFilePath must contain a directory separator. Otherwise LastIndexOf
             // returns -1 and Substring throws.
@@ -343,7 +343,7 @@ namespace DraveTor.Windows.Forms
 
             // The temporary copy is removed only after the move has succeeded. If an earlier step
             // throws, the copy stays in the TEMP folder.
-            System.IO.Directory.Delete(sourceFolder, true);
+            System.IO.Directory.Delete(temporaryCopyFolder, true);
         }
         /// <summary>
         /// Recursively adds a directory entry, then its files, then each subdirectory in turn.
@@ -463,20 +463,14 @@ namespace DraveTor.Windows.Forms
                 throw new InstallException("Parameter 'InstallationFolder' is invalid.  It's value is " + invalidInstallationFolder);
             }
 
-            string application_version_keyname = WinUtil.APPLICATION_VERSION_KEYNAME;
-            string application_install_folder_keyname = WinUtil.APPLICATION_INSTALL_FOLDER_KEYNAME;
-            string application_displayname_keyname = WinUtil.APPLICATION_DISPLAY_NAME_KEYNAME;
-            string application_publisher_keyname = WinUtil.APPLICATION_PUBLISHER_KEYNAME;
-            string application_uninstallstring_keyname = WinUtil.APPLICATION_UNINSTALL_STRING_KEYNAME;
-
             using (RegistryKey softwareRegistryKey = Registry.LocalMachine.CreateSubKey(@"Software\" + ManufacturerName))
             using (RegistryKey applicationRegistryKey = softwareRegistryKey.CreateSubKey(ApplicationName))
             {
-                applicationRegistryKey.SetValue(application_version_keyname, ApplicationVersion);
-                applicationRegistryKey.SetValue(application_install_folder_keyname, InstallationFolder);
-                applicationRegistryKey.SetValue(application_displayname_keyname, ApplicationName);
-                applicationRegistryKey.SetValue(application_publisher_keyname, ManufacturerName);
-                applicationRegistryKey.SetValue(application_uninstallstring_keyname, @"msiexec.exe /x " +  ProductCode);
+                applicationRegistryKey.SetValue(WinUtil.APPLICATION_VERSION_KEYNAME, ApplicationVersion);
+                applicationRegistryKey.SetValue(WinUtil.APPLICATION_INSTALL_FOLDER_KEYNAME, InstallationFolder);
+                applicationRegistryKey.SetValue(WinUtil.APPLICATION_DISPLAY_NAME_KEYNAME, ApplicationName);
+                applicationRegistryKey.SetValue(WinUtil.APPLICATION_PUBLISHER_KEYNAME, ManufacturerName);
+                applicationRegistryKey.SetValue(WinUtil.APPLICATION_UNINSTALL_STRING_KEYNAME, @"msiexec.exe /x " +  ProductCode);
                 applicationRegistryKey.Close();
                 softwareRegistryKey.Close();
             }
@@ -575,15 +569,13 @@ namespace DraveTor.Windows.Forms
         public static EnumWindowsVersion GetWindowsVersion(OperatingSystem OperatingSystem)
         {
             var windowsVersion = EnumWindowsVersion.Unknown;
-            const PlatformID Win32S = PlatformID.Win32Windows;
-            const PlatformID Win32NT = PlatformID.Win32NT;
 
             var version = OperatingSystem.Version;
 
             switch (OperatingSystem.Platform)
             {
                 // On the 9x platform the edition is told apart by the minor version only.
-                case Win32S:
+                case PlatformID.Win32Windows:
                     {
                         switch (version.Minor)
                         {
@@ -606,7 +598,7 @@ namespace DraveTor.Windows.Forms
                     }
                 // On the NT platform the major version is checked first, then the minor version
                 // for 5.x and 6.x. Any combination not listed here stays Unknown.
-                case Win32NT:
+                case PlatformID.Win32NT:
                     {
                         switch (version.Major)
                         {
@@ -784,7 +776,7 @@ namespace DraveTor.Windows.Forms
                 // argument early.
                 string quotedUrl = (Url ?? "").Replace("\"", "%22");
 
-                processStartInfo = new ProcessStartInfo(path, String.Join(" ", new[] { $"--app=\"{quotedUrl}\"" }));
+                processStartInfo = new ProcessStartInfo(path, $"--app=\"{quotedUrl}\"");
             }
             else if (Environment.OSVersion.Platform == PlatformID.Unix)
                 processStartInfo = new ProcessStartInfo("xdg-open", $"\"{(Url ?? "").Replace("\"", "%22")}\"");

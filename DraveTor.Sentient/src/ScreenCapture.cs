@@ -9,7 +9,7 @@ namespace DraveTor.Sentient
     /// Captures a form or a screen into encoded bytes, optionally in grayscale and with the mouse
     /// cursor drawn in.
     /// </summary>
-    class ImageUtilTest
+    class ScreenCapture
     {
         public static byte[] CaptureWindow(Form Form, bool MustCompress, bool Grayscale)
         {
@@ -47,8 +47,8 @@ namespace DraveTor.Sentient
                     {
                         // MouseX and MouseY are already moved back by the hotspot, so the cursor
                         // image lines up with the pointer.
-                        Rectangle Bounds1 = new Rectangle(MouseX, MouseY, MouseImage.Width, MouseImage.Height);
-                        GraphicsBitmap.DrawImage(MouseImage, Bounds1);
+                        Rectangle cursorBounds = new Rectangle(MouseX, MouseY, MouseImage.Width, MouseImage.Height);
+                        GraphicsBitmap.DrawImage(MouseImage, cursorBounds);
                         GraphicsBitmap.Flush();
                     }
                 }
