@@ -209,12 +209,12 @@ namespace DraveTor.UI.Classes
 
             // Type 0 is shown bold orange, type 1 blue and any higher id green; a negative id
             // keeps the default colour.
-            if (Trip.TripTypeId == 0)
+            if (Trip.TripTypeId == TripType.IdNew)
             {
                 e.RowAppearance.Font = new Font(e.RowAppearance.Font, FontStyle.Bold);
                 e.RowAppearance.ForeColor = Color.Orange;
             }
-            else if (Trip.TripTypeId == 1)
+            else if (Trip.TripTypeId == TripType.IdBusiness)
                 e.RowAppearance.ForeColor = Color.Blue;
             else if (Trip.TripTypeId > 1)
                 e.RowAppearance.ForeColor = Color.Green;
@@ -282,7 +282,7 @@ namespace DraveTor.UI.Classes
                 if (Trip.IsAutoMarked == true)
                     AutomarkerCount++;
                 
-                if (Trip.TripTypeId == 0)
+                if (Trip.TripTypeId == TripType.IdNew)
                     NewTripCount++;
 
                 TotalDistanceKm += Trip.Distance;
@@ -484,8 +484,8 @@ namespace DraveTor.UI.Classes
                 {
                     // Only trips of type 0 are recoded, and a trip's end and start are matched on
                     // their own, so either end may change without the other.
-                    var AffectedStarts = Trips.Where(c => c.StartTagId == OriginalId && c.TripTypeId == 0 && c.StartTagState == EnumStartTagState.TagSet && c.HasTripData == true);
-                    var AffectedEnds = Trips.Where(c => c.EndTagId == OriginalId && c.TripTypeId == 0 && c.EndTagState == EnumEndTagState.TagSet && c.HasTripData == true);
+                    var AffectedStarts = Trips.Where(c => c.StartTagId == OriginalId && c.TripTypeId == TripType.IdNew && c.StartTagState == EnumStartTagState.TagSet && c.HasTripData == true);
+                    var AffectedEnds = Trips.Where(c => c.EndTagId == OriginalId && c.TripTypeId == TripType.IdNew && c.EndTagState == EnumEndTagState.TagSet && c.HasTripData == true);
                     // AffectedStarts and AffectedEnds are lazy queries, so they are run only when
                     // looped over; AffectedEnds is evaluated after the start loop has changed
                     // StartTagId values, which does not affect its filter.
@@ -537,7 +537,7 @@ namespace DraveTor.UI.Classes
         {
             // The blank image is the default, so a null trip, or a trip that is neither manual nor
             // auto-marked and has no POIs, always gets an image and never a null.
-            Image returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.blank_18x18;
+            Image returnValue = DraveTor.UI.Resources.Properties.Resources.blank_18x18;
 
             if (Trip != null)
             {
@@ -546,29 +546,29 @@ namespace DraveTor.UI.Classes
                     // For manual trips, any id at or above IdPersonal other than IdBusiness gets
                     // the private icon; a lower id shows blank.
                     if (Trip.TripTypeId == DraveTor.BusinessObjects.TripType.IdBusiness)
-                        returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.manual_trip_business;
+                        returnValue = DraveTor.UI.Resources.Properties.Resources.manual_trip_business;
                     else if (Trip.TripTypeId >= DraveTor.BusinessObjects.TripType.IdPersonal)
-                        returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.manual_trip_private;
+                        returnValue = DraveTor.UI.Resources.Properties.Resources.manual_trip_private;
                     else
-                        returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.blank_18x18;
+                        returnValue = DraveTor.UI.Resources.Properties.Resources.blank_18x18;
                 }
                 else if (Trip.IsAutoMarked == true)
                 {
                     if (Trip.PoiCount > 0)
                     {
                         if (Trip.TripTypeId == DraveTor.BusinessObjects.TripType.IdBusiness)
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.marker_business_automark;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.marker_business_automark;
                         else if (Trip.TripTypeId == DraveTor.BusinessObjects.TripType.IdNew)
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.marker_unknown;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.marker_unknown;
                         else
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.marker_private_automark;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.marker_private_automark;
                     }
                     else
                     {
                         if (Trip.TripTypeId == DraveTor.BusinessObjects.TripType.IdBusiness)
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.automark_business;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.automark_business;
                         else
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.automark_private;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.automark_private;
                     }
                 }
                 else
@@ -576,11 +576,11 @@ namespace DraveTor.UI.Classes
                     if (Trip.PoiCount > 0)
                     {
                         if (Trip.TripTypeId == DraveTor.BusinessObjects.TripType.IdBusiness)
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.marker_business;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.marker_business;
                         else if (Trip.TripTypeId == DraveTor.BusinessObjects.TripType.IdNew)
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.marker_unknown;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.marker_unknown;
                         else
-                            returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.marker_private;
+                            returnValue = DraveTor.UI.Resources.Properties.Resources.marker_private;
                     }
                 }
             }
@@ -594,14 +594,14 @@ namespace DraveTor.UI.Classes
         /// </summary>
         public static Image GetIcon(long TripTypeId)
         {
-            Image returnValue = (Image)DraveTor.UI.Resources.Properties.Resources.blank_18x18;
+            Image returnValue = DraveTor.UI.Resources.Properties.Resources.blank_18x18;
 
             if (_images == null)
             {
                 _images = new List<Image>();
-                _images.Add((Image)DraveTor.UI.Resources.Properties.Resources._business);
-                _images.Add((Image)DraveTor.UI.Resources.Properties.Resources._home);
-                _images.Add((Image)DraveTor.UI.Resources.Properties.Resources._unknown);
+                _images.Add(DraveTor.UI.Resources.Properties.Resources._business);
+                _images.Add(DraveTor.UI.Resources.Properties.Resources._home);
+                _images.Add(DraveTor.UI.Resources.Properties.Resources._unknown);
             }
 
             if (TripTypeId == DraveTor.BusinessObjects.TripType.IdNew)

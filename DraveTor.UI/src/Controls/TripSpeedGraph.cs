@@ -396,12 +396,12 @@ namespace DraveTor.UI.Controls
                 {
                     foreach (GraphData interest in _pointsOfInterest)
                     {
-                        ControlCoordinates therestMarkerPoint = _xyDiagram.DiagramToPoint(interest.Distance, interest.Speed);
+                        ControlCoordinates interestMarkerPoint = _xyDiagram.DiagramToPoint(interest.Distance, interest.Speed);
                         // Moves the top-left corner by the radius so the 14-pixel circle is
                         // centred on the start point.
-                        PointF therestMarkerPoint2 = new PointF(therestMarkerPoint.Point.X - radius, therestMarkerPoint.Point.Y - radius);
+                        PointF interestMarkerTopLeft = new PointF(interestMarkerPoint.Point.X - radius, interestMarkerPoint.Point.Y - radius);
                        
-                        e.Graphics.FillEllipse(Brushes.Blue, therestMarkerPoint2.X, therestMarkerPoint2.Y, doubleRadius, doubleRadius);
+                        e.Graphics.FillEllipse(Brushes.Blue, interestMarkerTopLeft.X, interestMarkerTopLeft.Y, doubleRadius, doubleRadius);
                     }
                 }
 

@@ -329,7 +329,7 @@ namespace DraveTor.UI.Forms
 					entryInsert.EndLon = trip.EndLongitude ?? 0;
 					entryInsert.EndLat = trip.EndLatitude ?? 0;
 					entryInsert.Registration = Program.Device.RegistrationNumber;
-					entryInsert.TripType = trip.TripTypeId == 0 ? "Unknown" : (trip.TripTypeId == 1 ? "Business" : "Private");
+					entryInsert.TripType = trip.TripTypeId == TripType.IdNew ? "Unknown" : (trip.TripTypeId == TripType.IdBusiness ? "Business" : "Private");
 					entryInsert.TripTypeId = trip.TripTypeId;
 					entryInsert.StartDateDomestic = _reportFilter.TripDateTimeZoneDisplay.GetLocalDateTime(trip.StartDate);
 					entryInsert.EndDateDomestic = _reportFilter.TripDateTimeZoneDisplay.GetLocalDateTime(trip.EndDate);
@@ -357,8 +357,8 @@ namespace DraveTor.UI.Forms
 					// always has a Reason, so an empty Reason can only come from a row that left
 					// it unset.
 					entryInsert.Reason = string.IsNullOrEmpty(details.Last().Reason) ? "Private" : trip.TypeTextReport;
-					entryInsert.Business = trip.TripTypeId == 1 ? Geometry.KilometersToDistance(trip.Distance) : 0;
-					entryInsert.Private = trip.TripTypeId != 1 ? Geometry.KilometersToDistance(trip.Distance) : 0;
+					entryInsert.Business = trip.TripTypeId == TripType.IdBusiness ? Geometry.KilometersToDistance(trip.Distance) : 0;
+					entryInsert.Private = trip.TripTypeId != TripType.IdBusiness ? Geometry.KilometersToDistance(trip.Distance) : 0;
 					entryInsert.DistanceCost = trip.Cost;
 
 					// EndOdometer is worked out from max before it grows at the end of the loop
@@ -537,7 +537,7 @@ namespace DraveTor.UI.Forms
 					// rows are enumerated: once by the report and again by each export.
 					others = Details.Where(item => item.TripTypeId == _reportFilter.OtherTripType.TripTypeId);
 
-					if (_reportFilter.OtherTripType == null || _reportFilter.OtherTripType.TripTypeId == 0)
+					if (_reportFilter.OtherTripType == null || _reportFilter.OtherTripType.TripTypeId == TripType.IdNew)
 						filename.Append("_All");
 					else
 						filename.Append("_" + WinUtil.SanitiseFilename(_reportFilter.OtherTripType.Description));
@@ -609,73 +609,73 @@ namespace DraveTor.UI.Forms
 			if (path == null && altPath == null)
 				throw new Exception("Please set the default report folders first.");
 
-			string existFilename = null;
-			string existFilename1 = null;
+			string reportFile = null;
+			string altReportFile = null;
 
 			if (path != null)
 			{
-				existFilename = path + filename;
+				reportFile = path + filename;
 
 				// Any existing file of the same name is deleted first, so each run replaces the
 				// previous report.
-				if (File.Exists(existFilename))
-					File.Delete(existFilename);
+				if (File.Exists(reportFile))
+					File.Delete(reportFile);
 			}
 
 			if (altPath != null)
 			{
-				existFilename1 = altPath + filename;
+				altReportFile = altPath + filename;
 
-				if (File.Exists(existFilename1))
-					File.Delete(existFilename1);
+				if (File.Exists(altReportFile))
+					File.Delete(altReportFile);
 			}
 
-			string reportTiltle = "Report_Filtered_" + Program.Device.RegistrationNumber + "_" + _reportFilter.StartDate.ToString("yyyyMMdd") + "_" + _reportFilter.EndDate.ToString("yyyyMMdd");
-			reportTiltle = WinUtil.SanitiseFilename(reportTiltle);
+			string reportTitle = "Report_Filtered_" + Program.Device.RegistrationNumber + "_" + _reportFilter.StartDate.ToString("yyyyMMdd") + "_" + _reportFilter.EndDate.ToString("yyyyMMdd");
+			reportTitle = WinUtil.SanitiseFilename(reportTitle);
 
 			// Each format is written to every folder that could be set up, but only one copy is
 			// opened afterwards.
 			if (_reportFilter.ExportType == EnumReportExportTypes.Xls)
 			{
-				if (existFilename != null)
-					report.ExportToXls(existFilename);
+				if (reportFile != null)
+					report.ExportToXls(reportFile);
 
-				if (existFilename1 != null)
-					report.ExportToXls(existFilename1);
+				if (altReportFile != null)
+					report.ExportToXls(altReportFile);
 			}
 			else if (_reportFilter.ExportType == EnumReportExportTypes.Pdf)
 			{
-				if (existFilename != null)
-					report.ExportToPdf(existFilename);
+				if (reportFile != null)
+					report.ExportToPdf(reportFile);
 
-				if (existFilename1 != null)
-					report.ExportToPdf(existFilename1);
+				if (altReportFile != null)
+					report.ExportToPdf(altReportFile);
 			}
 			else if (_reportFilter.ExportType == EnumReportExportTypes.Kml)
 			{
-				if (existFilename != null)
-					ExportKml(existFilename, reportTiltle, others);
+				if (reportFile != null)
+					ExportKml(reportFile, reportTitle, others);
 
-				if (existFilename1 != null)
-					ExportKml(existFilename1, reportTiltle, others);
+				if (altReportFile != null)
+					ExportKml(altReportFile, reportTitle, others);
 			}
 			else if (_reportFilter.ExportType == EnumReportExportTypes.Csv)
 			{
-				if (existFilename != null)
-					ExportCsv(existFilename, reportTiltle, others);
+				if (reportFile != null)
+					ExportCsv(reportFile, reportTitle, others);
 
-				if (existFilename1 != null)
-					ExportCsv(existFilename1, reportTiltle, others);
+				if (altReportFile != null)
+					ExportCsv(altReportFile, reportTitle, others);
 			}
 
 			// The copy in the main folder is opened when it exists. The alternative copy is opened
 			// only when there is no main folder.
-			if (existFilename != null)
+			if (reportFile != null)
 			{
-				Process.Start(existFilename);
+				Process.Start(reportFile);
 			}
-			else if (existFilename1 != null)
-				Process.Start(existFilename1);
+			else if (altReportFile != null)
+				Process.Start(altReportFile);
 
 		}
 
@@ -691,8 +691,8 @@ namespace DraveTor.UI.Forms
 			string path = ((Program.UserSettings.ReportsFolder ?? "").Trim());
 			string altPath = ((Program.UserSettings.AlternativeReportsFolder ?? "").Trim());
 
-			string existFilename = null;
-			string existFilename1 = null;
+			string reportFile = null;
+			string altReportFile = null;
 
 			string filename = WinUtil.SanitiseFilename(Program.Device.RegistrationNumber) + "_DetailedReport_" + StartDate.ToString("MMMyyyy") + "_" + EndDate.ToString("MMMyyyy");
 			if (IsLandscape)
@@ -750,39 +750,39 @@ namespace DraveTor.UI.Forms
 
 			if (path != null)
 			{
-				existFilename = path + filename;
+				reportFile = path + filename;
 
-				if (File.Exists(existFilename))
-					File.Delete(existFilename);
+				if (File.Exists(reportFile))
+					File.Delete(reportFile);
 			}
 
 			if (altPath != null)
 			{
-				existFilename1 = altPath + filename;
+				altReportFile = altPath + filename;
 
-				if (File.Exists(existFilename1))
-					File.Delete(existFilename1);
+				if (File.Exists(altReportFile))
+					File.Delete(altReportFile);
 			}
 
 
 			// The PDF is exported to only one target. The alternative folder is written only when
 			// the main folder is unusable, so both folders never receive a copy.
-			if (!string.IsNullOrEmpty(existFilename))
+			if (!string.IsNullOrEmpty(reportFile))
 			{
-				report.ExportToPdf(existFilename);
+				report.ExportToPdf(reportFile);
 				// The file is opened only if the export actually produced it.
-				if (File.Exists(existFilename))
+				if (File.Exists(reportFile))
 				{
-					Process.Start(existFilename);
+					Process.Start(reportFile);
 
 					return;
 				}
 			}
-			else if (!string.IsNullOrEmpty(existFilename1))
+			else if (!string.IsNullOrEmpty(altReportFile))
 			{
-				report.ExportToPdf(existFilename1);
-				if (File.Exists(existFilename1))
-					Process.Start(existFilename1);
+				report.ExportToPdf(altReportFile);
+				if (File.Exists(altReportFile))
+					Process.Start(altReportFile);
 			}
 		}
 
@@ -804,8 +804,8 @@ namespace DraveTor.UI.Forms
 			string path = ((Program.UserSettings.ReportsFolder ?? "").Trim());
 			string altPath = ((Program.UserSettings.AlternativeReportsFolder ?? "").Trim());
 
-			string existFilename = null;
-			string existFilename1 = null;
+			string reportFile = null;
+			string altReportFile = null;
 
 			SummaryReport report = new SummaryReport(SummaryItems, Program.Device, StartDate, EndDate);
 
@@ -850,37 +850,37 @@ namespace DraveTor.UI.Forms
 
 			if (path != null)
 			{
-				existFilename = path + filename;
+				reportFile = path + filename;
 
-				if (File.Exists(existFilename))
-					File.Delete(existFilename);
+				if (File.Exists(reportFile))
+					File.Delete(reportFile);
 			}
 
 			if (altPath != null)
 			{
-				existFilename1 = altPath + filename;
+				altReportFile = altPath + filename;
 
-				if (File.Exists(existFilename1))
-					File.Delete(existFilename1);
+				if (File.Exists(altReportFile))
+					File.Delete(altReportFile);
 			}
 
 			// The same single-target rule applies as for the detailed report: the main folder wins
 			// and the alternative folder is the fallback.
-			if (!string.IsNullOrEmpty(existFilename))
+			if (!string.IsNullOrEmpty(reportFile))
 			{
-				report.ExportToPdf(existFilename);
-				if (File.Exists(existFilename))
+				report.ExportToPdf(reportFile);
+				if (File.Exists(reportFile))
 				{
-					Process.Start(existFilename);
+					Process.Start(reportFile);
 
 					return;
 				}
 			}
-			else if (!string.IsNullOrEmpty(existFilename1))
+			else if (!string.IsNullOrEmpty(altReportFile))
 			{
-				report.ExportToPdf(existFilename1);
-				if (File.Exists(existFilename1))
-					Process.Start(existFilename1);
+				report.ExportToPdf(altReportFile);
+				if (File.Exists(altReportFile))
+					Process.Start(altReportFile);
 			}
 		}
 
@@ -1181,7 +1181,7 @@ namespace DraveTor.UI.Forms
 						max += trip.Distance;
 						// Reason looks at the previous row still held in add before it is
 						// replaced. The opening row always sets a Reason.
-						add = new Detail { StartDate = trip.StartDate, StartDateTimeLocal = trip.StartDateLocal, StartTimeZone = trip.StartTimeZoneId, StartTimeZoneWindowsName = trip.StartTimeZoneWindowsName + " (UTC" + trip.StartDateUtcOffsetText + ")", Business = trip.TripTypeId == 1 ? Geometry.KilometersToDistance(trip.Distance) : 0, Private = trip.TripTypeId != 1 ? Geometry.KilometersToDistance(trip.Distance) : 0, EndDate = trip.EndDateLocal, EndDateTimeLocal = trip.EndDateLocal, EndTimeZone = trip.EndTimeZoneId, EndTimeZoneWindowsName = trip.EndTimeZoneWindowsName + " (UTC" + trip.EndDateUtcOffsetText + ")", ReportStartDateTime = Program.UserSettings.IncludeTimeZone ? trip.StartTimeZone.GetLocalDateTimeZoneDisplay(trip.StartDate, "ddd, dd MMM yyyy HH:mm") : Geometry.TimeZone.GetLocalDateTime(trip.StartDate).ToString("ddd, dd MMM yyyy HH:mm"), ReportEndDateTime = Program.UserSettings.IncludeTimeZone ? trip.EndTimeZone.GetLocalDateTimeZoneDisplay(trip.EndDate, "ddd, dd MMM yyyy HH:mm") : Geometry.TimeZone.GetLocalDateTime(trip.EndDate).ToString("ddd, dd MMM yyyy HH:mm"), From = trip.StartDescription, Odometer = Geometry.KilometersToDistance(max), Reason = string.IsNullOrEmpty(Convert.ToString(add.Reason)) ? "Private" : trip.TypeTextReport, To = trip.EndDescription, LineStyle = "Default" };
+						add = new Detail { StartDate = trip.StartDate, StartDateTimeLocal = trip.StartDateLocal, StartTimeZone = trip.StartTimeZoneId, StartTimeZoneWindowsName = trip.StartTimeZoneWindowsName + " (UTC" + trip.StartDateUtcOffsetText + ")", Business = trip.TripTypeId == TripType.IdBusiness ? Geometry.KilometersToDistance(trip.Distance) : 0, Private = trip.TripTypeId != TripType.IdBusiness ? Geometry.KilometersToDistance(trip.Distance) : 0, EndDate = trip.EndDateLocal, EndDateTimeLocal = trip.EndDateLocal, EndTimeZone = trip.EndTimeZoneId, EndTimeZoneWindowsName = trip.EndTimeZoneWindowsName + " (UTC" + trip.EndDateUtcOffsetText + ")", ReportStartDateTime = Program.UserSettings.IncludeTimeZone ? trip.StartTimeZone.GetLocalDateTimeZoneDisplay(trip.StartDate, "ddd, dd MMM yyyy HH:mm") : Geometry.TimeZone.GetLocalDateTime(trip.StartDate).ToString("ddd, dd MMM yyyy HH:mm"), ReportEndDateTime = Program.UserSettings.IncludeTimeZone ? trip.EndTimeZone.GetLocalDateTimeZoneDisplay(trip.EndDate, "ddd, dd MMM yyyy HH:mm") : Geometry.TimeZone.GetLocalDateTime(trip.EndDate).ToString("ddd, dd MMM yyyy HH:mm"), From = trip.StartDescription, Odometer = Geometry.KilometersToDistance(max), Reason = string.IsNullOrEmpty(Convert.ToString(add.Reason)) ? "Private" : trip.TypeTextReport, To = trip.EndDescription, LineStyle = "Default" };
 					}
 
 					details.Add(add);
@@ -1318,8 +1318,8 @@ namespace DraveTor.UI.Forms
 					}
 					else
 					{
-						total += thisTrip.TripTypeId != 1 ? thisTrip.Distance : 0;
-						totalBus += thisTrip.TripTypeId == 1 ? thisTrip.Distance : 0;
+						total += thisTrip.TripTypeId != TripType.IdBusiness ? thisTrip.Distance : 0;
+						totalBus += thisTrip.TripTypeId == TripType.IdBusiness ? thisTrip.Distance : 0;
 						max += thisTrip.Distance;
 					}
 

@@ -129,13 +129,13 @@ namespace DraveTor.UI.Forms
         {
             try
             {
-                var tripLogEnty = "Trip Id: {0}; Start Date: {1}; End Date: {2}; Status: {3}; Trip Reason: {4}; Trip Data: {5}; Vehicle UID: {6}; Distance: {7}; Duration: {8}; Error Message: {9};";
+                var tripLogEntry = "Trip Id: {0}; Start Date: {1}; End Date: {2}; Status: {3}; Trip Reason: {4}; Trip Data: {5}; Vehicle UID: {6}; Distance: {7}; Duration: {8}; Error Message: {9};";
                 // Only the length of TRIPDATA is logged, which keeps each log entry to a single
                 // line.
-                tripLogEnty = String.Format(tripLogEnty, Trip.TRIPID, Trip.STARTDT.ToString("yyyy-MM-dd HH:mm"), Trip.ENDDT.ToString("yyyy-MM-dd HH:mm"), Trip.STATUS, Trip.TRIPREASON, Trip.TRIPDATA == null ? "NULL" : Trip.TRIPDATA.Length.ToString(), Trip.VEHICLEUID, Trip.DISTANCE, Trip.DURATION, Exception.Message);
+                tripLogEntry = String.Format(tripLogEntry, Trip.TRIPID, Trip.STARTDT.ToString("yyyy-MM-dd HH:mm"), Trip.ENDDT.ToString("yyyy-MM-dd HH:mm"), Trip.STATUS, Trip.TRIPREASON, Trip.TRIPDATA == null ? "NULL" : Trip.TRIPDATA.Length.ToString(), Trip.VEHICLEUID, Trip.DISTANCE, Trip.DURATION, Exception.Message);
                 // The log file is appended to in the working directory, so entries from earlier
                 // runs are kept.
-                System.IO.File.AppendAllText("TripImportExceptions.log", DateTime.Now.ToString("HH:mm:ss:ffff") + " - " + tripLogEnty.Trim() + Environment.NewLine);
+                System.IO.File.AppendAllText("TripImportExceptions.log", DateTime.Now.ToString("HH:mm:ss:ffff") + " - " + tripLogEntry.Trim() + Environment.NewLine);
             }
             catch
             {

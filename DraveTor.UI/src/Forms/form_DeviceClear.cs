@@ -103,7 +103,7 @@ namespace DraveTor.UI.Forms
             DateTime? tempDate = null;
             try
             {
-                double tempSerialNumberDoule = 0;
+                double serialNumberValue = 0;
                 var tempSerialNumber = txtDeviceSerialNumber.Text.Trim().Replace(",", ".");
                 if (tempSerialNumber.Length > 0)
                 {
@@ -111,10 +111,10 @@ namespace DraveTor.UI.Forms
                     // culture's decimal separator before double.Parse, which reads that culture.
                     // Parse or FromOADate failures are swallowed and leave the date blank.
                     tempSerialNumber = tempSerialNumber.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-                    tempSerialNumberDoule = double.Parse(tempSerialNumber);
+                    serialNumberValue = double.Parse(tempSerialNumber);
                     // The serial is read as an OLE Automation date, days since 30 Dec 1899 with
                     // the fraction as time of day, so 2.5 gives 1 Jan 1900 12:00.
-                    tempDate = DateTime.FromOADate(tempSerialNumberDoule);
+                    tempDate = DateTime.FromOADate(serialNumberValue);
                 }
             }
             catch

@@ -92,13 +92,13 @@ namespace DraveTor.UI.Forms
                     respStream.Close();
                 }
 
-                FileInfo xFile = new FileInfo(tempFileName);
-                if (xFile.Exists)
+                FileInfo downloadedFile = new FileInfo(tempFileName);
+                if (downloadedFile.Exists)
                 {
                     // The check is on the decompressed length, because the file was written
                     // through GZipStream. Anything other than exactly 103854 bytes counts as a
                     // failed download.
-                    if (xFile.Length == 103854)
+                    if (downloadedFile.Length == 103854)
                     {
                         WinUtil.ShowInformationMessage(this, "The file was successfully downloaded and is the correct size",
                                                                "Successful File Download...");

@@ -705,10 +705,10 @@ namespace DraveTor.UI.Forms
                     var stream = openFile.OpenFile();
                     // The whole file is read in one go. The cast to int limits this to files under
                     // 2 GB.
-                    var fileSizeToBytes = new BinaryReader(stream).ReadBytes((int)stream.Length);
+                    var fileBytes = new BinaryReader(stream).ReadBytes((int)stream.Length);
                     // The third argument passes the bytes as already loaded, so they are processed
                     // without a connected device.
-                    var form = new form_DeviceDownload(EnumBufferType.Tab3, fileSizeToBytes, true, false);
+                    var form = new form_DeviceDownload(EnumBufferType.Tab3, fileBytes, true, false);
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         if (form.UnfilteredTrips == null || form.UnfilteredTrips.Length == 0)
@@ -770,10 +770,10 @@ namespace DraveTor.UI.Forms
                 // Accepts 1 to 256 and offers the last value entered as the default. A cancelled
                 // prompt returns null and leaves the current logger connected.
                 var portNumber = InputValue.Show("Enter COM Port Number:", "Force Connect COM Port...", false, 
-                    1m, 256m, this.previousDefaultValue);
+                    1m, 256m, this.lastComPortNumber);
                 if (portNumber.HasValue)
                 {
-                    this.previousDefaultValue = portNumber;
+                    this.lastComPortNumber = portNumber;
                     // The decimal is truncated to int, so an entry like 3.7 becomes COM3.
                     comPortName = string.Format("COM{0}", (int)portNumber.Value);
 

@@ -895,20 +895,20 @@ namespace DraveTor.UI.Forms
             {
                 btnRibbonAddManualTrip.LinksPersistInfo.Clear();
 
-                BarButtonItem item_new_fomBefore = new BarButtonItem();
-                item_new_fomBefore.Caption = "Before";
-                item_new_fomBefore.ImageOptions.Image = global::DraveTor.UI.Properties.Resources.LLB_car2_small;
-                item_new_fomBefore.Tag = "BEFORE";
-                item_new_fomBefore.ItemClick += new ItemClickEventHandler(btnRibbonAddManualTrip_ItemClick);
+                BarButtonItem beforeItem = new BarButtonItem();
+                beforeItem.Caption = "Before";
+                beforeItem.ImageOptions.Image = global::DraveTor.UI.Properties.Resources.LLB_car2_small;
+                beforeItem.Tag = "BEFORE";
+                beforeItem.ItemClick += new ItemClickEventHandler(btnRibbonAddManualTrip_ItemClick);
 
-                BarButtonItem item_new_fomAfter = new BarButtonItem();
-                item_new_fomAfter.Caption = "After";
-                item_new_fomAfter.ImageOptions.Image = global::DraveTor.UI.Properties.Resources.LLB_car2_small;
-                item_new_fomAfter.Tag = "AFTER";
-                item_new_fomAfter.ItemClick += new ItemClickEventHandler(btnRibbonAddManualTrip_ItemClick);
+                BarButtonItem afterItem = new BarButtonItem();
+                afterItem.Caption = "After";
+                afterItem.ImageOptions.Image = global::DraveTor.UI.Properties.Resources.LLB_car2_small;
+                afterItem.Tag = "AFTER";
+                afterItem.ItemClick += new ItemClickEventHandler(btnRibbonAddManualTrip_ItemClick);
 
-                btnRibbonAddManualTrip.ItemLinks.Add(item_new_fomBefore);
-                btnRibbonAddManualTrip.ItemLinks.Add(item_new_fomAfter);
+                btnRibbonAddManualTrip.ItemLinks.Add(beforeItem);
+                btnRibbonAddManualTrip.ItemLinks.Add(afterItem);
             }
         }
 

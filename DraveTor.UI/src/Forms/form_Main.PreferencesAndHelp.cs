@@ -396,8 +396,8 @@ namespace DraveTor.UI.Forms
                             {
                                 item1.TripReason = businessTripReasonScreen.SelectedBusinessTripReason.Trim();
                                 item1.TripTypeId = (int)BusinessObjects.TripTypes.Business;
-                                item1.StartTagState = (int)TagStates.Permanent;
-                                item1.EndTagState = (int)TagStates.Permanent;
+                                item1.StartTagState = TagStates.Permanent;
+                                item1.EndTagState = TagStates.Permanent;
                                 item1.IsAutoMarked = false;
                                 item1.Update();
                             });
@@ -428,8 +428,8 @@ namespace DraveTor.UI.Forms
                     foreach (Trip item in _selectedTrips)
                     {
                         item.TripTypeId = (int)BusinessObjects.TripTypes.Private;
-                        item.StartTagState = (int)TagStates.Permanent;
-                        item.EndTagState = (int)TagStates.Permanent;
+                        item.StartTagState = TagStates.Permanent;
+                        item.EndTagState = TagStates.Permanent;
                         item.IsAutoMarked = false;
                     
                         // A TripId of zero means the trip has never been stored, so it is

@@ -207,7 +207,7 @@ namespace DraveTor.UI.Forms
             // thread, each after the previous one finishes.
             ThreadPool.QueueUserWorkItem((x) =>
             {
-                DetermineComputerGeology();
+                DetermineComputerGeoLocation();
 
                 if (Program.IsConnectedToInternet())
                 {
@@ -1065,7 +1065,7 @@ namespace DraveTor.UI.Forms
         /// <summary>
         /// Approximates the computer's location on planet earth, this could be more accurately determined, but will use the free services available
         /// </summary>
-        public void DetermineComputerGeology()
+        public void DetermineComputerGeoLocation()
         {
             try
             {

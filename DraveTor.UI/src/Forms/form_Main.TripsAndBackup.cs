@@ -598,17 +598,17 @@ namespace DraveTor.UI.Forms
                 backupFolder += "\\";
             }
 
-            string odsFolder = DiscoverV1InstallationFolder();
+            string v1InstallationFolder = DiscoverV1InstallationFolder();
 
             // Get a list of all the databases...
-            string[] sfiles = null;
-            if (!string.IsNullOrEmpty(odsFolder) && Directory.Exists(odsFolder))
+            string[] v1Databases = null;
+            if (!string.IsNullOrEmpty(v1InstallationFolder) && Directory.Exists(v1InstallationFolder))
             {
-                sfiles = Directory.GetFiles(odsFolder, "*.LLB");
+                v1Databases = Directory.GetFiles(v1InstallationFolder, "*.LLB");
             }
             // The first discovery found nothing, so when MustFindPreviousInstallation is true the
             // user is asked for the folder. Otherwise the backup is skipped.
-            if ((sfiles == null) || (sfiles.Length == 0))
+            if ((v1Databases == null) || (v1Databases.Length == 0))
             {
                 if (MustFindPreviousInstallation)
                 {
@@ -623,29 +623,29 @@ namespace DraveTor.UI.Forms
                         };
                         if (dlg.ShowDialog() == DialogResult.OK)
                         {
-                            odsFolder = Path.GetDirectoryName(dlg.FileName);
-                            if (!odsFolder.EndsWith("\\"))
+                            v1InstallationFolder = Path.GetDirectoryName(dlg.FileName);
+                            if (!v1InstallationFolder.EndsWith("\\"))
                             {
-                                odsFolder += "\\";
+                                v1InstallationFolder += "\\";
                             }
                         }
                         else
                         {
-                            odsFolder = null;
+                            v1InstallationFolder = null;
                         }
                     }
                     else
                     {
-                        odsFolder = null;
+                        v1InstallationFolder = null;
                     }
                     this.ShowWaitScreen("Finding version 1 data...");
                 }
                 else
                 {
-                    odsFolder = null;
+                    v1InstallationFolder = null;
                 }
 
-                if (odsFolder == null)
+                if (v1InstallationFolder == null)
                 {
                     this.HideWaitScreen();
                     WinUtil.ShowInformationMessage(this, "The backup was skipped because the previous installation path could not be found.", "Backup Skipped...");
@@ -653,15 +653,15 @@ namespace DraveTor.UI.Forms
                 }
                 // Both paths end with a backslash when compared, and the comparison ignores case,
                 // so source and target cannot be the same folder.
-                if (odsFolder.Equals(backupFolder, StringComparison.InvariantCultureIgnoreCase))
+                if (v1InstallationFolder.Equals(backupFolder, StringComparison.InvariantCultureIgnoreCase))
                 {
                     this.HideWaitScreen();
                     WinUtil.ShowErrorMessage(this, "The backup folder and the previous installation folder may not be the same.", "Backup Skipped...");
                     return false;
                 }
-                if (!string.IsNullOrEmpty(odsFolder) && Directory.Exists(odsFolder))
+                if (!string.IsNullOrEmpty(v1InstallationFolder) && Directory.Exists(v1InstallationFolder))
                 {
-                    sfiles = Directory.GetFiles(odsFolder, "*.LLB");
+                    v1Databases = Directory.GetFiles(v1InstallationFolder, "*.LLB");
                 }
             }
 
@@ -670,7 +670,7 @@ namespace DraveTor.UI.Forms
             
             try
             {
-                if ((sfiles != null) && (sfiles.Length > 0))
+                if ((v1Databases != null) && (v1Databases.Length > 0))
                 {
                     string cachedV1VehicleBackupFolder = Program.ApplicationDataFolder;
                     if (!cachedV1VehicleBackupFolder.EndsWith("\\"))
@@ -684,7 +684,7 @@ namespace DraveTor.UI.Forms
                         Directory.CreateDirectory(cachedV1VehicleBackupFolder);
                     }
 
-                    foreach (string originalFilename in sfiles)
+                    foreach (string originalFilename in v1Databases)
                     {
                         this.ShowWaitScreen("Backing Up Data From Version 1");
                         Application.DoEvents();

@@ -92,7 +92,7 @@ namespace DraveTor.UI.Forms
         /// Nullable, so null means no previous value has been recorded, which is different from a
         /// value of zero.
         /// </summary>
-        private decimal? previousDefaultValue;
+        private decimal? lastComPortNumber;
 
         /// <summary>
         /// This is the designer container: components added to it are disposed together with it.

@@ -313,9 +313,9 @@ namespace DraveTor.UI.Forms {
 				// Replaces the default pan cursor with a closed-hand cursor from the application
 				// folder. If the file is missing or unreadable, the default cursor stays.
 				if (Map.Cursor == System.Windows.Forms.Cursors.SizeAll) {
-					string curorPath = Application.StartupPath;
-					if (!curorPath.EndsWith("\\")) curorPath += "\\";
-					Map.Cursor = new Cursor(curorPath + "closedhand_8_8.cur");
+					string cursorPath = Application.StartupPath;
+					if (!cursorPath.EndsWith("\\")) cursorPath += "\\";
+					Map.Cursor = new Cursor(cursorPath + "closedhand_8_8.cur");
 				}
 			} catch {
 			}

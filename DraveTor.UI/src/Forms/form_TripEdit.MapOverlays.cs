@@ -462,7 +462,7 @@ namespace DraveTor.UI.Forms
                     // Remove deleted property from trip
                     trip.IsDeleted = false;
                     // In a split, updated trips also lose their trip type and reason.
-                    trip.TripTypeId = 0;
+                    trip.TripTypeId = TripType.IdNew;
                     trip.TripReason = null;
                     trip.PoiCount = trip.PointCache.Where(item => item.FixType == EnumFixType.PointOfInterestOld).Count();
 

@@ -416,7 +416,7 @@ namespace DraveTor.UI.Forms
                     tripPoi.GeoData = TripPoi.Data;
                     tripPoi.PointCache = null;
                     tripPoi.TripType = null;
-                    tripPoi.TripTypeId = 0;
+                    tripPoi.TripTypeId = TripType.IdNew;
                     tripPoi.TripReason = null;
 
                     Trips.Add(tripPoi);

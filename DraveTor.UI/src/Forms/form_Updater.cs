@@ -101,8 +101,8 @@ namespace DraveTor.UI.Forms
                 _logger.Debug("Starting up the worker process");
                 _backgroundWorker.WorkerReportsProgress = true;
                 _backgroundWorker.DoWork += new DoWorkEventHandler(backgroundWorker_DoWork);
-                _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(wp_RunWorkerCompleted);
-                _backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(wp_ProgressChanged);
+                _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker_RunWorkerCompleted);
+                _backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker_ProgressChanged);
                 _backgroundWorker.RunWorkerAsync();
             }
             base.OnShown(e);
@@ -111,7 +111,7 @@ namespace DraveTor.UI.Forms
         /// <summary>
         /// Background worker progress changed event handler.
         /// </summary>
-        private void wp_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             ///
             /// Currently not used.
@@ -121,7 +121,7 @@ namespace DraveTor.UI.Forms
         /// <summary>
         /// Background worker completed event handler.
         /// </summary>
-        private void wp_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
@@ -291,8 +291,8 @@ namespace DraveTor.UI.Forms
                 WebClient webClient = new WebClient();
                 webClient.CachePolicy = new RequestCachePolicy(
                     RequestCacheLevel.NoCacheNoStore);
-                webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(backgroundWorker_DownloadProgressChanged);
-                webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(backgroundWorker_DownloadFileCompleted);
+                webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
+                webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
                 if (!Directory.Exists(DataHandler.DataFolder + "Updates"))
                 {
                     Directory.CreateDirectory(DataHandler.DataFolder + "Updates");
@@ -389,8 +389,8 @@ namespace DraveTor.UI.Forms
                             WebClient webClient = new WebClient();
                             webClient.CachePolicy = new RequestCachePolicy(
                                 RequestCacheLevel.NoCacheNoStore);
-                            webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(backgroundWorker_DownloadProgressChanged);
-                            webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(backgroundWorker_DownloadFileCompleted);
+                            webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
+                            webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
                             if (!Directory.Exists(DataHandler.DataFolder + "Updates"))
                             {
                                 Directory.CreateDirectory(DataHandler.DataFolder + "Updates");
@@ -463,7 +463,7 @@ namespace DraveTor.UI.Forms
                     WebClient webClient = new WebClient();
                     webClient.CachePolicy = new RequestCachePolicy(
                         RequestCacheLevel.NoCacheNoStore);
-                    webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(backgroundWorker_DownloadProgressChanged);
+                    webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
 
                     for (int ctr = 0; ctr < fileUpdates.FileUpdate.Length; ctr++)
                     {
@@ -623,7 +623,7 @@ namespace DraveTor.UI.Forms
         /// <summary>
         /// Web Client download progress changed event handler.
         /// </summary>
-        private void backgroundWorker_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        private void webClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
             ///
             /// Update and refresh screen's progress bar.
@@ -637,7 +637,7 @@ namespace DraveTor.UI.Forms
         /// <summary>
         /// Web Client download file completion event handler.
         /// </summary>
-        private void backgroundWorker_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        private void webClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             try
             {

@@ -141,96 +141,96 @@ namespace DraveTor.UI.Forms
 
             // Every file starts with the registration number of the device passed to the
             // constructor.
-            string text = _device.RegistrationNumber + "_Report_Vehicle_Expenses_";
+            string fileName = _device.RegistrationNumber + "_Report_Vehicle_Expenses_";
 
             if (_showAttachments)
-                text += "WithAttachments_";
+                fileName += "WithAttachments_";
             else
-                text += "WithoutAttachments_";
+                fileName += "WithoutAttachments_";
 
             // The file name is the registration, a fixed text, the attachments flag and both dates
             // as yyyyMMdd. Only the final extension differs between formats, so reports for the
             // same vehicle, range and flag overwrite each other.
-            text = text + _fromDate.ToString("yyyyMMdd") + "_" + _dateTo.ToString("yyyyMMdd");
+            fileName = fileName + _fromDate.ToString("yyyyMMdd") + "_" + _dateTo.ToString("yyyyMMdd");
             // The extension is the enum name in lower case: Pdf gives pdf, Xls gives xls and Csv
             // gives csv. The xls and pdf checks further down test this same string.
-            string text2 = _reportExportType.ToString().ToLower();
+            string extension = _reportExportType.ToString().ToLower();
 
-            text = text + "." + text2;
+            fileName = fileName + "." + extension;
             // A null or blank folder setting becomes an empty string, and that target is then
             // switched off below.
-            string text3 = (Program.UserSettings.ReportsFolder ?? "").Trim();
-            string text4 = (Program.UserSettings.AlternativeReportsFolder ?? "").Trim();
+            string reportsFolder = (Program.UserSettings.ReportsFolder ?? "").Trim();
+            string alternativeReportsFolder = (Program.UserSettings.AlternativeReportsFolder ?? "").Trim();
 
-            if (text3.Length > 0)
+            if (reportsFolder.Length > 0)
             {
                 try
                 {
                     // A trailing backslash is added so the registration subfolder and the file
                     // name join correctly.
-                    if (!text3.EndsWith("\\"))
-                        text3 += "\\";
+                    if (!reportsFolder.EndsWith("\\"))
+                        reportsFolder += "\\";
 
                     // The subfolder is named from Program.Device, while the file name above uses
                     // _device.
-                    text3 = text3 + Program.Device.RegistrationNumber + "\\";
+                    reportsFolder = reportsFolder + Program.Device.RegistrationNumber + "\\";
 
-                    if (!Directory.Exists(text3))
-                        Directory.CreateDirectory(text3);
+                    if (!Directory.Exists(reportsFolder))
+                        Directory.CreateDirectory(reportsFolder);
                 }
                 catch
                 {
-                    text3 = null;
+                    reportsFolder = null;
                 }
             }
-            else if (text3.Length == 0)
-                text3 = null;
+            else if (reportsFolder.Length == 0)
+                reportsFolder = null;
 
-            if (text4.Length > 0)
+            if (alternativeReportsFolder.Length > 0)
             {
                 try
                 {
-                    if (!text4.EndsWith("\\"))
-                        text4 += "\\";
+                    if (!alternativeReportsFolder.EndsWith("\\"))
+                        alternativeReportsFolder += "\\";
 
-                    text4 = text4 + Program.Device.RegistrationNumber + "\\";
+                    alternativeReportsFolder = alternativeReportsFolder + Program.Device.RegistrationNumber + "\\";
 
-                    if (!Directory.Exists(text4))
-                        Directory.CreateDirectory(text4);
+                    if (!Directory.Exists(alternativeReportsFolder))
+                        Directory.CreateDirectory(alternativeReportsFolder);
                 }
                 catch
                 {
-                    text4 = null;
+                    alternativeReportsFolder = null;
                 }
             }
-            else if (text4.Length == 0)
-                text4 = null;
+            else if (alternativeReportsFolder.Length == 0)
+                alternativeReportsFolder = null;
 
             // This exception is caught in GenerateVehicleCostReport and shown in a message box, so
             // nothing is written when neither folder is usable.
-            if (text3 == null
-                && text4 == null)
+            if (reportsFolder == null
+                && alternativeReportsFolder == null)
                 throw new Exception("Please set the default report folders first.");
 
-            string text5 = null;
-            string text6 = null;
+            string reportFile = null;
+            string alternativeReportFile = null;
 
-            if (text3 != null)
+            if (reportsFolder != null)
             {
-                text5 = text3 + text;
+                reportFile = reportsFolder + fileName;
 
                 // An old file with the same name is removed first so the export replaces it. A
                 // failed delete is not caught here and stops the whole report.
-                if (File.Exists(text5))
-                    File.Delete(text5);
+                if (File.Exists(reportFile))
+                    File.Delete(reportFile);
             }
 
-            if (text4 != null)
+            if (alternativeReportsFolder != null)
             {
-                text6 = text4 + text;
+                alternativeReportFile = alternativeReportsFolder + fileName;
 
-                if (File.Exists(text6))
-                    File.Delete(text6);
+                if (File.Exists(alternativeReportFile))
+                    File.Delete(alternativeReportFile);
             }
 
             // CSV output ignores _showAttachments except for the file name. Both report classes
@@ -263,11 +263,11 @@ namespace DraveTor.UI.Forms
 
                 CsvContext csvContext = new CsvContext();
 
-                if (text5 != null)
-                    csvContext.Write<VehicleCostLineItemCsv>(query, text5, fileDescription);
+                if (reportFile != null)
+                    csvContext.Write<VehicleCostLineItemCsv>(query, reportFile, fileDescription);
 
-                if (text6 != null)
-                    csvContext.Write<VehicleCostLineItemCsv>(query, text6, fileDescription);
+                if (alternativeReportFile != null)
+                    csvContext.Write<VehicleCostLineItemCsv>(query, alternativeReportFile, fileDescription);
             }
             else if (_showAttachments)
             {
@@ -278,21 +278,21 @@ namespace DraveTor.UI.Forms
                 var printTool = new ReportPrintTool(report);
                 form_VehicleCostReport.RestrictReportOptions(printTool.PrintingSystem);
 
-                if (text2.IndexOf("xls", StringComparison.InvariantCultureIgnoreCase) > -1)
+                if (extension.IndexOf("xls", StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
-                    if (text5 != null)
-                        report.ExportToXls(text5);
+                    if (reportFile != null)
+                        report.ExportToXls(reportFile);
 
-                    if (text6 != null)
-                        report.ExportToXls(text6);
+                    if (alternativeReportFile != null)
+                        report.ExportToXls(alternativeReportFile);
                 }
-                else if (text2.IndexOf("pdf", StringComparison.InvariantCultureIgnoreCase) > -1)
+                else if (extension.IndexOf("pdf", StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
-                    if (text5 != null)
-                        report.ExportToPdf(text5);
+                    if (reportFile != null)
+                        report.ExportToPdf(reportFile);
 
-                    if (text6 != null)
-                        report.ExportToPdf(text6);
+                    if (alternativeReportFile != null)
+                        report.ExportToPdf(alternativeReportFile);
                 }
             }
             else
@@ -301,31 +301,31 @@ namespace DraveTor.UI.Forms
                 var printTool = new ReportPrintTool(report);
                 form_VehicleCostReport.RestrictReportOptions(printTool.PrintingSystem);
 
-                if (text2.IndexOf("xls", StringComparison.InvariantCultureIgnoreCase) > -1)
+                if (extension.IndexOf("xls", StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
-                    if (text5 != null)
-                        report.ExportToXls(text5);
+                    if (reportFile != null)
+                        report.ExportToXls(reportFile);
 
-                    if (text6 != null)
-                        report.ExportToXls(text6);
+                    if (alternativeReportFile != null)
+                        report.ExportToXls(alternativeReportFile);
                 }
-                else if (text2.IndexOf("pdf", StringComparison.InvariantCultureIgnoreCase) > -1)
+                else if (extension.IndexOf("pdf", StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
-                    if (text5 != null)
-                        report.ExportToPdf(text5);
+                    if (reportFile != null)
+                        report.ExportToPdf(reportFile);
 
-                    if (text6 != null)
-                        report.ExportToPdf(text6);
+                    if (alternativeReportFile != null)
+                        report.ExportToPdf(alternativeReportFile);
                 }
             }
 
 
             // Only one copy is opened, the main folder's when it exists, with whatever program the
             // shell associates with the extension.
-            if (text5 != null)
-                Process.Start(text5);
-            else if (text6 != null)
-                Process.Start(text6);
+            if (reportFile != null)
+                Process.Start(reportFile);
+            else if (alternativeReportFile != null)
+                Process.Start(alternativeReportFile);
         }
 
         /// <summary>

@@ -105,15 +105,15 @@ namespace DraveTor.UI.Forms
                 }
 
                 UpdateProgressBar(total, ++currentStep, "Importing System Geographical Locations...");
-                var geonamesall = GeoName.GetAll();
+                var existingGeoNames = GeoName.GetAll();
 
                 UpdateProgressBar(total, ++currentStep, "Importing System Geographical Locations...");
-                var excludelist = geonamesall.Select(a => a.GeoNameId).ToArray();
+                var existingGeoNameIds = existingGeoNames.Select(a => a.GeoNameId).ToArray();
 
                 // System places (positive ids) are bulk-inserted only when their id is not already
                 // in the local table, so existing entries are not duplicated. Contains over an
                 // array is a linear scan per place.
-                var geonamesToImport = _importFormat.GeoNames.Where(c => c.GeoNameId > 0 && !excludelist.Contains(c.GeoNameId)).ToList();
+                var geonamesToImport = _importFormat.GeoNames.Where(c => c.GeoNameId > 0 && !existingGeoNameIds.Contains(c.GeoNameId)).ToList();
                 UpdateProgressBar(total, ++currentStep, "Importing System Geographical Locations...");
                 GeoName.BulkInsert(geonamesToImport);
 
@@ -121,13 +121,13 @@ namespace DraveTor.UI.Forms
                 var tripTypesDict = new Dictionary<long, int>();
                 foreach (var tt in tripTypes)
                 {
-                    var tempTT = tt.TripTypeId;
+                    var oldTripTypeId = tt.TripTypeId;
                     tt.DeviceId = _importFormat.Vehicle.DeviceId;
                     tt.UserId = _importFormat.Vehicle.UserId;
                     // The dictionary value is read after Insert, so it records the newly
                     // assigned TripTypeId.
                     tt.Insert();
-                    tripTypesDict.Add(tempTT, tt.TripTypeId);
+                    tripTypesDict.Add(oldTripTypeId, tt.TripTypeId);
                 }
 
                 UpdateProgressBar(total, ++currentStep, "Importing Trips...");
@@ -242,7 +242,7 @@ namespace DraveTor.UI.Forms
                             r.EndTagId = geonamesDict[r.EndTagId];
                             r.Insert();
 
-                            if(r.TripTypeId == 1 && _importFormat.RuleTags != null)
+                            if(r.TripTypeId == TripType.IdBusiness && _importFormat.RuleTags != null)
                             {
                                 foreach (var rt in _importFormat.RuleTags.Where(c => c.RuleId == oldId))
                                 {
