@@ -146,7 +146,7 @@ namespace DraveTor.Tests
             {
                 main.BeginInvoke((Action)(() =>
                 {
-                    // Mono's Application.MessageLoop reads false once a dialog has closed: without the mend, Program.Shutdown ends the process.
+                    // Mono's Application.MessageLoop reads false once a dialog has closed, so Program.Shutdown goes by the main window being visible.
                     WinUtil.ShowInformationMessage(main, "Saved.", "Saved...");
                     Handle(main, "btnBackstageExit_ItemClick", null, null);
                 }));

@@ -23,8 +23,8 @@ using Xunit;
 namespace DraveTor.Tests
 {
     /// <summary>
-    /// The reports, the vehicle export, the trip import and the version 1 import's dialogs (issue
-    /// 14), shown as the program shows them, for a vehicle opened as Program.Device in a temp data
+    /// The reports, the vehicle export, the trip import and the version 1 import's dialogs,
+    /// shown as the program shows them, for a vehicle opened as Program.Device in a temp data
     /// folder holding a copy of blank.s3db. Web requests go to a closed loopback port.
     /// </summary>
     public class UiReportsImportTests : IDisposable
