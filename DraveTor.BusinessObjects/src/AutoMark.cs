@@ -21,7 +21,7 @@ namespace DraveTor.BusinessObjects {
 			bool retVal = false;
 
 			//apply only if TripTypeId is zero and startTagId and endTagId are negative
-			if (Trip.TripTypeId == 0 && Trip.StartTagId < 0 && Trip.EndTagId < 0) {
+			if (Trip.TripTypeId == TripType.IdNew && Trip.StartTagId < 0 && Trip.EndTagId < 0) {
 				//declare matching rule
 				Rule matchingRule = null;
 				//target = start and target = end
@@ -38,7 +38,7 @@ namespace DraveTor.BusinessObjects {
 					//set properties
 					Trip.TripTypeId = matchingRule.TripTypeId;
 					//if tripType is train (id = 1) add reason
-					if (matchingRule.TripTypeId == 1) {
+					if (matchingRule.TripTypeId == TripType.IdBusiness) {
 						// Only trip type 1 takes a reason, from the rule's default tag. With no
 						// default tag, the trip keeps its reason.
 						BusinessObjects.RuleTags tempTag = (from c in matchingRule.RuleTags where c.IsDefault == true select c).FirstOrDefault();

@@ -49,7 +49,7 @@ namespace DraveTor.BusinessObjects
         {
           if (previousEndDate != trip.StartDate)
           {
-            if (trip.TripTypeId != 1)
+            if (trip.TripTypeId != TripType.IdBusiness)
             {
               // Abs makes an overlap count as idle as well, e.g. a trip starting 60 s before the
               // previous one ended adds 60.

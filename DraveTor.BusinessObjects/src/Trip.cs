@@ -424,14 +424,14 @@ namespace DraveTor.BusinessObjects
         {
             get
             {
-                if (TripTypeId != 0)
+                if (TripTypeId != BusinessObjects.TripType.IdNew)
                 {
                     var tripType = DraveTor.BusinessObjects.TripType.GetByTripType(TripTypeId);
 
                     if (tripType != null)
                     {
                         // Only trip type 1 appends the trip reason to the type description.
-                        if (TripTypeId == 1)
+                        if (TripTypeId == BusinessObjects.TripType.IdBusiness)
                             return tripType.Description + " - " + TripReason;
 
                         return tripType.Description;
@@ -494,11 +494,11 @@ namespace DraveTor.BusinessObjects
                 string result = "";
                 // In the report, type 1 shows only the reason and type 0 shows "Private"; a single
                 // asterisk marks manual trips and a double asterisk marks auto-marked trips.
-                if (TripTypeId == 1)
+                if (TripTypeId == BusinessObjects.TripType.IdBusiness)
                 {
                     result = TripReason;
                 }
-                else if (TripTypeId == 0)
+                else if (TripTypeId == BusinessObjects.TripType.IdNew)
                 {
                     result = "Private";
                 }

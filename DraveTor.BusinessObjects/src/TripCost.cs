@@ -79,7 +79,7 @@ namespace DraveTor.BusinessObjects
                 // TripTypeId 1 counts as business and every other type counts as private. Unlike
                 // UpdateCosts, the distance is multiplied by the rate as it stands. For example,
                 // 12.5 at a rate of 2 adds 25.
-                if (t.TripTypeId == 1)
+                if (t.TripTypeId == TripType.IdBusiness)
                 {
                     cost.BusinessCost += t.Distance * expense.Value;
                 }
