@@ -388,8 +388,7 @@ namespace DraveTor.UI.Forms
             // 10°.
             newLocation.Lng = newLocation.Lng + (Map.ViewArea.WidthLng / 5);
             Map.Position = newLocation;
-            _lastHoveredTimeZoneId = null;
-            _hoveredTimeZones = null;
+            ForgetHoveredTimeZones();
         }
         /// <summary>Navigate the map up.</summary>
         private void btnNavigateUp_Click(object sender, EventArgs e)
@@ -397,8 +396,7 @@ namespace DraveTor.UI.Forms
             PointLatLng newLocation = Map.Position;
             newLocation.Lat = newLocation.Lat + (Map.ViewArea.HeightLat / 5);
             Map.Position = newLocation;
-            _lastHoveredTimeZoneId = null;
-            _hoveredTimeZones = null;
+            ForgetHoveredTimeZones();
         }
         /// <summary>Navigate the map left.</summary>
         private void btnNavigateLeft_Click(object sender, EventArgs e)
@@ -406,8 +404,7 @@ namespace DraveTor.UI.Forms
             PointLatLng newLocation = Map.Position;
             newLocation.Lng = newLocation.Lng - (Map.ViewArea.WidthLng / 5);
             Map.Position = newLocation;
-            _lastHoveredTimeZoneId = null;
-            _hoveredTimeZones = null;
+            ForgetHoveredTimeZones();
         }
         /// <summary>Navigate the map down.</summary>
         private void btnNavigateDown_Click(object sender, EventArgs e)
@@ -415,8 +412,7 @@ namespace DraveTor.UI.Forms
             PointLatLng newLocation = Map.Position;
             newLocation.Lat = newLocation.Lat - (Map.ViewArea.HeightLat / 5);
             Map.Position = newLocation;
-            _lastHoveredTimeZoneId = null;
-            _hoveredTimeZones = null;
+            ForgetHoveredTimeZones();
         }
         /// <summary>Navigate the map to the center.</summary>
         private void btnNavigatedCenter_Click(object sender, EventArgs e)
@@ -435,8 +431,7 @@ namespace DraveTor.UI.Forms
         }
         private void Map_OnMapZoomChanged()
         {
-            _lastHoveredTimeZoneId = null;
-            _hoveredTimeZones = null;
+            ForgetHoveredTimeZones();
             SetZoom(Map.Zoom);
         }
         private void Map_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -446,8 +441,7 @@ namespace DraveTor.UI.Forms
             {
                 PointLatLng center = Map.FromLocalToLatLng(e.X, e.Y);
                 Map.Position = center;
-                _lastHoveredTimeZoneId = null;
-                _hoveredTimeZones = null;
+                ForgetHoveredTimeZones();
             }
         }
         #endregion
@@ -700,11 +694,20 @@ namespace DraveTor.UI.Forms
             return returnValue;
         }
 
+        /// <summary>
+        /// The hovered zone's outline is kept in screen pixels: once the map moves or zooms it is
+        /// dropped, and the next mouse move builds it again.
+        /// </summary>
+        private void ForgetHoveredTimeZones()
+        {
+            _lastHoveredTimeZoneId = null;
+            _hoveredTimeZones = null;
+        }
+
         private void Map_OnMapDrag()
         {
             _mapWasDragged = true;
-            _lastHoveredTimeZoneId = null;
-            _hoveredTimeZones = null;
+            ForgetHoveredTimeZones();
         }
 
         private void Map_Paint(object sender, PaintEventArgs e)
