@@ -635,7 +635,7 @@ namespace DraveTor.UI.Forms
                         ((int)Math.Round(Geometry.DistanceUnit == DraveTor.Geometrics.EnumDistanceUnit.METER
                             ? Geometry.KilometersToDistance(
                                 Geometry.CalculateDistance(startPoint, endPoint) * 1000f)
-                            : Geometry.CalculateDistance(startPoint, endPoint) * 3280.8399)).ToString() +
+                            : Geometry.MetersToFeet(Geometry.CalculateDistance(startPoint, endPoint) * 1000))).ToString() +
                         (Geometry.DistanceUnit == DraveTor.Geometrics.EnumDistanceUnit.METER ? " meters" : " feet");
 
                     // The label sits 20 px right of and below the end point so that it does not
