@@ -232,6 +232,33 @@ namespace DraveTor.Tests
             Assert.Equal((string)ticket.Element(Tns + "Message"), DataHandler.CallSqlScalar("SELECT Message FROM SupportTicket WHERE ExternalReferenceId=@Id", kept));
         }
 
+        /// <summary>
+        /// Half an hour after the start (1,800 one-second ticks of the task timer) the periodic tasks run
+        /// again: a diagnostics upload the desk has asked for since is then asked about.
+        /// </summary>
+        [Fact]
+        public void TaskTimerRunsThePeriodicTasksAgainAfterHalfAnHour()
+        {
+            Settings.CheckForUpdatesOnStartup = false;
+            Settings.Save();
+            XDocument tickets = File.Exists(_tickets) ? XDocument.Load(_tickets) : new XDocument(new XElement("Tickets"));
+            tickets.Root.Add(new XElement(Tns + "SupportDeskTicket", new XAttribute("DiagnosticsRequested", "true"),
+                new XElement(Tns + "ExternalTicketId", "T-" + Settings.InstallationId), new XElement(Tns + "InstallationId", Settings.InstallationId)));
+            tickets.Save(_tickets);
+
+            Run(main =>
+            {
+                typeof(form_Main).GetMethod("StartTaskTimer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                var tick = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "taskTimer_Tick");
+                for (int second = 0; second <= 1800; second++)
+                {
+                    tick(null, EventArgs.Empty);
+                }
+            }, main => true, new Dictionary<string, Action<Form>> { { "Diagnostics Upload Requested...", box => box.DialogResult = DialogResult.No } });
+
+            Assert.Equal(new[] { "Diagnostics Upload Requested..." }, _messages);
+        }
+
         [Fact]
         public void RibbonDiagnosticsSendsANewTicket()
         {

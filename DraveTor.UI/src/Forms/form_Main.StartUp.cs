@@ -686,10 +686,8 @@ namespace DraveTor.UI.Forms
 
             _taskTimerTickCount++;
 
-            // The timer fires every 1000 ms, so this threshold is 1,800,000 ticks, about 20.8
-            // days, not 30 minutes. Periodic tasks otherwise only run once from the start-up
-            // worker.
-            if (_taskTimerTickCount > 1800000)
+            // The timer fires every 1000 ms, so 1,800 ticks are 30 minutes.
+            if (_taskTimerTickCount > 1800)
             {
                 _taskTimerTickCount = 0;
 
