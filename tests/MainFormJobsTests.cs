@@ -210,6 +210,7 @@ namespace DraveTor.Tests
                 Dictionary<string, string> values = new Uri(report).Query.TrimStart('?').Split('&').ToDictionary(pair => pair.Split('=')[0], pair => pair.Split('=')[1]);
                 Assert.Equal(new[] { "3", "2", "1", "1", "2", size.ToString(CultureInfo.InvariantCulture) }, new[] { "e", "f", "g", "h", "i", "j" }.Select(key => values[key]));
                 Assert.Equal(SystemSettings.GetSystemSettings().InstallDate.ToString("ddMMMyyyy_HHmmssffff"), values["a"]);
+                Assert.Equal(SystemSettings.GetSystemSettings().InstallationId.ToString(), values["l"]);
             }
         }
 

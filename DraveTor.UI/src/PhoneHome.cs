@@ -42,7 +42,7 @@ namespace DraveTor.UI
 
 					// Replace doubles every single quote across the whole URL, not just inside the
 					// escaped values.
-					WebRequest request = WebRequest.Create(string.Format("https://usage-stats.example/userlog.aspx?a={0}&b={1}&c={2}&d={3}&e={4}&f={5}&g={6}&h={7}&i={8}&j={9}&k={10}", 
+					WebRequest request = WebRequest.Create(string.Format("https://usage-stats.example/userlog.aspx?a={0}&b={1}&c={2}&d={3}&e={4}&f={5}&g={6}&h={7}&i={8}&j={9}&k={10}&l={11}", 
 						Program.ApplicationSettings.InstallDate.ToString("ddMMMyyyy_HHmmssffff"),
 						Application.ProductVersion,
 						Environment.OSVersion,
