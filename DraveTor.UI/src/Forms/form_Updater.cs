@@ -368,7 +368,6 @@ namespace DraveTor.UI.Forms
                         if (updateVersion <= appVersion)
                         {
                             startingPoint = ctr + 1;
-                            break;
                         }
                     }
                     if (startingPoint >= updates.Update.Length)
