@@ -274,11 +274,13 @@ namespace DraveTor.Tests
         /// <summary>
         /// The time-zone map (administrator page): a zone clicked on the map, then Select, closes it with that zone.
         /// </summary>
-        [Fact]
-        public void TimeZoneMapSelectClosesItWithTheClickedZone()
+        [Theory]
+        [InlineData("Africa_Johannesburg", "Africa/Johannesburg")]
+        [InlineData("America_Argentina_Buenos_Aires", "America/Argentina/Buenos_Aires")]
+        public void TimeZoneMapSelectClosesItWithTheClickedZone(string BoundaryFile, string ZoneId)
         {
             Directory.CreateDirectory(_folder + "IANA Boundaries");
-            File.WriteAllLines(_folder + "IANA Boundaries/Africa_Johannesburg.tzb", new[] { "-22;16", "-22;33", "-35;33", "-35;16" });
+            File.WriteAllLines(_folder + "IANA Boundaries/" + BoundaryFile + ".tzb", new[] { "-22;16", "-22;33", "-35;33", "-35;16" });
             FieldInfo dataFolder = Program.GetField("_applicationDataFolder", BindingFlags.Static | BindingFlags.NonPublic);
             object programFolder = dataFolder.GetValue(null);
             dataFolder.SetValue(null, _folder);
@@ -313,7 +315,7 @@ namespace DraveTor.Tests
 
             Assert.Equal(new[] { "Selected Time Zone..." }, _messages);
             Assert.True(closed);
-            Assert.Equal("Africa/Johannesburg", selector.SelectedTimeZone.IanaTimeZone);
+            Assert.Equal(ZoneId, selector.SelectedTimeZone.IanaTimeZone);
         }
 
         [Theory]

@@ -150,7 +150,9 @@ namespace DraveTor.UI.Forms
                 FileInfo fileInfo = new FileInfo(files[i]);
                 // The file name becomes the IANA id: backslashes are dropped, underscores become
                 // slashes, and only the first two segments are kept. For example,
-                // "Europe_London.tzb" gives "Europe/London".
+                // "Europe_London.tzb" gives "Europe/London". A known id written with underscores
+                // for its slashes is taken whole, so "America_Argentina_Buenos_Aires.tzb" gives
+                // "America/Argentina/Buenos_Aires".
                 string[] fileSplit = fileInfo.Name.Replace("\\", string.Empty).Replace("_", "/").Replace(".tzb", string.Empty).Trim().Split('/'); // There is an escape character in some of the IANA Time Zone names.
                 StreamReader reader = fileInfo.OpenText();
                 string ianaTimeZone = fileSplit[0] ?? string.Empty;
@@ -158,6 +160,7 @@ namespace DraveTor.UI.Forms
                 {
                     ianaTimeZone += "/" + fileSplit[1];
                 }
+                ianaTimeZone = Geometrics.TimeZone.Instances.Select(item => item.IanaTimeZone).FirstOrDefault(item => item.Replace("/", "_") == string.Join("_", fileSplit)) ?? ianaTimeZone;
                 List<PointF> timeZoneBoundary = new List<PointF>();
                 string timeZoneBoundaryPoint = null;
                 // Reading stops at the first empty line or at the end of the file. Any points
