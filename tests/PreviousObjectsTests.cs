@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 namespace DraveTor.Tests
@@ -47,6 +48,8 @@ namespace DraveTor.Tests
                     new Dictionary<string, object> { { "@uid", 3L }, { "@type", "Client" } }));
 
                 DataHandler.ConnectionCheck(file);
+                // A connection that drops is opened again on the same file.
+                ((FbConnection)typeof(DataHandler).GetField("conn", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Close();
                 var vehicle = Vehicle.GetAll().Single();
                 Assert.Equal(new object[] { "AB 123", 5000000000L, 3 }, new object[] { vehicle.REGISTRATION, vehicle.PURCHASEVALUE, vehicle.DEVICEUID });
                 var device = DraveTor.PreviousObjects.Device.GetAll().Single();

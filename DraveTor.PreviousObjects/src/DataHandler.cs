@@ -343,12 +343,15 @@ namespace DraveTor.PreviousObjects
                 if (conn != null)
                 {
                     if (conn.State == System.Data.ConnectionState.Open) conn.Close();
+                    // With no file named, a connection that dropped is opened again on its own file.
+                    if (dbfile == "") dbfile = new FbConnectionStringBuilder(conn.ConnectionString).Database;
                 }
                 FbConnectionStringBuilder connString = new FbConnectionStringBuilder();
                 connString.UserID = "SYSDBA";
                 connString.Password = "masterkey";
                 connString.DataSource = "localhost";
-                // With the default empty dbfile, the connection names no database file.
+                // With the default empty dbfile and no connection before it, the connection names
+                // no database file.
                 connString.Database = dbfile;
                 connString.ServerType = FbServerType.Embedded;
                 // On Linux the runtime above is not written; the engine is the system one (Debian's
