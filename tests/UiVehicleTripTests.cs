@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DraveTor.BusinessObjects;
@@ -327,7 +328,9 @@ namespace DraveTor.Tests
         public void VehicleCostIsSavedInLitresInTheZoneOfTheLastTrip()
         {
             NewTrip(Utc(8), 30);
+            IncludeTimeZones();
             var form = new form_VehicleCostEditor(EnumVehicleCostTypes.Vehicle);
+            string shown = null;
             Assert.Equal(DialogResult.Cancel, ShowDialog(form, () =>
             {
                 Click(form, "btnSave");
@@ -335,24 +338,47 @@ namespace DraveTor.Tests
                 Find<TextBox>(form, "spnValue").Text = "500";
                 Find<TextBox>(form, "spnVolume").Text = "10";
                 Click(form, "btnSave");
+                shown = DateCellText(form);
             }));
 
             Assert.Equal(new[] { "Cost Validation Error..." }, _messages);
             Expenses cost = Expenses.GetVehicleCost(_device.DeviceId).Single();
             Assert.Equal(new object[] { "Fill up", 500f, 1, Zone }, new object[] { cost.Description, cost.Value, cost.ItemTypeId, cost.TimeZoneId });
             Assert.Equal(37.85, cost.Volume, 2);
+            Assert.Equal(cost.DateTimeIncurredLocalWithUtcOffsetText, shown);
+        }
+
+        /// <summary>
+        /// Turns on the user's "include time zones" preference, as the ribbon's toggle does.
+        /// </summary>
+        private static void IncludeTimeZones()
+        {
+            ((UserSettings)typeof(form_Main).Assembly.GetType("DraveTor.UI.Program").GetProperty("UserSettings").GetValue(null)).IncludeTimeZone = true;
+        }
+
+        /// <summary>
+        /// The text the cost grid shows in the date column of its first row.
+        /// </summary>
+        private static string DateCellText(Form Form)
+        {
+            var view = (DevExpress.XtraGrid.Views.Base.ColumnView)typeof(SmartGrid).GetField("_selectedView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Find<SmartGrid>(Form, "smartGrid1"));
+            return (string)view.GetType().GetMethod("GetDisplayText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { 0, view.Columns.Single(item => item.Name == "DATETIME") });
         }
 
         [Fact]
         public void MileageRateIsSavedAndCostsTheTrips()
         {
+            IncludeTimeZones();
             var form = new form_VehicleCostEditor(EnumVehicleCostTypes.Mileage);
+            string shown = null;
             ShowDialog(form, () =>
             {
                 Find<DateEdit>(form, "dteDate").EditValue = new DateTime(2021, 1, 1);
                 Find<TextBox>(form, "spnValue").Text = "3.125";
                 Click(form, "btnSave");
+                shown = DateCellText(form);
             });
+            Assert.Equal(Expenses.GetVehicleMileageCost(_device.DeviceId).Single().DateTimeIncurredLocalWithUtcOffsetText, shown);
 
             Trip trip = NewTrip(Utc(8), 30);
             trip.Distance = 16.09344f;

@@ -95,10 +95,11 @@ namespace DraveTor.UI.Classes
                     e.DisplayResult = Geometry.FormatDecimal(fVolume, 2);
                 }
             }
-            else if (e.SmartColumn.IsColumn("DATETIME"))
+            else if (e.SmartColumn.IsColumn("DATETIME") && e.SmartColumn.FieldName != "DateTimeIncurredLocalWithUtcOffsetText")
             {
                 // Converts the stored DateIncurred to the local time of its own time zone, so the
-                // date shows as it was where it was incurred.
+                // date shows as it was where it was incurred. With time zones included the bound
+                // text, with its UTC offset, is shown as it is.
                 e.DisplayResult = ((Expenses)e.DataSourceObject).DateIncurredTimeZone.GetLocalDateTime(((Expenses)e.DataSourceObject).DateIncurred).ToString("ddd, dd MMM yyyy");
                 e.BindDisplayResultInstead = true;
             }
@@ -163,7 +164,7 @@ namespace DraveTor.UI.Classes
                 }
                 e.BindDisplayResultInstead = true;
             }
-            else if (e.SmartColumn.IsColumn("DATETIME"))
+            else if (e.SmartColumn.IsColumn("DATETIME") && e.SmartColumn.FieldName != "DateTimeIncurredLocalWithUtcOffsetText")
             {
                 Expenses x = (Expenses)e.DataSourceObject;
                 e.DisplayResult = x.DateIncurredTimeZone.GetLocalDateTime(x.DateIncurred).ToString("ddd, dd MMM yyyy");
