@@ -594,6 +594,10 @@ namespace DraveTor.UI.Forms
 
         private void btnRibbonLocationSelect_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            // The zone selected is the one at the place of the selected row's marker.
+            GeoName geoName = _selectedMarker?.Tag as GeoName;
+            if (geoName != null)
+                SelectedTimeZone = TimeZoneTree.FindTimeZone(geoName.Latitude, geoName.Longitude);
             this.DialogResult = DialogResult.OK;
             // Setting DialogResult closes the dialog through OnFormClosing, which may refuse it (a
             // Close() after a refusal asked Mono a second time, with no DialogResult, and closed).
