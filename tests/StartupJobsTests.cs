@@ -10,6 +10,7 @@ using System.ServiceModel.Configuration;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraEditors;
@@ -246,15 +247,20 @@ namespace DraveTor.Tests
                 new XElement(Tns + "ExternalTicketId", "T-" + Settings.InstallationId), new XElement(Tns + "InstallationId", Settings.InstallationId)));
             tickets.Save(_tickets);
 
+            // The ticks run on a pool thread, as the timer's Elapsed events do.
+            Task ticks = null;
             Run(main =>
             {
                 typeof(form_Main).GetMethod("StartTaskTimer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
                 var tick = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "taskTimer_Tick");
-                for (int second = 0; second <= 1800; second++)
+                ticks = Task.Run(() =>
                 {
-                    tick(null, EventArgs.Empty);
-                }
-            }, main => true, new Dictionary<string, Action<Form>> { { "Diagnostics Upload Requested...", box => box.DialogResult = DialogResult.No } });
+                    for (int second = 0; second <= 1800; second++)
+                    {
+                        tick(null, EventArgs.Empty);
+                    }
+                });
+            }, main => ticks.IsCompleted, new Dictionary<string, Action<Form>> { { "Diagnostics Upload Requested...", box => box.DialogResult = DialogResult.No } });
 
             Assert.Equal(new[] { "Diagnostics Upload Requested..." }, _messages);
         }
