@@ -160,7 +160,8 @@ namespace DraveTor.UI.Forms
                 {
                     ianaTimeZone += "/" + fileSplit[1];
                 }
-                ianaTimeZone = Geometrics.TimeZone.Instances.Select(item => item.IanaTimeZone).FirstOrDefault(item => item.Replace("/", "_") == string.Join("_", fileSplit)) ?? ianaTimeZone;
+                string fileId = string.Join("_", fileSplit);
+                ianaTimeZone = Geometrics.TimeZone.Instances.Select(item => item.IanaTimeZone).FirstOrDefault(item => item.Replace("/", "_") == fileId) ?? ianaTimeZone;
                 List<PointF> timeZoneBoundary = new List<PointF>();
                 string timeZoneBoundaryPoint = null;
                 // Reading stops at the first empty line or at the end of the file. Any points
